@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[AddComponentMenu("Scripts/Effect/ScaleMatching")]
+public class EffectScaleMatching : MonoBehaviour 
+{
+	
+}

@@ -1,0 +1,4 @@
+public class S2C_Pvp_Arena_GetEventGatherItem
+{
+	public int eventGartherItemCount;
+};

@@ -1,0 +1,7 @@
+public class QuestInfo
+{
+	public int questID;
+	public int wipeOutTimes;
+	public int starLevels;
+	public int resetCount;
+};

@@ -1,0 +1,7 @@
+public enum PABattleScoreState
+{
+	NONE,
+	KILL,
+	ASSIST,
+	DIE
+}

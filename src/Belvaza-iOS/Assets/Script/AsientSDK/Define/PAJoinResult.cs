@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum PAJoinResult
+{
+	kSuccess,
+    kNotEnoughPlayPoint,
+    kInFriendPlayTime,
+    kNotRightTime,
+}

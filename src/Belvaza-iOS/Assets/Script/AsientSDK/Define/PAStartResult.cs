@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum PAStartResult
+{
+	kSuccess,
+	kPvpRoomFull,
+	kInvalidSession,
+}

@@ -1,0 +1,6 @@
+public enum PAUserResponeResult
+{
+	kSuccess,
+	kWaitTime,
+	kNotEnoughGem
+}

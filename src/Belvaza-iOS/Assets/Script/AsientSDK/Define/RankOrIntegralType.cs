@@ -1,0 +1,4 @@
+public enum RankOrIntegralType
+{
+	Rank, Integral
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum ResponseResult
+{
+	kSuccess,
+    kRefuse,
+	kNotOnline,
+	kNotEnoughPoint,
+	kNoPlayRecord,
+}

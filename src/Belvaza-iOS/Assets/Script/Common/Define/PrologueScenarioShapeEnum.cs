@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum PrologueActionTypeEnum
+{
+	kText,
+	kScenePlay,
+	kSceneOff,
+	kTextClear,
+	kPlaySound,
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum PrologueTextAlignTypeEnum
+{
+	kCenter,
+	kLeft,
+	kRight
+}

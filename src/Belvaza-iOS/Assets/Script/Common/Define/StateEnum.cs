@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum StateEnum
+{
+	kCry,
+	kHappy,
+	kMiss
+}

@@ -1,0 +1,6 @@
+public enum PvpArenaRequestRankType
+{
+    NONE = -1,
+    ALL,
+    GROUP
+}

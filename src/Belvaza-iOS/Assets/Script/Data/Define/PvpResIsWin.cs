@@ -1,0 +1,6 @@
+public enum PvpResIsWin
+{
+	kWin,
+	kLose,
+	kDraw
+}

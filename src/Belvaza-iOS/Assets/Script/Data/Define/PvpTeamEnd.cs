@@ -1,0 +1,6 @@
+public enum PvpTeamEnd
+{
+	kSuccess, 
+	kInvalidSession,
+	kAbusing,
+}

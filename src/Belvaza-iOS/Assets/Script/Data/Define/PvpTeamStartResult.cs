@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public enum PvpTeamStartResult
+{
+    kSuccess,
+    kEnemyLocked,
+    kNotFindItem,
+    kNotEnoughPlaypoint,
+    kNoMatchPlayer,
+    kOverTime,
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public enum QuestState
+{
+	kIdle,
+	kWaitLoading,
+	kPlaying,
+	kWarping,
+	kBossAppear,
+	kEnd,
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum SendFriendshipPointResult
+{
+	kSuccess,
+    kWaitTime,
+}

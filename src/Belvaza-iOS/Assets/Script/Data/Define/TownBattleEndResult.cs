@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum TownBattleEndResult
+{
+	kSuccess,
+	kFail,
+	kInvalidSession,
+	kHack,
+}

@@ -1,0 +1,6 @@
+public enum TownBattleEnemmyChangeResult
+{
+	kSuccess, // Success.
+	kNotEnoughGold, // Not Enough gold.
+	kNotEnoughGem, // Not Enough gem.
+}

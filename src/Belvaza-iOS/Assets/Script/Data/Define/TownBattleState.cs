@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public enum TownBattleState
+{
+	kIdle,
+	kWaitLoading,
+	kWaitStart,
+	kPlaying,
+	kPause,
+	kEnd,
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum TownDailyBattleListReflesh
+{
+	kSuccess,
+    kNotEnoughGem,
+	kAllClear,
+	kNotReflesh,
+}

@@ -1,0 +1,6 @@
+public enum TownDailyBattleStartResult
+{
+	kSuccess,
+	kNotEnoughPP,
+	kAreayTownBattlePlaying = 3, // 다른 전투 진행중.
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum TownObjectUpgradeCancelResult
+{
+	kSuccess,
+    kAlreadyCompleate, // 이미 완성됨.
+}

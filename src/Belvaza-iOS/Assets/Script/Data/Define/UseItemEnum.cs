@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum UseItemEnum
+{
+  kConsumeItem = 4,
+  kFragmentItem = 5,
+}

@@ -1,0 +1,6 @@
+public enum WorldBossAward
+{
+	DamageAward,
+	KillAward,
+	MaxAward,
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// 网页的方向
+/// </summary>
+public enum UniWebViewOrientation
+{
+    Portrait,
+
+    LandScape
+}

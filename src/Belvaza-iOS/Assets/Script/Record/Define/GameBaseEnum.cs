@@ -1,0 +1,8 @@
+public enum eGameBase
+{
+	OpenedMode,
+	MarkOpenMode,
+	GameMode,
+	Heart,
+	LatestHeartTime,
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public enum eQuestSave
+{
+	QuestStageCleared,
+	QuestStageFailed,
+	QuestKillCount,	
+	QuestGemCount,
+	QuestMoney,
+	QuestComboCount,
+	QuestReviveCount,	
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TutorialConst
+{
+    public const int kMaxDialogueText = 5;
+}

@@ -1,0 +1,59 @@
+using System;
+/// <summary>
+/// 몬스터 정보 테이블
+/// </summary>
+public class MonsterTable : InfoTable
+{
+	public static MonsterTable Instance;
+	
+	public MonsterTableData[] Table
+	{ 
+		get
+		{
+			return (MonsterTableData[])_infoes; 
+		}
+	}
+
+	public override void Awake()
+	{
+		Instance = this;
+	}
+
+	public void ReadFile(string fileName)
+	{
+		if (fileName.CompareTo(this.InfoFileName) == 0)
+		{
+			return;
+		}
+		_infoes = null;
+		
+		InfoFileName = fileName;
+		
+		string strFilePath = string.Format("Assets/Resources/DataTable/{0}_bin.bytes", InfoFileName);
+		
+		ReadTextAndSaveBinary(strFilePath);
+		
+		Done();
+	}
+
+	public override TableInfo[] CreateInfoContainer(int size)
+	{
+		return new MonsterTableData[size];
+	}
+
+	public override TableInfo CreateInfoInstance()
+	{
+		return new MonsterTableData();
+	}
+
+	/// <summary>
+	/// Get the property from the table with id.
+	/// </summary>
+	/// <param name="id">Identifier.</param>
+	public static MonsterTableData GetProperty(int id)
+	{
+        MonsterTableData ret = Array.Find(Instance.Table, (MonsterTableData rsh) => { return rsh.ID == id; });
+		return ret;
+	}
+
+}

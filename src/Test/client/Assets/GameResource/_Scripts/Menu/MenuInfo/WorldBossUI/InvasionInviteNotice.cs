@@ -1,0 +1,107 @@
+using UnityEngine;
+
+public class InvasionInviteNotice : MonoBehaviour {
+
+	public GameObject inviteNotice;
+
+	public GameObject confirm;
+	void Start () 
+	{
+		PacketManager.Instance.AddPacket(PacketType.invasionboss_recvInfo, new EventHandler(S2C_Invite));
+
+        PacketManager.Instance.AddPacket(PacketType.invasionboss_private_recvInfo, new EventHandler(S2C_InvitePrivate));
+		
+		PacketManager.Instance.AddPacket(PacketType.invasionboss_friendboss, new EventHandler(S2C_InviteFrend));
+		
+		confirm.SetActive(false);
+	}
+
+
+	public void S2C_Invite(CPacket packet)
+	{
+		S2C_InvasionInvite packetSecondContnet = packet.GetBsonPacket<S2C_InvasionInvite>();
+
+		if (packetSecondContnet.boss_userid != UserInfo.Instance.UserInfoData.kakaoid)
+		{
+            if (!isExist(packetSecondContnet.boss_userid, packetSecondContnet.seq))
+            {
+                GameObject obj = NGUITools.AddChild(gameObject, inviteNotice);
+
+                string summary = string.Format(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_BeInvite_WorldWord"),
+                    packetSecondContnet.disCover);
+                obj.GetComponent<InvasionInviteNoticeSlot>().Init(summary, packetSecondContnet);
+            }
+        }
+	}
+
+    bool isExist(string boss_userid, int seq)
+    {
+        InvasionBossInfo[] bossinfo = TownInfo.Instance._InvasionBossInfo.bossinfo;
+        if (bossinfo != null)
+        {
+            foreach (InvasionBossInfo info in bossinfo)
+            {
+                if (info.boss_userid == boss_userid && info.seq == seq)
+                    return true;
+            }
+        }
+
+        return false;
+    }
+
+	public void S2C_InvitePrivate(CPacket packet)
+	{
+		S2C_InvasionInvite packetSecondContnet = packet.GetBsonPacket<S2C_InvasionInvite>();
+		
+		if (packetSecondContnet.boss_userid != UserInfo.Instance.UserInfoData.kakaoid)
+		{
+			GameObject obj = NGUITools.AddChild(gameObject, inviteNotice);
+			
+			string summary = string.Format(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_FriendBeInvite_TitleTips"),
+				packetSecondContnet.disCover);
+			obj.GetComponent<InvasionInviteNoticeSlot>().Init(summary, packetSecondContnet);
+		}
+	}
+	
+	public void S2C_InviteFrend(CPacket packet)
+	{
+		S2C_InvasionAcceptOrRefuse packetSecondContnet = packet.GetBsonPacket<S2C_InvasionAcceptOrRefuse>();
+		
+		if(packetSecondContnet.result == 5)
+		{
+			MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_MainMsgBox_FriendError")); 
+		}
+		else if(packetSecondContnet.result == 6)
+		{
+			MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_InviteMsgBox_OnlinePlayerError"));
+		}
+		
+
+		
+		if(packetSecondContnet.type == 1)
+		{
+			if(packetSecondContnet.result == 0 )
+			{
+				confirm .SetActive(true);
+
+				TownObject.Instance.RefreshInvasionBoss();
+			}
+		}
+		else
+		{
+			if(packetSecondContnet.result == 0 )
+			{
+				MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_FriednUI_QuitMsgBox"),TopInfoUI.Instance.gameObject,"OnBackButtonClick");
+			}
+		}
+
+
+
+
+	}
+
+	public void OnClickConfirm()
+	{
+		confirm.SetActive(false);
+	}
+}
