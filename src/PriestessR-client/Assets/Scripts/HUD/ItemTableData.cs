@@ -76,7 +76,7 @@ public class ItemTableData : TableInfo
         float retValue = 0;
         retValue += optionValue;
 		
-		if (optionType != OptionTypeEnum.kNONE)
+		if (optionType != OptionTypeEnum.kNONE_OPTION)
 		{
 	        EquipUpAttributeTableData attTableData = EquipUpAttributeTable.GetProperty(enchant);
 

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class QuestLobbyUI : MonoBehaviour
+{
+	public static QuestLobbyUI Instance;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+}

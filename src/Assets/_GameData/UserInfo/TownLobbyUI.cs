@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class TownLobbyUI : MonoBehaviour
+{
+	public static TownLobbyUI Instance;
+
+	/// <summary>
+	/// The hero inventory's size before the last change.
+	/// </summary>
+	public int invenCountBefore;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+}
