@@ -9,6 +9,13 @@ public class PlatformContext : MonoBehaviour
 {
 	private static PlatformContext m_instance = null;
 	
+	// sign-in platforms, as Login takes them
+	public static class PlatformType
+	{
+		public const int kPlatform_QQ = 1;
+		public const int KPlatform_WX = 2;
+	}
+
 	// define callback
 	public delegate void Callback(PlatformStatus code ,JsonData result);
 	
@@ -527,7 +534,7 @@ public class PlatformContext : MonoBehaviour
 		if (m_switchAccountCallback != null)
 		{
 			JsonData jsonObject = JsonMapper.ToObject(values);
-			int statusCode = JSONUtil.GetIntValue(jsonObject, "Status", (int)PlatformStatus.SwitchAccountCacnel);
+			int statusCode = JSONUtil.GetIntValue(jsonObject, "Status", (int)PlatformStatus.SwitchAccountCancel);
 			m_switchAccountCallback((PlatformStatus)statusCode, jsonObject);
 		}
 	}
@@ -539,7 +546,7 @@ public class PlatformContext : MonoBehaviour
 		if (m_registerGuestAccountCallback != null)
 		{
 			JsonData jsonObject = JsonMapper.ToObject(values);
-			int statusCode = JSONUtil.GetIntValue(jsonObject, "Status", (int)PlatformStatus.RegisterGuestAccountCacnel);
+			int statusCode = JSONUtil.GetIntValue(jsonObject, "Status", (int)PlatformStatus.RegisterGuestAccountCancel);
 			m_registerGuestAccountCallback((PlatformStatus)statusCode, jsonObject);
 		}
 	}

@@ -20,4 +20,11 @@ public enum PlatformStatus
 	SwitchAccountCancel        = 13,
 	RegisterGuestAccountFail   = 14,
 	RegisterGuestAccountCancel = 15,
+	Failure                    = 16,
+	Cancel                     = 17,
+	LogoutSuccess              = 18,
+	QuitSuccess                = 19,
+	PurchaseFailure            = 20,
+	Login                      = 21,
+	RecLogin                   = 22,
 }

@@ -95,7 +95,7 @@ public class LoginMain : MonoBehaviour {
 		LoginMain.Instance.ShowLoginPenal(false);
 
 		TextAsset inGameSystemMessage = ResourceManager.Instance.RetrieveObject<TextAsset> (string.Format ("Resources/XMLInPackage/InGameSystemMessageTable"));
-		DataTable.InitializeTable (inGameSystemMessage.ToString (), "InGameSystemMessage");
+		HELLO_HERO.DataTable.InitializeTable (inGameSystemMessage.ToString (), "InGameSystemMessage");
 	}
 
 	// Use this for initialization
@@ -138,7 +138,7 @@ public class LoginMain : MonoBehaviour {
 		_loadPanelObj.SetActive(false);
 		
 		TextAsset systemMessageTable = ResourceManager.Instance.RetrieveObject<TextAsset>(string.Format("Resources/XMLInPackage/InGameSystemMessageTable"));
-		DataTable.InitializeTable(systemMessageTable.ToString(), "InGameSystemMessage");
+		HELLO_HERO.DataTable.InitializeTable(systemMessageTable.ToString(), "InGameSystemMessage");
 
 		_bStarted = true;
 
@@ -318,7 +318,7 @@ public class LoginMain : MonoBehaviour {
 							}
 							
 							_staticLabel_DownloadTip.text = InGameSystemMessage.GetPropertyFromLanguage("loadGameDatatable");
-							DataTable.Instance.LoadTableFromPCIenumerator();
+							HELLO_HERO.DataTable.Instance.LoadTableFromPCIenumerator();
 							_state = LoginState.kWaitLoadingTable;
 						}
 						else
@@ -352,7 +352,7 @@ public class LoginMain : MonoBehaviour {
 						if (ResourceManager.Instance._nTXTDownloadedNum == 1 && ResourceManager.Instance._nXMLDownloadedNum == 2)
 						{
 							_staticLabel_DownloadTip.text = InGameSystemMessage.GetPropertyFromLanguage("loadGameDatatable");
-							DataTable.Instance.LoadTableFromPCIenumerator();
+							HELLO_HERO.DataTable.Instance.LoadTableFromPCIenumerator();
 							_state = LoginState.kWaitLoadingTable;
 						}
 					}
@@ -368,7 +368,7 @@ public class LoginMain : MonoBehaviour {
 						_staticLabel_DownloadTip.text = InGameSystemMessage.GetPropertyFromLanguage("loadGameDatatable");
 						if (_state == LoginState.kBundleDownload)
 						{
-							DataTable.Instance.LoadTableFromPCIenumerator();
+							HELLO_HERO.DataTable.Instance.LoadTableFromPCIenumerator();
 							_state = LoginState.kWaitLoadingTable;
 						}
 					}
@@ -384,7 +384,7 @@ public class LoginMain : MonoBehaviour {
 			}
 			
 			_staticLabel_DownloadTip.text = InGameSystemMessage.GetPropertyFromLanguage("loadGameDatatable");
-			DataTable.Instance.LoadTableFromPCIenumerator();
+			HELLO_HERO.DataTable.Instance.LoadTableFromPCIenumerator();
 			_state = LoginState.kWaitLoadingTable;
 		}
 	}
@@ -463,7 +463,7 @@ public class LoginMain : MonoBehaviour {
 			
 			if (string.IsNullOrEmpty(ClientSocket.Instance.clientLoginInfo.login_server))
 			{
-				ClientSocket.Instance.clientLoginInfo.login_server = "172.18.202.64";
+				ClientSocket.Instance.clientLoginInfo.login_server = localIp;
 			}
         	
 			if (string.IsNullOrEmpty(ClientSocket.Instance.clientLoginInfo.devilerUrl))
@@ -608,7 +608,7 @@ public class LoginMain : MonoBehaviour {
 				break;
 			case LoginState.kWaitLoadingTable:
 
-                if (DataTable.Instance.IsLoadingCompleate() && ResourceManager.Instance._bBundleLoaded)
+                if (HELLO_HERO.DataTable.Instance.IsLoadingCompleate() && ResourceManager.Instance._bBundleLoaded)
                 {
 					if (AnnouncementUI.Instance != null)
 					{
@@ -620,8 +620,8 @@ public class LoginMain : MonoBehaviour {
 				{
                     _loadPanelObj.SetActive(true);
                     _label_CurFileProgress.text = "";
-					_label_TotalProgress.text = string.Format(InGameSystemMessage.GetPropertyFromLanguage("Label_DownloadCurrentFileProgress"), Math.Min((int)(100f * DataTable.Instance.tableCount / DataTable.Instance.tableTotalCount),100));
-					_sprite_CurProgress.fillAmount = (float)DataTable.Instance.tableCount / (float)DataTable.Instance.tableTotalCount;
+					_label_TotalProgress.text = string.Format(InGameSystemMessage.GetPropertyFromLanguage("Label_DownloadCurrentFileProgress"), Math.Min((int)(100f * HELLO_HERO.DataTable.Instance.tableCount / HELLO_HERO.DataTable.Instance.tableTotalCount),100));
+					_sprite_CurProgress.fillAmount = (float)HELLO_HERO.DataTable.Instance.tableCount / (float)HELLO_HERO.DataTable.Instance.tableTotalCount;
 				}
 
 				break;

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Hands out the game's resources by their path under Resources/.
+/// Hands out the game's resources by their path under Resources/. This build carries its resources
+/// with it: there are no bundles to download.
 /// </summary>
 public class ResourceManager : MonoBehaviour
 {
@@ -9,9 +10,26 @@ public class ResourceManager : MonoBehaviour
 
 	public int _buildVersion;
 
+	public bool _bUseBundle = false;
+	public bool _bAgree = true;
+	public bool _bNeedPatch = false;
+	public bool _bBundleLoaded = false;
+	public float _downloadProgress;
+	public int _downloadCount;
+	public int _downloadEndCount;
+	public int _nTXTDownloadedNum;
+	public int _nXMLDownloadedNum;
+
 	void Awake()
 	{
 		Instance = this;
+		_buildVersion = int.Parse(PlatformContext.GetBuildVersion());
+		DontDestroyOnLoad(gameObject);
+	}
+
+	public string GetVersionString()
+	{
+		return "Ver." + _buildVersion;
 	}
 
 	public T RetrieveObject<T>(string path) where T : Object
@@ -21,5 +39,19 @@ public class ResourceManager : MonoBehaviour
 			path = path.Substring("Resources/".Length);
 		}
 		return Resources.Load<T>(path);
+	}
+
+	public void ClearRes()
+	{
+		Resources.UnloadUnusedAssets();
+	}
+
+	public void StartBunddleLoad()
+	{
+		if (!_bUseBundle)
+		{
+			_bBundleLoaded = true;
+			LoginMain.Instance.OnBundleTableDownload();
+		}
 	}
 }

@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The message box: messages wait in turn; each button sends its function to its target.
+/// </summary>
+public class MessageBoxUI : MonoBehaviour
+{
+	public static MessageBoxUI Instance;
+
+	public UILabel _label_Message;
+	public UIButton _button_Ok;
+	public UILabel _label_Ok;
+	public UIButton _button_Cancel;
+	public UILabel _label_Cancel;
+
+	class Message
+	{
+		public string text;
+		public GameObject okTarget;
+		public string okFunction;
+		public string okText;
+		public GameObject cancelTarget;
+		public string cancelFunction;
+		public string cancelText;
+	}
+
+	readonly Queue<Message> _messages = new Queue<Message>();
+	Message _current;
+
+	void Awake()
+	{
+		Instance = this;
+		gameObject.SetActive(false);
+	}
+
+	public void PushMessageBox(string message)
+	{
+		PushMessageBox(message, null, null, null, null, null, null);
+	}
+
+	public void PushMessageBox(string message, GameObject target, string functionName)
+	{
+		PushMessageBox(message, target, functionName, null, null, null, null);
+	}
+
+	public void PushMessageBox(string message, GameObject target, string functionName, string buttonText)
+	{
+		PushMessageBox(message, target, functionName, buttonText, null, null, null);
+	}
+
+	public void PushMessageBox(string message, GameObject okTarget, string okFunction, string okText, GameObject cancelTarget, string cancelFunction, string cancelText)
+	{
+		Message box = new Message();
+		box.text = message;
+		box.okTarget = okTarget;
+		box.okFunction = okFunction;
+		box.okText = okText;
+		box.cancelTarget = cancelTarget;
+		box.cancelFunction = cancelFunction;
+		box.cancelText = cancelText;
+		_messages.Enqueue(box);
+
+		if (_current == null)
+		{
+			ShowNext();
+		}
+	}
+
+	void ShowNext()
+	{
+		if (_messages.Count == 0)
+		{
+			_current = null;
+			gameObject.SetActive(false);
+			return;
+		}
+
+		_current = _messages.Dequeue();
+		_label_Message.text = _current.text;
+		_label_Ok.text = string.IsNullOrEmpty(_current.okText) ? InGameSystemMessage.GetPropertyFromLanguage("Ok") : _current.okText;
+		_button_Cancel.gameObject.SetActive(_current.cancelTarget != null || _current.cancelText != null);
+		_label_Cancel.text = _current.cancelText ?? string.Empty;
+		gameObject.SetActive(true);
+	}
+
+	public void OnOkClick()
+	{
+		Message box = _current;
+		ShowNext();
+		if (box != null && box.okTarget != null)
+		{
+			box.okTarget.SendMessage(box.okFunction, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	public void OnCancelClick()
+	{
+		Message box = _current;
+		ShowNext();
+		if (box != null && box.cancelTarget != null)
+		{
+			box.cancelTarget.SendMessage(box.cancelFunction, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+}

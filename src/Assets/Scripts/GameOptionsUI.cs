@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// The options screen.
+/// </summary>
+public class GameOptionsUI : MonoBehaviour
+{
+	public static GameOptionsUI Instance;
+
+	public GameObject _mycardAccountObj;
+	public UILabel _label_MycardAccount;
+	public UILabel _label_MycardPassword;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+
+	/// <summary>
+	/// Shows the account and password of the player's web account.
+	/// </summary>
+	public void ShowMycardAcccount(string account, string password)
+	{
+		_label_MycardAccount.text = account;
+		_label_MycardPassword.text = password;
+		_mycardAccountObj.SetActive(true);
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// The game's music and sounds, as the options turn them on or off. No audio device is driven here:
+/// it keeps which music plays.
+/// </summary>
+public class SoundManager : MonoBehaviour
+{
+	public static SoundManager Instance;
+
+	public int m_musicOnOff = 1;
+	public int m_soundOnOff = 1;
+
+	public string _currentMusic = string.Empty;
+
+	void Awake()
+	{
+		Instance = this;
+		DontDestroyOnLoad(gameObject);
+	}
+
+	public void PlayMusic(string name)
+	{
+		if (m_musicOnOff == 0)
+		{
+			return;
+		}
+		_currentMusic = name;
+	}
+}

@@ -1,0 +1,62 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's account: what the server sent of it.
+/// </summary>
+public class UserInfo : MonoBehaviour
+{
+	public static UserInfo Instance;
+
+	S2C_UserInfo _userInfoData = new S2C_UserInfo();
+
+	public S2C_UserInfo UserInfoData
+	{
+		get { return _userInfoData; }
+	}
+
+	void Awake()
+	{
+		Instance = this;
+		DontDestroyOnLoad(gameObject);
+	}
+
+	public void Send_C2S_UserInfo()
+	{
+		PacketManager.Instance.AddPacket(PacketType.User_Info, new EventHandler(Recv_S2C_UserInfo));
+
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(new C2S_UserInfo(), PacketType.User_Info);
+		ClientSocket.Instance.SendPacketWaitRequest(packet);
+	}
+
+	void Recv_S2C_UserInfo(CPacket packet)
+	{
+		_userInfoData = packet.GetBsonPacket<S2C_UserInfo>();
+
+		if (LoginMain.Instance != null)
+		{
+			LoginMain.Instance.OnRecvLoginInfo(LoginMain.LoginRecvInfoType.kUserInfo);
+		}
+	}
+
+	public void Send_C2S_Event_List()
+	{
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(new C2S_Event_List(), PacketType.Event_List);
+		ClientSocket.Instance.SendPacket(packet);
+	}
+
+	public void Send_Event_Gather_List()
+	{
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(new C2S_Event_Gather_List(), PacketType.Event_Gather_List);
+		ClientSocket.Instance.SendPacket(packet);
+	}
+
+	public void Send_C2S_Event_Gather_RankRewardList()
+	{
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(new C2S_Event_Gather_RankRewardList(), PacketType.Event_Gather_RankRewardList);
+		ClientSocket.Instance.SendPacket(packet);
+	}
+}

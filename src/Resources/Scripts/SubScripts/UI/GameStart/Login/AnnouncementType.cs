@@ -1,0 +1,4 @@
+public enum AnnouncementType
+{
+	kAnnouncement = 0,
+}

@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+
+/// <summary>
+/// The connection to the game server. Packets go out as they are sent; the packets that come in are
+/// read on a thread of their own and handed to PacketManager on the main thread, in Update.
+/// </summary>
+public class ClientSocket : MonoBehaviour
+{
+	public static ClientSocket Instance;
+
+	public enum ClientState
+	{
+		None = 0,
+		ConnectSelectServer,
+	}
+
+	public ClientLogin clientLoginInfo;
+	public S2C_Login _loginResult;
+
+	public bool IsChangeLoginState;
+	public bool IsJapen;
+
+	/// <summary>
+	/// How long a request waits for its answer before the connection counts as lost.
+	/// </summary>
+	public float _waitTimeOut = 10f;
+
+	ClientState _state = ClientState.None;
+	TcpClient _client;
+	NetworkStream _stream;
+	readonly ConcurrentQueue<CPacket> _recvPackets = new ConcurrentQueue<CPacket>();
+	volatile bool _disconnected;
+	float _waitStartTime = -1f;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+
+	void OnDestroy()
+	{
+		Close();
+		Instance = null;
+	}
+
+	public void ConnectToServer(string address, int port)
+	{
+		Close();
+		try
+		{
+			_client = new TcpClient();
+			_client.Connect(address, port);
+			_stream = _client.GetStream();
+			_disconnected = false;
+			new Thread(RecvLoop) { IsBackground = true }.Start(_stream);
+			PacketManager.Instance.AddPacket(PacketType.Login, new EventHandler(Recv_S2C_Login));
+		}
+		catch (SocketException e)
+		{
+			NativeDebug.LogError(string.Format("connect {0}:{1} failed: {2}", address, port, e.Message));
+			OnNetworkError();
+		}
+	}
+
+	/// <summary>
+	/// Connected to the chosen server, the login goes on.
+	/// </summary>
+	public void SwichClientSocketState(ClientState state)
+	{
+		_state = state;
+		if (_state == ClientState.ConnectSelectServer && _stream != null)
+		{
+			LoginMain.Instance.Login();
+		}
+	}
+
+	/// <summary>
+	/// Signs in the account that the player typed.
+	/// </summary>
+	public void InputKaKaoKey(string key)
+	{
+		C2S_Login sendData = new C2S_Login();
+		sendData.kakaoid = key;
+		sendData.session = PlatformContext.Instance.Session;
+		sendData.version = ResourceManager.Instance._buildVersion;
+
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(sendData, PacketType.Login);
+		SendPacketWaitRequest(packet);
+	}
+
+	void Recv_S2C_Login(CPacket packet)
+	{
+		_loginResult = packet.GetBsonPacket<S2C_Login>();
+
+		if (_loginResult.result != (int)LoginResult.kLoginSuccess)
+		{
+			MessageBoxUI.Instance.PushMessageBox(string.Format(InGameMessageTable.GetPropertyFromLanguage("LoginFailed"), _loginResult.result));
+			return;
+		}
+
+		PlatformContext.Instance.SetDevilerUrl(clientLoginInfo.devilerUrl);
+		PlatformContext.Instance.SetOrderUrl(clientLoginInfo.orderUrl);
+		UserInfo.Instance.Send_C2S_UserInfo();
+	}
+
+	/// <summary>
+	/// The login server's address for a guest account.
+	/// </summary>
+	public string GetVisitorURL()
+	{
+		return string.Format("http://{0}/visitor", clientLoginInfo.login_server);
+	}
+
+	public void SendPacket(CPacket packet)
+	{
+		if (_stream == null)
+		{
+			OnNetworkError();
+			return;
+		}
+
+		try
+		{
+			packet.Write(_stream);
+		}
+		catch (IOException)
+		{
+			OnNetworkError();
+		}
+	}
+
+	/// <summary>
+	/// Sends the request and shows the waiting UI until an answer comes.
+	/// </summary>
+	public void SendPacketWaitRequest(CPacket packet)
+	{
+		ConnectUI.Instance.Show();
+		_waitStartTime = Time.realtimeSinceStartup;
+		SendPacket(packet);
+	}
+
+	void Update()
+	{
+		CPacket packet;
+		while (_recvPackets.TryDequeue(out packet))
+		{
+			if (_waitStartTime >= 0f)
+			{
+				_waitStartTime = -1f;
+				ConnectUI.Instance.Hide();
+			}
+			PacketManager.Instance.RecvPacket(packet);
+		}
+
+		if (_stream != null && (_disconnected || (_waitStartTime >= 0f && Time.realtimeSinceStartup - _waitStartTime > _waitTimeOut)))
+		{
+			OnNetworkError();
+		}
+	}
+
+	void RecvLoop(object stream)
+	{
+		try
+		{
+			CPacket packet;
+			while ((packet = CPacket.Read((Stream)stream)) != null)
+			{
+				_recvPackets.Enqueue(packet);
+			}
+		}
+		catch (IOException)
+		{
+		}
+		catch (ObjectDisposedException)
+		{
+		}
+		if (stream == _stream)
+		{
+			_disconnected = true;
+		}
+	}
+
+	void OnNetworkError()
+	{
+		Close();
+		_waitStartTime = -1f;
+		ConnectUI.Instance.Hide();
+		MessageBoxUI.Instance.PushMessageBox(InGameSystemMessage.GetPropertyFromLanguage("NetworkError"), Main.Instance.gameObject, "OnExitGame");
+	}
+
+	void Close()
+	{
+		NetworkStream stream = _stream;
+		_stream = null;
+		if (stream != null)
+		{
+			stream.Close();
+			_client.Close();
+		}
+	}
+}
