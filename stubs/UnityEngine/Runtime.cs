@@ -206,15 +206,6 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
-	public class Renderer : Component
-	{
-		public bool enabled = true;
-	}
-
-	public class Animation : Behaviour
-	{
-	}
-
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class AddComponentMenu : Attribute
 	{
