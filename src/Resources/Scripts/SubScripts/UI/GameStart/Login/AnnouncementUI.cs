@@ -9,7 +9,6 @@ public class AnnouncementUI : MonoBehaviour
 
 	public GameObject btn_exit;
 
-	AnnouncementType _type;
 	bool _isLogin;
 
 	void Awake()
@@ -25,7 +24,6 @@ public class AnnouncementUI : MonoBehaviour
 
 	public void Show(AnnouncementType type, bool isLogin)
 	{
-		_type = type;
 		_isLogin = isLogin;
 		btn_exit.SetActive(true);
 		gameObject.SetActive(true);

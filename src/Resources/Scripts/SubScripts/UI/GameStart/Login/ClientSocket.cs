@@ -30,7 +30,6 @@ public class ClientSocket : MonoBehaviour
 	/// </summary>
 	public float _waitTimeOut = 10f;
 
-	ClientState _state = ClientState.None;
 	TcpClient _client;
 	NetworkStream _stream;
 	readonly ConcurrentQueue<CPacket> _recvPackets = new ConcurrentQueue<CPacket>();
@@ -72,8 +71,7 @@ public class ClientSocket : MonoBehaviour
 	/// </summary>
 	public void SwichClientSocketState(ClientState state)
 	{
-		_state = state;
-		if (_state == ClientState.ConnectSelectServer && _stream != null)
+		if (state == ClientState.ConnectSelectServer && _stream != null)
 		{
 			LoginMain.Instance.Login();
 		}
