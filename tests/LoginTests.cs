@@ -11,7 +11,7 @@ public class LoginTests : IDisposable
 {
 	readonly string _folder;
 	readonly StringWriter _output = new StringWriter();
-	LoginHost _host;
+	GameHost _host;
 
 	// The example's answers, and a server list pointing at a free port on this machine.
 	public LoginTests()
@@ -38,7 +38,7 @@ public class LoginTests : IDisposable
 
 	bool Run(int maxFrames, params string[] actions)
 	{
-		_host = new LoginHost(_folder, _output);
+		_host = new GameHost(_folder, _output);
 		_host.LoadScene();
 		return _host.Run(actions, maxFrames);
 	}
@@ -53,7 +53,8 @@ public class LoginTests : IDisposable
 	{
 		Assert.True(Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick"), _output.ToString());
 
-		Assert.Equal("UIScene", Engine.RequestedLevel);
+		Assert.Equal("UIScene", Application.loadedLevelName);
+		Assert.Equal("LobbyBridge", Engine.RequestedLevel);
 		Assert.Equal("u1001", ClientSocket.Instance._loginResult.userID);
 		Assert.Equal("Tester", UserInfo.Instance.UserInfoData.nickname);
 		Assert.Equal(120, UserInfo.Instance.UserInfoData.attackPoint);
@@ -71,7 +72,7 @@ public class LoginTests : IDisposable
 	[Fact]
 	public void EmptyAccountShowsInputIDAndSendsNothing()
 	{
-		Assert.False(Run(400, "AnnouncementUI.OnCloseButtonClick", "LoginUI.OnLoginButtonClick"));
+		Assert.True(Run(1500, "AnnouncementUI.OnCloseButtonClick", "LoginUI.OnLoginButtonClick"));
 
 		Assert.True(MessageBoxUI.Instance.gameObject.activeSelf);
 		Assert.Equal("Please enter your ID.", MessageBoxUI.Instance._label_Message.text);
@@ -83,7 +84,7 @@ public class LoginTests : IDisposable
 	{
 		File.Delete(Path.Combine(_folder, "Login.json"));
 
-		Assert.False(Run(600, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick"));
+		Assert.True(Run(1500, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick"), _output.ToString());
 
 		Assert.Equal(new[] { PacketType.Login }, Sent());
 		Assert.False(ConnectUI.Instance.gameObject.activeSelf);

@@ -28,6 +28,7 @@ namespace UnityEngine
 
 		/// <summary>The scene that Application.LoadLevel asked for, for the host to load.</summary>
 		public static string RequestedLevel;
+		static AsyncOperation _levelLoad;
 
 		public static void Register(GameObject go)
 		{
@@ -56,6 +57,33 @@ namespace UnityEngine
 			foreach (GameObject go in Roots)
 				if (!go._dontDestroy)
 					go.DestroyNow();
+		}
+
+		internal static AsyncOperation RequestLevel(string name)
+		{
+			RequestedLevel = name;
+			_levelLoad = new AsyncOperation { isDone = false, progress = 0f };
+			return _levelLoad;
+		}
+
+		/// <summary>The host has built the requested scene: the load is done.</summary>
+		public static void LevelLoaded()
+		{
+			Application.loadedLevelName = RequestedLevel;
+			RequestedLevel = null;
+			_levelLoad.isDone = true;
+			_levelLoad.progress = 1f;
+		}
+
+		/// <summary>
+		/// Takes go and everything under it out of the scene: a prefab, an asset that is never woken
+		/// and that Instantiate copies.
+		/// </summary>
+		public static void MakePrefab(GameObject go)
+		{
+			foreach (Transform t in go.GetComponentsInChildren<Transform>(true))
+				_objects.Remove(t.gameObject);
+			go._activeSelf = true;
 		}
 
 		/// <summary>Clears everything: a new run.</summary>
@@ -98,6 +126,9 @@ namespace UnityEngine
 						mb.StartCoroutine(routine);
 				}
 			}
+			foreach (MonoBehaviour mb in LiveBehaviours())
+				if (mb._started && IsRunning(mb))
+					CallMessage(mb, "FixedUpdate");
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (mb._started && IsRunning(mb))
 					CallMessage(mb, "Update");

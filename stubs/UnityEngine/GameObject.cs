@@ -8,7 +8,7 @@ namespace UnityEngine
 	{
 		readonly List<Component> _components = new List<Component>();
 		readonly Transform _transform;
-		bool _activeSelf = true;
+		internal bool _activeSelf = true;
 		internal bool _dontDestroy;
 
 		public int layer;
@@ -207,9 +207,25 @@ namespace UnityEngine
 			return Engine.Find(name);
 		}
 
+		// A copy of this object and everything under it. The copies' fields that point into the
+		// original point at the matching part of the copy, as Unity remaps a prefab's references.
 		internal GameObject Clone(Transform parent)
 		{
+			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+			GameObject copy = Copy(parent, map);
+			foreach (Object c in map.Values)
+				if (c is Component cc && !(c is Transform))
+					Remap(cc, map);
+			if (parent == null && copy.activeInHierarchy)
+				copy.ActiveChanged(true);
+			return copy;
+		}
+
+		GameObject Copy(Transform parent, Dictionary<Object, Object> map)
+		{
 			GameObject copy = new GameObject(name);
+			map[this] = copy;
+			map[_transform] = copy._transform;
 			copy.layer = layer;
 			copy.tag = tag;
 			copy._activeSelf = _activeSelf;
@@ -229,12 +245,29 @@ namespace UnityEngine
 				if (c is Behaviour b)
 					((Behaviour)cc).enabled = b.enabled;
 				copy._components.Add(cc);
+				map[c] = cc;
 			}
 			foreach (Transform child in _transform.Children)
-				child.gameObject.Clone(copy._transform);
-			if (parent == null && copy.activeInHierarchy)
-				copy.ActiveChanged(true);
+				child.gameObject.Copy(copy._transform, map);
 			return copy;
+		}
+
+		static void Remap(Component c, Dictionary<Object, Object> map)
+		{
+			foreach (System.Reflection.FieldInfo f in Engine.Fields(c.GetType()))
+			{
+				object value = f.GetValue(c);
+				if (value is Object o && map.TryGetValue(o, out Object to))
+					f.SetValue(c, to);
+				else if (value is Array array && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
+				{
+					Array own = (Array)array.Clone();
+					for (int i = 0; i < own.Length; ++i)
+						if (own.GetValue(i) is Object e && map.TryGetValue(e, out Object te))
+							own.SetValue(te, i);
+					f.SetValue(c, own);
+				}
+			}
 		}
 	}
 

@@ -130,13 +130,12 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name)
 		{
-			Engine.RequestedLevel = name;
+			Engine.RequestLevel(name);
 		}
 
 		public static AsyncOperation LoadLevelAsync(string name)
 		{
-			Engine.RequestedLevel = name;
-			return new AsyncOperation();
+			return Engine.RequestLevel(name);
 		}
 
 		public static void Quit()

@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Xml;
+using UnityEngine;
+
+namespace Example
+{
+	/// <summary>
+	/// Does the engine's part, and no more: it builds the scenes that the scripts ask for, runs frames,
+	/// delivers the clicks and typing it is given, and prints what the screens show.
+	/// </summary>
+	public class GameHost : IDisposable
+	{
+		public const float kFrameTime = 1f / 30f;
+
+		// Frames with nothing new to show, after the last action, that end a run.
+		const int kQuietFrames = 150;
+
+		readonly TextWriter _output;
+		readonly Dictionary<string, string> _shown = new Dictionary<string, string>();
+		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
+		public readonly GameServer Server;
+
+		/// <summary>
+		/// Starts the game server stand-in where the folder's server list says, and points the
+		/// platform SDK stand-in at that list.
+		/// </summary>
+		public GameHost(string folder, TextWriter output)
+		{
+			_output = output;
+			string serverList = Path.GetFullPath(Path.Combine(folder, "ServerList.xml"));
+			XmlDocument xmlDoc = new XmlDocument();
+			xmlDoc.Load(serverList);
+			XmlElement entry = (XmlElement)xmlDoc.SelectSingleNode("IpAndPortTable/TableInfo/GameMessage");
+			Server = new GameServer(folder, entry.GetAttribute("Address"), int.Parse(entry.GetAttribute("Port")));
+			com.tellanor.wormhole.PlatformContext.IpAndPortURL = new Uri(serverList).AbsoluteUri;
+		}
+
+		/// <summary>A new run, from the login scene.</summary>
+		public void LoadScene()
+		{
+			Engine.Reset();
+			_prefabs.Clear();
+			Application.loadedLevelName = Scenes.kLogin;
+			Build(Scenes.kLogin);
+		}
+
+		// The scene's objects, one for each script, woken in order once every field is filled.
+		void Build(string scene)
+		{
+			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+			foreach (Type type in Scenes.Lists[scene])
+			{
+				GameObject go = new GameObject(type.Name);
+				go.SetActive(false);
+				scripts.Add((MonoBehaviour)go.AddComponent(type));
+			}
+			foreach (MonoBehaviour script in scripts)
+				Fill(script);
+			foreach (MonoBehaviour script in scripts)
+				script.gameObject.SetActive(true);
+		}
+
+		// Each public widget field gets a blank widget of its own, under the script's object; a field
+		// of a script that the scene holds points at it, and a prefab field at its prefab.
+		void Fill(MonoBehaviour script)
+		{
+			for (Type t = script.GetType(); t.Namespace != "UnityEngine"; t = t.BaseType)
+			{
+				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+				{
+					string key = t.Name + "." + field.Name;
+					Type type = field.FieldType;
+					Type prefab;
+					int length;
+					if (Scenes.Prefabs.TryGetValue(key, out prefab))
+					{
+						GameObject go = Prefab(prefab);
+						field.SetValue(script, type == typeof(GameObject) ? (object)go : go.GetComponent(type));
+					}
+					else if (type.IsArray && IsWidget(type.GetElementType()))
+					{
+						Array widgets = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
+						for (int i = 0; i < widgets.Length; ++i)
+							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i), i);
+						field.SetValue(script, widgets);
+					}
+					else if (IsWidget(type))
+					{
+						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name));
+					}
+				}
+			}
+		}
+
+		static bool IsWidget(Type type)
+		{
+			return type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract);
+		}
+
+		static object Widget(MonoBehaviour script, Type type, string name)
+		{
+			GameObject go = new GameObject(name);
+			go.transform.SetParent(script.transform);
+			if (type == typeof(GameObject))
+				return go;
+			return go.AddComponent(type);
+		}
+
+		// The scene's own object that carries a script of this type, if any.
+		static Component SceneScript(Type type)
+		{
+			if (type == typeof(GameObject) || type == typeof(Transform))
+				return null;
+			foreach (GameObject root in Engine.Roots)
+			{
+				Component c = root.GetComponent(type);
+				if (c != null)
+					return c;
+			}
+			return null;
+		}
+
+		// One prefab for each script: an object out of the scene that carries the script, with blank widgets.
+		GameObject Prefab(Type script)
+		{
+			GameObject go;
+			if (_prefabs.TryGetValue(script, out go))
+				return go;
+			go = new GameObject(script.Name);
+			go.SetActive(false);
+			_prefabs[script] = go;
+			Fill((MonoBehaviour)go.AddComponent(script));
+			Engine.MakePrefab(go);
+			return go;
+		}
+
+		/// <summary>
+		/// Runs frames, delivering each action once its screen is up ("Script.field=value" types into the
+		/// script's input or label, or sets its inspector value; "Script.Method" clicks, and
+		/// "Script.Method:Child" clicks the script's child of that name), and builds each scene that is
+		/// asked for. It ends when a scene that the lists don't hold is asked for, or when every action
+		/// is delivered and nothing changes for a while; it says whether every action was delivered.
+		/// </summary>
+		public bool Run(IList<string> actions, int maxFrames)
+		{
+			int next = 0;
+			int quiet = 0;
+			for (int frame = 0; frame < maxFrames; ++frame)
+			{
+				Engine.Frame(kFrameTime);
+				bool changed = PrintScreens();
+
+				string level = Engine.RequestedLevel;
+				if (level != null)
+				{
+					if (!Scenes.Lists.ContainsKey(level))
+					{
+						_output.WriteLine("[scene] " + level + " requested");
+						return next == actions.Count;
+					}
+					Engine.UnloadScene();
+					Build(level);
+					Engine.LevelLoaded();
+					_output.WriteLine("[scene] " + level);
+					changed = true;
+				}
+				if (Application.isQuitting)
+				{
+					_output.WriteLine("[quit]");
+					return false;
+				}
+				if (next < actions.Count && Deliver(actions[next]))
+				{
+					next++;
+					changed = true;
+				}
+				quiet = changed || Waiting() ? 0 : quiet + 1;
+				if (next == actions.Count && quiet >= kQuietFrames)
+					return true;
+				Thread.Sleep(2);
+			}
+			if (next < actions.Count)
+				_output.WriteLine("[waiting] " + actions[next] + ": its screen never came up");
+			return false;
+		}
+
+		// A request waits for its answer.
+		static bool Waiting()
+		{
+			return ConnectUI.Instance != null && ConnectUI.Instance.gameObject.activeSelf;
+		}
+
+		bool Deliver(string action)
+		{
+			int eq = action.IndexOf('=');
+			string target = eq < 0 ? action : action.Substring(0, eq);
+			int dot = target.IndexOf('.');
+			GameObject go = GameObject.Find(target.Substring(0, dot));
+			if (go == null)
+				return false;
+
+			string member = target.Substring(dot + 1);
+			if (eq < 0)
+			{
+				int colon = member.IndexOf(':');
+				if (colon < 0)
+				{
+					_output.WriteLine("[click] " + action);
+					go.SendMessage(member);
+					return true;
+				}
+				Transform child = Child(go.transform, member.Substring(colon + 1));
+				if (child == null || !child.gameObject.activeInHierarchy)
+					return false;
+				_output.WriteLine("[click] " + action);
+				go.SendMessage(member.Substring(0, colon), child.gameObject);
+				return true;
+			}
+
+			MonoBehaviour script = (MonoBehaviour)go.GetComponent(Type.GetType(target.Substring(0, dot) + ", Assembly-CSharp"));
+			FieldInfo info = script.GetType().GetField(member);
+			string text = action.Substring(eq + 1);
+			_output.WriteLine("[type] " + action);
+			object field = info.GetValue(script);
+			if (field is UIInput input)
+				input.value = text;
+			else if (field is UILabel label)
+				label.text = text;
+			else if (info.FieldType.IsEnum)
+				info.SetValue(script, Enum.Parse(info.FieldType, text));
+			else
+				info.SetValue(script, Convert.ChangeType(text, info.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+			return true;
+		}
+
+		static Transform Child(Transform parent, string name)
+		{
+			foreach (Transform t in parent.GetComponentsInChildren<Transform>(true))
+				if (t != parent && t.gameObject.name == name)
+					return t;
+			return null;
+		}
+
+		// Prints each active label whose text changed, by its place in the scene; says whether any did.
+		bool PrintScreens()
+		{
+			bool changed = false;
+			foreach (GameObject root in Engine.Roots)
+			{
+				foreach (UILabel label in root.GetComponentsInChildren<UILabel>())
+				{
+					string path = label.transform.parent != null ? label.transform.parent.gameObject.name + "/" + label.gameObject.name : label.gameObject.name;
+					string shown;
+					if (label.text.Length > 0 && (!_shown.TryGetValue(path, out shown) || shown != label.text))
+					{
+						_output.WriteLine(path + ": " + label.text);
+						changed = true;
+					}
+					_shown[path] = label.text;
+				}
+			}
+			return changed;
+		}
+
+		public void Dispose()
+		{
+			Engine.Reset();
+			Server.Dispose();
+		}
+	}
+}
