@@ -139,6 +139,14 @@ namespace UnityEngine
 			return new Quaternion(-q.x, -q.y, -q.z, q.w);
 		}
 
+		public static Quaternion LookRotation(Vector3 forward)
+		{
+			Vector3 f = forward.normalized;
+			float yaw = (float)Math.Atan2(f.x, f.z) * Mathf.Rad2Deg;
+			float pitch = -(float)Math.Asin(Mathf.Clamp(f.y, -1f, 1f)) * Mathf.Rad2Deg;
+			return Euler(pitch, yaw, 0f);
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
@@ -185,6 +193,17 @@ namespace UnityEngine
 		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 
 		public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
+	}
+
+	public static class Random
+	{
+		static readonly System.Random _random = new System.Random();
+
+		// An int from min up to, not including, max.
+		public static int Range(int min, int max)
+		{
+			return max <= min ? min : _random.Next(min, max);
+		}
 	}
 
 	public static class Mathf

@@ -127,6 +127,7 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName = string.Empty;
 		public static bool isQuitting;
+		public static bool isPlaying = true;
 
 		public static void LoadLevel(string name)
 		{

@@ -75,6 +75,13 @@ namespace UnityEngine
 			return new Vector3(s.x == 0 ? 0 : 1 / s.x, s.y == 0 ? 0 : 1 / s.y, s.z == 0 ? 0 : 1 / s.z);
 		}
 
+		public void LookAt(Transform target)
+		{
+			Vector3 dir = target.position - position;
+			if (dir.sqrMagnitude > 0f)
+				rotation = Quaternion.LookRotation(dir);
+		}
+
 		public Transform Find(string name)
 		{
 			Transform current = this;

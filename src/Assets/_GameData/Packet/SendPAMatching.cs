@@ -66,12 +66,3 @@ public class S2C_PAOtherUserInfoHeroInfo
 	public PAUserHeroInfo user_info;
 	public bool isBot;
 };
-
-public class HeroPosInfo
-{
-	public int hp;
-	public float x;
-	public float y;
-	public float z;
-	public int herouid;
-}
