@@ -7,6 +7,7 @@ namespace UnityEngine
 		Material _material;
 
 		public Material sharedMaterial;
+		public bool enabled = true;
 
 		// As in the engine: the first use gives this renderer its own copy of the shared material.
 		public Material material

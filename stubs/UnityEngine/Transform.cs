@@ -82,6 +82,12 @@ namespace UnityEngine
 				rotation = Quaternion.LookRotation(dir);
 		}
 
+		// The old name of Find.
+		public Transform FindChild(string name)
+		{
+			return Find(name);
+		}
+
 		public Transform Find(string name)
 		{
 			Transform current = this;

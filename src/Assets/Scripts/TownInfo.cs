@@ -9,6 +9,9 @@ public class TownInfo : MonoBehaviour
 
 	public GuardianInfo[] _guardianList = new GuardianInfo[0];
 
+	public S2C_InvasionBossInfo _InvasionBossInfo = new S2C_InvasionBossInfo();
+	public BaseCallBack InvasionInfoCallBack = new BaseCallBack();
+
 	void Awake()
 	{
 		Instance = this;
@@ -58,5 +61,28 @@ public class TownInfo : MonoBehaviour
 		{
 			ClientSocket.Instance.SendPacket(packet);
 		}
+	}
+
+	public void Send_C2S_InvasionBossInfo(bool bWait)
+	{
+		PacketManager.Instance.AddPacket(PacketType.invasionboss_info, new EventHandler(Recv_S2C_InvasionBossInfo));
+
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(new C2S_InvasionBossInfo(), PacketType.invasionboss_info);
+
+		if (bWait)
+		{
+			ClientSocket.Instance.SendPacketWaitRequest(packet);
+		}
+		else
+		{
+			ClientSocket.Instance.SendPacket(packet);
+		}
+	}
+
+	void Recv_S2C_InvasionBossInfo(CPacket packet)
+	{
+		_InvasionBossInfo = packet.GetBsonPacket<S2C_InvasionBossInfo>();
+		InvasionInfoCallBack.ExecuteCallBack();
 	}
 }

@@ -9,6 +9,10 @@ public class UserInfo : MonoBehaviour
 
 	S2C_UserInfo _userInfoData = new S2C_UserInfo();
 
+	public S2C_FriendList FriendList = new S2C_FriendList();
+	public S2C_RecommandFriendList RecommandFriendList = new S2C_RecommandFriendList();
+	public BaseCallBack RecommandFriendCallBack = new BaseCallBack();
+
 	public S2C_UserInfo UserInfoData
 	{
 		get { return _userInfoData; }
@@ -22,11 +26,24 @@ public class UserInfo : MonoBehaviour
 
 	public void Send_C2S_UserInfo()
 	{
+		SendUserInfo(true);
+	}
+
+	public void SendUserInfo(bool bWait)
+	{
 		PacketManager.Instance.AddPacket(PacketType.User_Info, new EventHandler(Recv_S2C_UserInfo));
 
 		CPacket packet = new CPacket();
 		packet.AddBsonPacket(new C2S_UserInfo(), PacketType.User_Info);
-		ClientSocket.Instance.SendPacketWaitRequest(packet);
+
+		if (bWait)
+		{
+			ClientSocket.Instance.SendPacketWaitRequest(packet);
+		}
+		else
+		{
+			ClientSocket.Instance.SendPacket(packet);
+		}
 	}
 
 	void Recv_S2C_UserInfo(CPacket packet)
@@ -58,5 +75,34 @@ public class UserInfo : MonoBehaviour
 		CPacket packet = new CPacket();
 		packet.AddBsonPacket(new C2S_Event_Gather_RankRewardList(), PacketType.Event_Gather_RankRewardList);
 		ClientSocket.Instance.SendPacket(packet);
+	}
+
+	public void Send_C2S_FriendList()
+	{
+		PacketManager.Instance.AddPacket(PacketType.Friend_List_Mine, new EventHandler(Recv_S2C_FriendList));
+
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(new C2S_FriendList(), PacketType.Friend_List_Mine);
+		ClientSocket.Instance.SendPacket(packet);
+	}
+
+	void Recv_S2C_FriendList(CPacket packet)
+	{
+		FriendList = packet.GetBsonPacket<S2C_FriendList>();
+	}
+
+	public void Send_C2S_RecommandFriendList()
+	{
+		PacketManager.Instance.AddPacket(PacketType.Friend_List_Recommand, new EventHandler(Recv_S2C_RecommandFriendList));
+
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(new C2S_RecommandFriendList(), PacketType.Friend_List_Recommand);
+		ClientSocket.Instance.SendPacketWaitRequest(packet);
+	}
+
+	void Recv_S2C_RecommandFriendList(CPacket packet)
+	{
+		RecommandFriendList = packet.GetBsonPacket<S2C_RecommandFriendList>();
+		RecommandFriendCallBack.ExecuteCallBack();
 	}
 }

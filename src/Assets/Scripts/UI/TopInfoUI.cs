@@ -12,6 +12,8 @@ public class TopInfoUI : MonoBehaviour
 		kNone = 0,
 		kEquipSellAllReady,
 		kSpecialize,
+		kInvasionBossUI,
+		kInvasionBossDetailUI,
 	}
 
 	public TopInfoUIState _state = TopInfoUIState.kNone;
@@ -19,5 +21,38 @@ public class TopInfoUI : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+	}
+
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
+
+	public void ChangeState(TopInfoUIState state)
+	{
+		_state = state;
+	}
+
+	/// <summary>
+	/// The back button: leaves the screen that the state names for the one before it.
+	/// </summary>
+	public void OnBackButtonClick()
+	{
+		switch (_state)
+		{
+			case TopInfoUIState.kInvasionBossDetailUI:
+				InvasionBossDetailUI.instance.Hide();
+				InvasionBossUI.Instance.Show();
+				break;
+			case TopInfoUIState.kInvasionBossUI:
+				InvasionBossUI.Instance.Hide();
+				Hide();
+				break;
+		}
 	}
 }

@@ -9,4 +9,12 @@ public class GameUtil
 	{
 		return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 	}
+
+	/// <summary>
+	/// A count of seconds as hours, minutes and seconds: "01:02:03".
+	/// </summary>
+	public static string GetTimeString(int seconds)
+	{
+		return string.Format("{0:00}:{1:00}:{2:00}", seconds / 3600, seconds % 3600 / 60, seconds % 60);
+	}
 }

@@ -32,6 +32,14 @@ public class ResourceManager : MonoBehaviour
 		return "Ver." + _buildVersion;
 	}
 
+	/// <summary>
+	/// The folder of the character models, under Resources/.
+	/// </summary>
+	public static string CharacterPath()
+	{
+		return "Character/";
+	}
+
 	public T RetrieveObject<T>(string path) where T : Object
 	{
 		if (path.StartsWith("Resources/"))

@@ -1,0 +1,7 @@
+public class Bossrank
+{
+	public string name;
+	public int harm;
+	public int rank;
+	public int currheroid;
+};

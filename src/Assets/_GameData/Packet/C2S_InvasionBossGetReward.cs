@@ -1,0 +1,5 @@
+public class C2S_InvasionBossGetReward
+{
+	public string boss_userid;
+	public int seq;
+};

@@ -1,0 +1,4 @@
+public class S2C_FriendList
+{
+	public FriendInfo[] friend_list = new FriendInfo[0];
+};

@@ -1,0 +1,4 @@
+public class S2C_InvasionBossRank
+{
+	public Bossrank[] bossrank = new Bossrank[0];
+};

@@ -1,0 +1,4 @@
+public class S2C_RecommandFriendList
+{
+	public FriendInfo[] find_friend_list = new FriendInfo[0];
+};

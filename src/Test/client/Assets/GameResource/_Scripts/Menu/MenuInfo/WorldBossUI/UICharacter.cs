@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// A character model shown on a screen instead of in the world.
+/// </summary>
+public class UICharacter : MonoBehaviour
+{
+	/// <summary>
+	/// Sizes the model's particle effects for the screen. The engine stand-in draws no particles,
+	/// so there is nothing here to size.
+	/// </summary>
+	public void SetParticleScale(float scale)
+	{
+	}
+}
