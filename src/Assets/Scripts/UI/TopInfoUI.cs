@@ -14,6 +14,7 @@ public class TopInfoUI : MonoBehaviour
 		kSpecialize,
 		kInvasionBossUI,
 		kInvasionBossDetailUI,
+		kWorldBossAward,
 	}
 
 	public TopInfoUIState _state = TopInfoUIState.kNone;
