@@ -8,6 +8,7 @@ public class TownInfo : MonoBehaviour
 	public static TownInfo Instance;
 
 	public GuardianInfo[] _guardianList = new GuardianInfo[0];
+	public S2C_Town_Info TownInfoData;
 
 	void Awake()
 	{
@@ -36,6 +37,29 @@ public class TownInfo : MonoBehaviour
 		{
 			LoginMain.Instance.OnRecvLoginInfo(LoginMain.LoginRecvInfoType.kGuardianInfo);
 		}
+	}
+
+	public void Send_C2S_TownInfo(bool bWait)
+	{
+		PacketManager.Instance.AddPacket(PacketType.Town_Info, new EventHandler(Recv_S2C_TownInfo));
+
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(new C2S_Town_Info(), PacketType.Town_Info);
+
+		if (bWait)
+		{
+			ClientSocket.Instance.SendPacketWaitRequest(packet);
+		}
+		else
+		{
+			ClientSocket.Instance.SendPacket(packet);
+		}
+	}
+
+	// Going on to the town lobby comes with LoadingUI.
+	void Recv_S2C_TownInfo(CPacket packet)
+	{
+		TownInfoData = packet.GetBsonPacket<S2C_Town_Info>();
 	}
 
 	public void Send_C2S_Town_Battle_Info()

@@ -7,10 +7,27 @@ public class Main : MonoBehaviour
 {
 	public static Main Instance;
 
+	// The login's atlases, unloaded once the login is behind (LobbyBridge).
+	public UIAtlas LoginAtlas;
+	public UIAtlas PrologueAtlas;
+
+	/// <summary>
+	/// The login's loading screen, kept into the UI scene (LoginLoadingUI's root) until LobbyBridge destroys it.
+	/// </summary>
+	public GameObject LoginLoadingObj { get; set; }
+
 	void Awake()
 	{
 		Instance = this;
 		DontDestroyOnLoad(gameObject);
+	}
+
+	void Start()
+	{
+		if (LoginLoadingUI.Instance != null)
+		{
+			LoginLoadingObj = LoginLoadingUI.Instance._root.gameObject;
+		}
 	}
 
 	public void OnExitGame()

@@ -26,6 +26,11 @@ public class ClientSocket : MonoBehaviour
 	public bool IsJapen;
 
 	/// <summary>
+	/// Whether a new player is led through the scenario tutorial.
+	/// </summary>
+	public bool _isTutorial;
+
+	/// <summary>
 	/// How long a request waits for its answer before the connection counts as lost.
 	/// </summary>
 	public float _waitTimeOut = 10f;
@@ -105,6 +110,14 @@ public class ClientSocket : MonoBehaviour
 		PlatformContext.Instance.SetDevilerUrl(clientLoginInfo.devilerUrl);
 		PlatformContext.Instance.SetOrderUrl(clientLoginInfo.orderUrl);
 		UserInfo.Instance.Send_C2S_UserInfo();
+	}
+
+	/// <summary>
+	/// Whether the login answer's tutorial flags hold the step as cleared (bit 1 &lt;&lt; step).
+	/// </summary>
+	public bool IsClearTutorialStep(int step)
+	{
+		return (_loginResult.tutorial & (1L << step)) != 0;
 	}
 
 	/// <summary>
