@@ -119,6 +119,7 @@ public class ItemInven : MonoBehaviour
                 return;
             }
             Instance = this;
+            DontDestroyOnLoad(gameObject);
         }
 
         void Start()

@@ -44,6 +44,7 @@ public class ClientSocket : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	void OnDestroy()

@@ -22,6 +22,7 @@ namespace HELLO_HERO
 		void Awake()
 		{
 			Instance = this;
+			DontDestroyOnLoad(gameObject);
 		}
 
 		void OnDestroy()

@@ -13,6 +13,7 @@ public class PacketManager : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	void OnDestroy()
