@@ -60,6 +60,16 @@ namespace Example
 			}
 			foreach (MonoBehaviour script in scripts)
 				Fill(script);
+			string root;
+			if (Scenes.Roots.TryGetValue(scene, out root))
+			{
+				string[] names = root.Split('.');
+				MonoBehaviour owner = scripts.Find(script => script.GetType().Name == names[0]);
+				Transform under = ((Component)owner.GetType().GetField(names[1]).GetValue(owner)).transform;
+				foreach (MonoBehaviour script in scripts)
+					if (script != owner)
+						script.transform.SetParent(under);
+			}
 			foreach (MonoBehaviour script in scripts)
 				script.gameObject.SetActive(true);
 		}

@@ -28,9 +28,20 @@ namespace Example
 			{
 				"UIScene", new[]
 				{
-					typeof(TopInfoUI), typeof(MessageBoxUI), typeof(ConnectUI), typeof(ExitMessageBoxUI), typeof(GameOptionsUI),
+					typeof(UIManager), typeof(LinkObjects), typeof(TopInfoUI), typeof(MessageBoxUI), typeof(ConnectUI),
+					typeof(ExitMessageBoxUI), typeof(GameOptionsUI),
 				}
 			},
+			{ "LobbyBridge", new[] { typeof(LobbyBridge) } },
+		};
+
+		/// <summary>
+		/// The scene's object under which its other scripts' objects sit ("Script.field"): the UI scene's
+		/// screens sit under the UI root that UIManager keeps from scene to scene.
+		/// </summary>
+		public static readonly Dictionary<string, string> Roots = new Dictionary<string, string>
+		{
+			{ "UIScene", "UIManager._nguiLayerUIRoot" },
 		};
 
 		/// <summary>"Script.field": the length of a widget array that its script indexes past three.</summary>
@@ -41,6 +52,10 @@ namespace Example
 		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
 		public static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type>
 		{
+			{ "LinkObjects.ApplyEffect", typeof(ApplyEffect) },
+			{ "LinkObjects.CriticalText", typeof(CriticalTextPanel) },
+			{ "LinkObjects.CriticalTextPvpTeam", typeof(CriticalTextPanel) },
+			{ "LinkObjects.EvasionText", typeof(EvasionTextPanel) },
 		};
 	}
 }

@@ -49,12 +49,20 @@ public class LoginTests : IDisposable
 	}
 
 	[Fact]
-	public void TypedAccountSignsInAndTheUISceneIsAskedFor()
+	public void TypedAccountSignsInAndTheRunGoesOnToLobbyBridge()
 	{
 		Assert.True(Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick"), _output.ToString());
 
-		Assert.Equal("UIScene", Application.loadedLevelName);
-		Assert.Equal("LobbyBridge", Engine.RequestedLevel);
+		Assert.Contains("[scene] UIScene", _output.ToString());
+		Assert.Equal("LobbyBridge", Application.loadedLevelName);
+		Assert.Equal(PacketType.Town_Info, Sent()[Sent().Count - 1]);
+		Assert.Equal(new[] { 101, 102 }, Array.ConvertAll(TownInfo.Instance.TownInfoData.town_objects, o => o.uid));
+		// The login scene is gone; what lives on, and the UI scene's shell under its kept root, stay.
+		Assert.Null(GameObject.Find("LoginUI"));
+		Assert.Null(LoginMain.Instance);
+		Assert.Same(UIManager.Instance.transform, MessageBoxUI.Instance.transform.parent.parent);
+		Assert.NotNull(ConnectUI.Instance);
+		Assert.False(ConnectUI.Instance.gameObject.activeSelf);
 		Assert.Equal("u1001", ClientSocket.Instance._loginResult.userID);
 		Assert.Equal("Tester", UserInfo.Instance.UserInfoData.nickname);
 		Assert.Equal(120, UserInfo.Instance.UserInfoData.attackPoint);

@@ -270,10 +270,10 @@ namespace UnityEngine
 			}
 		}
 
-		// The scripts' own fields, not the engine's state of the component.
+		// The component's own fields, not the engine's state of every component.
 		internal static IEnumerable<FieldInfo> Fields(Type type)
 		{
-			for (Type t = type; t != null && t.Namespace != "UnityEngine"; t = t.BaseType)
+			for (Type t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					yield return f;
 		}
