@@ -9,6 +9,7 @@ public class TownInfo : MonoBehaviour
 
 	public GuardianInfo[] _guardianList = new GuardianInfo[0];
 	public S2C_Town_Info TownInfoData;
+	public S2C_Town_Battle_Info TownBattleInfoData;
 
 	public S2C_InvasionBossInfo _InvasionBossInfo = new S2C_InvasionBossInfo();
 	public BaseCallBack InvasionInfoCallBack = new BaseCallBack();
@@ -17,6 +18,8 @@ public class TownInfo : MonoBehaviour
 	{
 		Instance = this;
 		DontDestroyOnLoad(gameObject);
+		PacketManager.Instance.AddPacket(PacketType.Town_Battle_Rank_All, new EventHandler(Recv_S2C_Town_Battle_RankList));
+		PacketManager.Instance.AddPacket(PacketType.Town_Battle_Rank_Group, new EventHandler(Recv_S2C_Town_Battle_GroupRankList));
 	}
 
 	public void Send_C2S_Guardian_List(string userID)
@@ -67,9 +70,27 @@ public class TownInfo : MonoBehaviour
 
 	public void Send_C2S_Town_Battle_Info()
 	{
+		PacketManager.Instance.AddPacket(PacketType.Town_Battle_Info, new EventHandler(Recv_S2C_Town_Battle_Info));
+
 		CPacket packet = new CPacket();
 		packet.AddBsonPacket(new C2S_Town_Battle_Info(), PacketType.Town_Battle_Info);
 		ClientSocket.Instance.SendPacket(packet);
+	}
+
+	void Recv_S2C_Town_Battle_Info(CPacket packet)
+	{
+		TownBattleInfoData = packet.GetBsonPacket<S2C_Town_Battle_Info>();
+	}
+
+	// The rank lists that TownBattleRankUI asks for, one tab each.
+	void Recv_S2C_Town_Battle_RankList(CPacket packet)
+	{
+		TownBattleRankUI.Instance.TownBattleRankList_Recv(packet.GetBsonPacket<S2C_Town_Battle_RankList>(), null);
+	}
+
+	void Recv_S2C_Town_Battle_GroupRankList(CPacket packet)
+	{
+		TownBattleRankUI.Instance.TownBattleRankList_Recv(null, packet.GetBsonPacket<S2C_Town_Battle_GroupRankList>());
 	}
 
 	public void Send_C2S_Town_Battle_History(bool bWait)

@@ -37,6 +37,7 @@ public class TownBattleRankUI : MonoBehaviour {
 	}
 	
 	public void Awake() {
+		GetInstance();
 		if(isFirst == false) {
 			isFirst = true;
 			for (int i = 0; i < kMaxRankSlot; ++i) {

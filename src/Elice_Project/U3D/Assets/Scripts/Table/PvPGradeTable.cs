@@ -1,6 +1,18 @@
 using System.Xml;
 using System.Xml.Serialization;
 
+[XmlRootAttribute("PvPGradeTable")]
+public class PvPGradeTable : Table<PvPGradeTableData>
+{
+	[XmlArrayAttribute("PvPGrades")]
+	[XmlArrayItem("PvPGrade")]
+	public PvPGradeTableData[] PvPGradeList
+	{
+		get { return DataList; }
+		set { DataList = value; }
+	}
+}
+
 //아레나
 //플렁더전 등급
 public class PvPGradeTableData : BaseProperty
