@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -67,6 +68,51 @@ public class HeroInven : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The lowest star (grade) among the player's best heroes of each group the fetter needs;
+	/// 7 while a group has no hero (the fetter is off).
+	/// </summary>
+	public int GetActiveFetterMinStar(FetterTableData fetter)
+	{
+		return FetterMinStar(fetter, _heroInven.hero.Select(hero => hero.tableData));
+	}
+
+	/// <summary>
+	/// The attack, defence and HP fetter rates that another player's hero gets from that player's heroes.
+	/// </summary>
+	public int[] GetOtherHeroFetterRate(HeroTableData heroData, SomeoneInfo[] heroes)
+	{
+		int[] rate = new int[3];
+		IEnumerable<HeroTableData> tableDatas = heroes.Select(hero => HeroTable.GetProperty(hero.hero_table_id));
+		foreach (int fetterID in heroData.Fetters)
+		{
+			if (fetterID == 0)
+				continue;
+
+			FetterTableData fetter = FetterTable.GetProperty(fetterID);
+			if (fetter == null)
+				continue;
+
+			int step = FetterMinStar(fetter, tableDatas) - 1;
+			if (step != 6 && fetter.FetterType != FetterType.kNone)
+				rate[(int)fetter.FetterType - 1] += fetter.FetterEffect[step];
+		}
+		return rate;
+	}
+
+	static int FetterMinStar(FetterTableData fetter, IEnumerable<HeroTableData> heroes)
+	{
+		int minStar = 7;
+		foreach (int group in fetter.FetterHeroGroup)
+		{
+			List<int> stars = heroes.Where(hero => hero != null && hero.HeroGroup == group).Select(hero => hero.Grade).ToList();
+			if (stars.Count == 0)
+				return 7;
+			minStar = Mathf.Min(minStar, stars.Max());
+		}
+		return minStar;
+	}
+
 	public void Send_C2S_Hero_Inven(bool bWait)
 	{
 		PacketManager.Instance.AddPacket(PacketType.Hero_Inven, new EventHandler(Recv_S2C_Hero_Inven));
@@ -90,6 +136,8 @@ public class HeroInven : MonoBehaviour
 
 		_heroInven.hero_inven_count = recvPacket.hero_inven_count;
 		_heroInven.hero = new List<HeroInfo>(recvPacket.hero ?? new HeroInfo[0]);
+		_heroInven.party = recvPacket.party;
+		_heroInven.selectPartyNumber = recvPacket.selectPartyNumber;
 		_infoLists.Clear();
 		foreach (HeroInfo hero in _heroInven.hero)
 		{
