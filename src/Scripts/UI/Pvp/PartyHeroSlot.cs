@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// A hero of the party on a battle HUD: the played one full size, the others smaller; covered while the hero cannot be changed to.
+/// </summary>
+public class PartyHeroSlot : MonoBehaviour
+{
+	const float kDownScale = 0.8f;
+
+	public GameObject _effect;
+	public UISprite _coolTime;
+
+	public void HideEffect()
+	{
+		_effect.SetActive(false);
+	}
+
+	public void ScaleNomal()
+	{
+		transform.localScale = Vector3.one;
+	}
+
+	public void ScaleDown()
+	{
+		transform.localScale = Vector3.one * kDownScale;
+	}
+
+	public bool IsWaitCoolTime()
+	{
+		return _coolTime.fillAmount > 0f;
+	}
+}

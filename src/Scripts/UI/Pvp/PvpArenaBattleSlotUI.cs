@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// An enemy hero on the arena HUD: its awaken level and the HP it has left.
+/// </summary>
+public class PvpArenaBattleSlotUI : MonoBehaviour
+{
+	public UILabel _hp;
+	public UILabel _awakeLevel;
+
+	public bool IsShow
+	{
+		get { return gameObject.activeSelf; }
+	}
+
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
+
+	public void SetAwakeLevel(int level)
+	{
+		_awakeLevel.text = level.ToString();
+		_awakeLevel.gameObject.SetActive(level > 0);
+	}
+
+	/// <summary>Shows hp, the HP the hero has left.</summary>
+	public void SetDamage(float hp)
+	{
+		_hp.text = ((int)hp).ToString();
+	}
+}

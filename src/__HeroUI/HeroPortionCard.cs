@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// A potion card of a setup state: the potion's icon and how many the player holds.
+/// </summary>
+public class HeroPortionCard : MonoBehaviour
+{
+	public UISprite _icon;
+	public UILabel _count;
+
+	/// <summary>Shows the potion of the item table row tableId, at position of its setup, held count times.</summary>
+	public void UpdateCard(int tableId, int position, int count)
+	{
+		ItemTableData data = ItemTable.GetProperty(tableId);
+		if (data != null)
+			_icon.spriteName = data.IconID;
+
+		SetCount(count);
+	}
+
+	public void SetCount(int count)
+	{
+		_count.text = count.ToString();
+	}
+}
