@@ -7,8 +7,24 @@ public class KnightDuelUI : MonoBehaviour
 {
 	public static KnightDuelUI Instance;
 
+	public GameObject _recordPanel;
+	public GameObject _rewardListPanel;
+
 	void Awake()
 	{
 		Instance = this;
+	}
+
+	// The info panel's buttons: the player's battle record, and the rewards by rank.
+	public void OnClickRecord()
+	{
+		_rewardListPanel.SetActive(false);
+		_recordPanel.SetActive(true);
+	}
+
+	public void OnClickRewardList()
+	{
+		_recordPanel.SetActive(false);
+		_rewardListPanel.SetActive(true);
 	}
 }

@@ -7,6 +7,8 @@ public class PvpTeamManager : MonoBehaviour
 {
 	public static PvpTeamManager Instance;
 
+	public S2C_KnightDuel_Info KnightDuel_Info;
+
 	void Awake()
 	{
 		Instance = this;
@@ -18,5 +20,42 @@ public class PvpTeamManager : MonoBehaviour
 		CPacket packet = new CPacket();
 		packet.AddBsonPacket(new C2S_PvpTeamInfo(), PacketType.Pvp_Team_Info);
 		ClientSocket.Instance.SendPacket(packet);
+	}
+
+	public void Send_C2S_KnightDuel_Info(bool bWait)
+	{
+		PacketManager.Instance.AddPacket(PacketType.knight_info, new EventHandler(Recv_S2C_KnightDuel_Info));
+
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(new C2S_KnightDuel_Info(), PacketType.knight_info);
+
+		if (bWait)
+		{
+			ClientSocket.Instance.SendPacketWaitRequest(packet);
+		}
+		else
+		{
+			ClientSocket.Instance.SendPacket(packet);
+		}
+	}
+
+	// The knight duel's panel, while it is up, shows the state that came.
+	void Recv_S2C_KnightDuel_Info(CPacket packet)
+	{
+		KnightDuel_Info = packet.GetBsonPacket<S2C_KnightDuel_Info>();
+
+		if (KnightDuelsInfoUI.Instance != null && KnightDuelsInfoUI.Instance.gameObject.activeInHierarchy)
+		{
+			KnightDuelsInfoUI.Instance.SetUp();
+		}
+	}
+
+	/// <summary>
+	/// Shows the knight duel's panel, with the duel's state asked for again.
+	/// </summary>
+	public void ShowKnightDuelUI()
+	{
+		KnightDuelsInfoUI.Instance.Show();
+		Send_C2S_KnightDuel_Info(true);
 	}
 }

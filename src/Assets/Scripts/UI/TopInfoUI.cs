@@ -40,6 +40,14 @@ public class TopInfoUI : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The gem button: the shop, where gems are bought.
+	/// </summary>
+	public void OnJewelButtonClick()
+	{
+		ShopUI.Instance.Show();
+	}
+
+	/// <summary>
 	/// The back button: leaves the screen that the state names for the one before it.
 	/// </summary>
 	public void OnBackButtonClick()

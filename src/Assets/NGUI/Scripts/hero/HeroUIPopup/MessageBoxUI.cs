@@ -13,6 +13,8 @@ public class MessageBoxUI : MonoBehaviour
 	public UILabel _label_Ok;
 	public UIButton _button_Cancel;
 	public UILabel _label_Cancel;
+	public UISprite[] _sprite_Items;
+	public UILabel[] _label_ItemNums;
 
 	class Message
 	{
@@ -23,6 +25,8 @@ public class MessageBoxUI : MonoBehaviour
 		public GameObject cancelTarget;
 		public string cancelFunction;
 		public string cancelText;
+		public List<ItemTableData> items;
+		public List<int> itemNums;
 	}
 
 	readonly Queue<Message> _messages = new Queue<Message>();
@@ -51,6 +55,27 @@ public class MessageBoxUI : MonoBehaviour
 
 	public void PushMessageBox(string message, GameObject okTarget, string okFunction, string okText, GameObject cancelTarget, string cancelFunction, string cancelText)
 	{
+		Push(message, okTarget, okFunction, okText, cancelTarget, cancelFunction, cancelText, new List<ItemTableData>(), new List<int>());
+	}
+
+	/// <summary>
+	/// The knight duel's rules.
+	/// </summary>
+	public void PushMessageBoxForKnightTip(string message)
+	{
+		PushMessageBox(message);
+	}
+
+	/// <summary>
+	/// A message that shows items with their counts under it.
+	/// </summary>
+	public void PushMessageBoxDisplayItems(string message, GameObject okTarget, string okFunction, string okText, List<ItemTableData> items, List<int> itemNums, GameObject cancelTarget, string cancelFunction)
+	{
+		Push(message, okTarget, okFunction, okText, cancelTarget, cancelFunction, null, items, itemNums);
+	}
+
+	void Push(string message, GameObject okTarget, string okFunction, string okText, GameObject cancelTarget, string cancelFunction, string cancelText, List<ItemTableData> items, List<int> itemNums)
+	{
 		Message box = new Message();
 		box.text = message;
 		box.okTarget = okTarget;
@@ -59,6 +84,8 @@ public class MessageBoxUI : MonoBehaviour
 		box.cancelTarget = cancelTarget;
 		box.cancelFunction = cancelFunction;
 		box.cancelText = cancelText;
+		box.items = items;
+		box.itemNums = itemNums;
 		_messages.Enqueue(box);
 
 		if (_current == null)
@@ -81,6 +108,13 @@ public class MessageBoxUI : MonoBehaviour
 		_label_Ok.text = string.IsNullOrEmpty(_current.okText) ? InGameSystemMessage.GetPropertyFromLanguage("Ok") : _current.okText;
 		_button_Cancel.gameObject.SetActive(_current.cancelTarget != null || _current.cancelText != null);
 		_label_Cancel.text = _current.cancelText ?? string.Empty;
+		for (int i = 0; i < _sprite_Items.Length; i++)
+		{
+			bool shown = i < _current.items.Count;
+			_sprite_Items[i].gameObject.SetActive(shown);
+			_sprite_Items[i].spriteName = shown ? _current.items[i].IconID : string.Empty;
+			_label_ItemNums[i].text = shown ? _current.itemNums[i].ToString() : string.Empty;
+		}
 		gameObject.SetActive(true);
 	}
 

@@ -24,6 +24,7 @@ public class ClientSocket : MonoBehaviour
 
 	public bool IsChangeLoginState;
 	public bool IsJapen;
+	public bool IsSEA;
 
 	/// <summary>
 	/// Whether a new player is led through the scenario tutorial.

@@ -1,0 +1,4 @@
+public class S2C_KnightDuel_HpUp
+{
+	public int result;
+};

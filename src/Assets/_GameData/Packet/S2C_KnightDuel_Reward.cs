@@ -1,0 +1,4 @@
+public class S2C_KnightDuel_Reward
+{
+	public int result;
+};
