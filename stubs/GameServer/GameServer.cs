@@ -1,6 +1,8 @@
 // Stand-in for the game server (not rebuilt): a plain TCP server on this machine that reads the
 // game's packets and answers each with the body its folder holds for the packet's type
 // (<folder>/<PacketType>.json, turned into the BSON body), or with nothing where the folder holds none.
+// Packets the game did not ask for: after its answer to a packet, the server also sends each packet
+// that <folder>/<PacketType>.push names, one PacketType a line, with the body of <that type>.json.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -56,14 +58,25 @@ public class GameServer : IDisposable
 			while ((request = CPacket.Read(stream)) != null)
 			{
 				Received.Enqueue(request.Type);
-				string file = Path.Combine(_folder, request.Type + ".json");
-				if (!File.Exists(file))
-					continue;
-				CPacket answer = new CPacket();
-				answer.AddBsonPacket(JObject.Parse(File.ReadAllText(file)), request.Type);
-				answer.Write(stream);
+				Send(stream, request.Type);
+				string push = Path.Combine(_folder, request.Type + ".push");
+				if (File.Exists(push))
+					foreach (string line in File.ReadAllLines(push))
+						if (line.Trim().Length > 0)
+							Send(stream, (PacketType)Enum.Parse(typeof(PacketType), line.Trim()));
 			}
 		}
+	}
+
+	// The folder's body for the type, if it holds one.
+	void Send(NetworkStream stream, PacketType type)
+	{
+		string file = Path.Combine(_folder, type + ".json");
+		if (!File.Exists(file))
+			return;
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(JObject.Parse(File.ReadAllText(file)), type);
+		packet.Write(stream);
 	}
 
 	public void Dispose()
