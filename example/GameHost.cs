@@ -19,8 +19,16 @@ namespace Example
 		// Frames with nothing new to show, after the last action, that end a run.
 		const int kQuietFrames = 150;
 
+		// Frames with nothing new to show and no request waiting, before the next action: the screens
+		// have taken in what came, as a player would wait to see them.
+		const int kSettleFrames = 3;
+
+		// A label that changes again within this many frames is a running clock.
+		const int kClockFrames = 40;
+
 		readonly TextWriter _output;
 		readonly Dictionary<string, string> _shown = new Dictionary<string, string>();
+		readonly Dictionary<string, int> _changedAt = new Dictionary<string, int>();
 		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
 		public readonly GameServer Server;
 
@@ -74,8 +82,9 @@ namespace Example
 				script.gameObject.SetActive(true);
 		}
 
-		// Each public widget field gets a blank widget of its own, under the script's object; a field
-		// of a script that the scene holds points at it, and a prefab field at its prefab.
+		// Each public widget field gets a blank widget of its own, under the script's object (a script
+		// of the game's, such as a list's first slot, with its own fields filled); a field of a script
+		// that the scene holds points at it, and a prefab field at its prefab.
 		void Fill(MonoBehaviour script)
 		{
 			for (Type t = script.GetType(); t.Namespace != "UnityEngine"; t = t.BaseType)
@@ -90,6 +99,11 @@ namespace Example
 					{
 						GameObject go = Prefab(prefab);
 						field.SetValue(script, type == typeof(GameObject) ? (object)go : go.GetComponent(type));
+					}
+					else if (Scenes.Children.TryGetValue(key, out prefab))
+					{
+						Component child = (Component)Widget(script, prefab, field.Name);
+						field.SetValue(script, type == typeof(GameObject) ? (object)child.gameObject : child);
 					}
 					else if (type.IsArray && IsWidget(type.GetElementType()))
 					{
@@ -111,13 +125,16 @@ namespace Example
 			return type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract);
 		}
 
-		static object Widget(MonoBehaviour script, Type type, string name)
+		object Widget(MonoBehaviour script, Type type, string name)
 		{
 			GameObject go = new GameObject(name);
 			go.transform.SetParent(script.transform);
 			if (type == typeof(GameObject))
 				return go;
-			return go.AddComponent(type);
+			Component c = go.AddComponent(type);
+			if (c is MonoBehaviour mb)
+				Fill(mb);
+			return c;
 		}
 
 		// The scene's own object that carries a script of this type, if any.
@@ -149,9 +166,11 @@ namespace Example
 		}
 
 		/// <summary>
-		/// Runs frames, delivering each action once its screen is up ("Script.field=value" types into the
-		/// script's input or label, or sets its inspector value; "Script.Method" clicks, and
-		/// "Script.Method:Child" clicks the script's child of that name), and builds each scene that is
+		/// Runs frames, delivering each action once its screen is up and settled ("Script.field=value" types
+		/// into the script's input or label, or sets its inspector value or check box; "Script.Method"
+		/// clicks, and "Script.Method:Child" clicks the script's child of that name; "Script[n]" names the
+		/// n-th, from 0, of the script's objects that are up; "Script.Show" opens a hidden screen, as the
+		/// button that opens it sits on another screen), and builds each scene that is
 		/// asked for. It ends when a scene that the lists don't hold is asked for, or when every action
 		/// is delivered and nothing changes for a while; it says whether every action was delivered.
 		/// </summary>
@@ -183,12 +202,12 @@ namespace Example
 					_output.WriteLine("[quit]");
 					return false;
 				}
-				if (next < actions.Count && Deliver(actions[next]))
+				quiet = changed || Waiting() ? 0 : quiet + 1;
+				if (next < actions.Count && quiet >= kSettleFrames && Deliver(actions[next]))
 				{
 					next++;
-					changed = true;
+					quiet = 0;
 				}
-				quiet = changed || Waiting() ? 0 : quiet + 1;
 				if (next == actions.Count && quiet >= kQuietFrames)
 					return true;
 				Thread.Sleep(2);
@@ -209,11 +228,12 @@ namespace Example
 			int eq = action.IndexOf('=');
 			string target = eq < 0 ? action : action.Substring(0, eq);
 			int dot = target.IndexOf('.');
-			GameObject go = GameObject.Find(target.Substring(0, dot));
-			if (go == null)
-				return false;
-
 			string member = target.Substring(dot + 1);
+			MonoBehaviour script = Target(target.Substring(0, dot), member == "Show");
+			if (script == null)
+				return false;
+			GameObject go = script.gameObject;
+
 			if (eq < 0)
 			{
 				int colon = member.IndexOf(':');
@@ -231,7 +251,6 @@ namespace Example
 				return true;
 			}
 
-			MonoBehaviour script = (MonoBehaviour)go.GetComponent(Type.GetType(target.Substring(0, dot) + ", Assembly-CSharp"));
 			FieldInfo info = script.GetType().GetField(member);
 			string text = action.Substring(eq + 1);
 			_output.WriteLine("[type] " + action);
@@ -240,11 +259,32 @@ namespace Example
 				input.value = text;
 			else if (field is UILabel label)
 				label.text = text;
+			else if (field is UIToggle toggle)
+				toggle.value = bool.Parse(text);
 			else if (info.FieldType.IsEnum)
 				info.SetValue(script, Enum.Parse(info.FieldType, text));
 			else
 				info.SetValue(script, Convert.ChangeType(text, info.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 			return true;
+		}
+
+		// The script that an action names, "Script" or "Script[n]": the n-th (the first without [n]) of the
+		// objects that carry it and are up, in the scenes' order; hidden ones too if asked.
+		static MonoBehaviour Target(string name, bool hidden)
+		{
+			int index = 0;
+			int bracket = name.IndexOf('[');
+			if (bracket >= 0)
+			{
+				index = int.Parse(name.Substring(bracket + 1, name.Length - bracket - 2));
+				name = name.Substring(0, bracket);
+			}
+			Type type = Type.GetType(name + ", Assembly-CSharp");
+			foreach (GameObject root in Engine.Roots)
+				foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(hidden))
+					if (script.GetType() == type && index-- == 0)
+						return script;
+			return null;
 		}
 
 		static Transform Child(Transform parent, string name)
@@ -255,20 +295,29 @@ namespace Example
 			return null;
 		}
 
-		// Prints each active label whose text changed, by its place in the scene; says whether any did.
+		// Prints each active label whose text changed, by its place in the scene (the n-th repeat of a
+		// place, as in a list's copied slots, marked [n]); says whether any did, leaving out a running
+		// clock: a label that changes again within a second of its last change.
 		bool PrintScreens()
 		{
 			bool changed = false;
+			Dictionary<string, int> repeats = new Dictionary<string, int>();
 			foreach (GameObject root in Engine.Roots)
 			{
 				foreach (UILabel label in root.GetComponentsInChildren<UILabel>())
 				{
 					string path = label.transform.parent != null ? label.transform.parent.gameObject.name + "/" + label.gameObject.name : label.gameObject.name;
+					int repeat;
+					repeats[path] = repeats.TryGetValue(path, out repeat) ? repeat + 1 : 0;
+					if (repeats[path] > 0)
+						path += "[" + repeats[path] + "]";
 					string shown;
 					if (label.text.Length > 0 && (!_shown.TryGetValue(path, out shown) || shown != label.text))
 					{
 						_output.WriteLine(path + ": " + label.text);
-						changed = true;
+						int last;
+						changed |= !_changedAt.TryGetValue(path, out last) || Time.frameCount - last > kClockFrames;
+						_changedAt[path] = Time.frameCount;
 					}
 					_shown[path] = label.text;
 				}

@@ -29,7 +29,11 @@ namespace Example
 				"UIScene", new[]
 				{
 					typeof(UIManager), typeof(LinkObjects), typeof(TopInfoUI), typeof(MessageBoxUI), typeof(ConnectUI),
-					typeof(ExitMessageBoxUI), typeof(GameOptionsUI),
+					typeof(ExitMessageBoxUI), typeof(GameOptionsUI), typeof(ShopUI),
+					typeof(WorldBossManager), typeof(WorldBossBattleManager), typeof(TownObject),
+					typeof(InvasionBossUI), typeof(InvasionBossDetailUI), typeof(InvasionRank), typeof(InvasionReward),
+					typeof(InvasionInviteFriend), typeof(InvasionInviteNotice), typeof(InvasionBossRewardList),
+					typeof(TownBattleDefenceListUI), typeof(TownBattleRankUI), typeof(KnightDuelUI), typeof(KnightDuelsInfoUI),
 				}
 			},
 			{ "LobbyBridge", new[] { typeof(LobbyBridge) } },
@@ -47,6 +51,16 @@ namespace Example
 		/// <summary>"Script.field": the length of a widget array that its script indexes past three.</summary>
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
+			{ "InvasionRewardSlot.rewardItems", 5 },
+		};
+
+		/// <summary>
+		/// "Script.field": the script that the scene's child in that field carries, where the field is
+		/// a bare object (a list's first slot, which its script uses and copies).
+		/// </summary>
+		public static readonly Dictionary<string, Type> Children = new Dictionary<string, Type>
+		{
+			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
 		};
 
 		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
@@ -56,6 +70,9 @@ namespace Example
 			{ "LinkObjects.CriticalText", typeof(CriticalTextPanel) },
 			{ "LinkObjects.CriticalTextPvpTeam", typeof(CriticalTextPanel) },
 			{ "LinkObjects.EvasionText", typeof(EvasionTextPanel) },
+			{ "LinkObjects.RankSlotUI", typeof(RankSlotUI) },
+			{ "InvasionInviteNotice.inviteNotice", typeof(InvasionInviteNoticeSlot) },
+			{ "InvasionBossRewardList.tempObj", typeof(WorldBossRewardSlotUI) },
 		};
 	}
 }

@@ -17,6 +17,7 @@ public class MonsterTable : InfoTable
 	public override void Awake()
 	{
 		Instance = this;
+		ReadFile("MonsterTable_1");	// until a quest reads its own: the town's invasion bosses are read here
 	}
 
 	public void ReadFile(string fileName)
