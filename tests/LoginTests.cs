@@ -1,51 +1,29 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using Example;
 using UnityEngine;
 using Xunit;
 
 public class LoginTests : IDisposable
 {
-	readonly string _folder;
-	readonly StringWriter _output = new StringWriter();
-	GameHost _host;
+	readonly ExampleFolder _example = new ExampleFolder();
 
-	// The example's answers, and a server list pointing at a free port on this machine.
-	public LoginTests()
-	{
-		_folder = Path.Combine(Path.GetTempPath(), "login-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(_folder);
-		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "login")))
-			File.Copy(file, Path.Combine(_folder, Path.GetFileName(file)));
-
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		string list = Path.Combine(_folder, "ServerList.xml");
-		File.WriteAllText(list, File.ReadAllText(list).Replace("Port=\"40123\"", "Port=\"" + port + "\""));
-	}
+	string _folder { get { return _example.Folder; } }
+	StringWriter _output { get { return _example.Output; } }
 
 	public void Dispose()
 	{
-		if (_host != null)
-			_host.Dispose();
-		Directory.Delete(_folder, true);
+		_example.Dispose();
 	}
 
 	bool Run(int maxFrames, params string[] actions)
 	{
-		_host = new GameHost(_folder, _output);
-		_host.LoadScene();
-		return _host.Run(actions, maxFrames);
+		return _example.Run(maxFrames, actions);
 	}
 
 	List<PacketType> Sent()
 	{
-		return new List<PacketType>(_host.Server.Received);
+		return _example.Sent();
 	}
 
 	[Fact]
