@@ -34,6 +34,7 @@ namespace Example
 					typeof(InvasionBossUI), typeof(InvasionBossDetailUI), typeof(InvasionRank), typeof(InvasionReward),
 					typeof(InvasionInviteFriend), typeof(InvasionInviteNotice), typeof(InvasionBossRewardList),
 					typeof(TownBattleDefenceListUI), typeof(TownBattleRankUI), typeof(KnightDuelUI), typeof(KnightDuelsInfoUI),
+					typeof(TownLobbyUI), typeof(ActivityInfo), typeof(ActivityUIManager), typeof(FirstRechargeUI), typeof(FightRatioItems),
 				}
 			},
 			{ "LobbyBridge", new[] { typeof(LobbyBridge) } },

@@ -85,6 +85,12 @@ namespace com.tellanor.wormhole
 			Answer("BuyProductCallback", string.Format("{{\"Status\":{0}}}", (int)PlatformStatus.PurchaseFailure));
 		}
 
+		// The rating prompt: the player is not asked here.
+		public void Show9sPlayEvaluate(int type)
+		{
+			Debug.Log("rating prompt " + type);
+		}
+
 		// The SDK's answers reach the game on its main thread, by name, on a later frame.
 		void Answer(string method, string json)
 		{
