@@ -20,13 +20,21 @@ public class UserInfo : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 	}
 
-	public void Send_C2S_UserInfo()
+	public void SendUserInfo(bool bWait)
 	{
 		PacketManager.Instance.AddPacket(PacketType.User_Info, new EventHandler(Recv_S2C_UserInfo));
 
 		CPacket packet = new CPacket();
 		packet.AddBsonPacket(new C2S_UserInfo(), PacketType.User_Info);
-		ClientSocket.Instance.SendPacketWaitRequest(packet);
+
+		if (bWait)
+		{
+			ClientSocket.Instance.SendPacketWaitRequest(packet);
+		}
+		else
+		{
+			ClientSocket.Instance.SendPacket(packet);
+		}
 	}
 
 	void Recv_S2C_UserInfo(CPacket packet)

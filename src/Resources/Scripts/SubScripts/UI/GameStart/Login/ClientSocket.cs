@@ -110,7 +110,7 @@ public class ClientSocket : MonoBehaviour
 
 		PlatformContext.Instance.SetDevilerUrl(clientLoginInfo.devilerUrl);
 		PlatformContext.Instance.SetOrderUrl(clientLoginInfo.orderUrl);
-		UserInfo.Instance.Send_C2S_UserInfo();
+		UserInfo.Instance.SendUserInfo(true);
 	}
 
 	/// <summary>

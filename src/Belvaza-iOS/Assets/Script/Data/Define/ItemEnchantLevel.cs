@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public enum ItemEnchantLevel
+{
+  Level_ZERO = 0,
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A row of the account level table.
+/// </summary>
+public class AccountLevelTableData : BaseProperty
+{
+}
