@@ -6,6 +6,16 @@ public class TweenAlpha : UITweener
 	public float from = 1f;
 	public float to = 1f;
 
+	/// <summary>Fades go's widget from its alpha now to alpha, over duration seconds.</summary>
+	public static TweenAlpha Begin(GameObject go, float duration, float alpha)
+	{
+		TweenAlpha tween = Begin<TweenAlpha>(go, duration);
+		UIWidget widget = go.GetComponent<UIWidget>();
+		tween.from = widget != null ? widget.alpha : 1f;
+		tween.to = alpha;
+		return tween;
+	}
+
 	protected override void OnUpdate(float factor, bool isFinished)
 	{
 		UIWidget widget = GetComponent<UIWidget>();

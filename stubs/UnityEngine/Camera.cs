@@ -1,20 +1,35 @@
-// Stand-in for the Unity engine (UnityEngine): Camera. Nothing is drawn; the scripts only find the
-// main camera to turn towards it.
+// Stand-in for the Unity engine (UnityEngine): Camera. Nothing is drawn; the scripts find the cameras
+// by name or tag, and ask where a point falls on the screen.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		// The first enabled camera on an active object tagged "MainCamera", as the engine finds it.
-		public static Camera main
+		// The enabled cameras on active objects, as the engine lists them.
+		public static Camera[] allCameras
 		{
 			get
 			{
+				List<Camera> cameras = new List<Camera>();
 				foreach (GameObject root in Engine.Roots)
 					foreach (Camera c in root.GetComponentsInChildren<Camera>())
-						if (c.enabled && c.tag == "MainCamera")
-							return c;
-				return null;
+						if (c.enabled)
+							cameras.Add(c);
+				return cameras.ToArray();
 			}
+		}
+
+		// The first of them on an object tagged "MainCamera".
+		public static Camera main
+		{
+			get { return System.Array.Find(allCameras, c => c.tag == "MainCamera"); }
+		}
+
+		// Nothing is drawn: a point falls on the screen where it is in the world.
+		public Vector3 WorldToScreenPoint(Vector3 position)
+		{
+			return position;
 		}
 	}
 }

@@ -206,6 +206,11 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
+	public class BoxCollider : Collider
+	{
+		public Vector3 size = Vector3.one;
+	}
+
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class AddComponentMenu : Attribute
 	{

@@ -77,7 +77,12 @@ namespace UnityEngine
 
 		public void LookAt(Transform target)
 		{
-			Vector3 dir = target.position - position;
+			LookAt(target.position);
+		}
+
+		public void LookAt(Vector3 worldPosition)
+		{
+			Vector3 dir = worldPosition - position;
 			if (dir.sqrMagnitude > 0f)
 				rotation = Quaternion.LookRotation(dir);
 		}

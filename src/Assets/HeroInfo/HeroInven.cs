@@ -149,4 +149,11 @@ public class HeroInven : MonoBehaviour
 			LoginMain.Instance.OnRecvLoginInfo(LoginMain.LoginRecvInfoType.kHeroInven);
 		}
 	}
+
+	/// <summary>The uids of the heroes placed at the town's object of this type; null if the town has none.</summary>
+	public int[] GetPlaceHerosFromTownObjectType(TownObjectTypeEnum type)
+	{
+		TownObjectInfo townObject = System.Array.Find(TownInfo.Instance.TownInfoData.town_objects, obj => obj.tableData.TownObjectType == type);
+		return townObject != null ? townObject.place_hero_uids : null;
+	}
 }

@@ -83,4 +83,17 @@ public class TownInfo : MonoBehaviour
 			ClientSocket.Instance.SendPacket(packet);
 		}
 	}
+
+	/// <summary>Back to the town lobby: the town scene loads.</summary>
+	public void LoadTownLobby()
+	{
+		Application.LoadLevel("town_main");
+	}
+
+	/// <summary>Back to the town from the arena, on the arena's lobby.</summary>
+	public void LoadTownWithPvpArenaPlay()
+	{
+		LoadTownLobby();
+		TopInfoUI.Instance.ChangeState(TopInfoUI.TopInfoUIState.kPvpArena);
+	}
 }

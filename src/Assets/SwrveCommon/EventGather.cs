@@ -253,7 +253,7 @@ public enum GuildQuestState
 /// </summary>
 public enum HeroBeginSkillTypeEnum
 {
-	kActiveRate = 0, 
+	kCasting = 0, 
 	kHitPoint, 
 	kAttackDistanceOut, 
 	kAttackDistanceIn,

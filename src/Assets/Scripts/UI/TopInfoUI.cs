@@ -12,6 +12,15 @@ public class TopInfoUI : MonoBehaviour
 		kNone = 0,
 		kEquipSellAllReady,
 		kSpecialize,
+		kPvpArena,
+		kPvpTeam,
+		kPvpTeamResOccupy,
+		kKnightDuelUI,
+		kGuildUI,
+		kHeroUIPvpArena,
+		kHeroUIPvpArenaToShop,
+		kHeroUIPvpTeam,
+		kHeroUIPvpTeamToShop,
 	}
 
 	public TopInfoUIState _state = TopInfoUIState.kNone;
@@ -19,5 +28,10 @@ public class TopInfoUI : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+	}
+
+	public void ChangeState(TopInfoUIState state)
+	{
+		_state = state;
 	}
 }

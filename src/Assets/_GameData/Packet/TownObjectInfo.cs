@@ -6,6 +6,9 @@ public class TownObjectInfo
 	public int uid;
 	public int table_id;
 
+	/// <summary>The uids of the heroes placed at the object (0 for an empty place).</summary>
+	public int[] place_hero_uids;
+
 	public TownObjectTableData tableData
 	{
 		get { return Table<TownObjectTableData>.GetProperty(table_id); }

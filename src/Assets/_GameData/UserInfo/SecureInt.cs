@@ -21,7 +21,7 @@ public class SecureInt
 		return value.Get();
 	}
 
-	public static explicit operator SecureInt(int value)
+	public static implicit operator SecureInt(int value)
 	{
 		SecureInt ret = new SecureInt();
 		ret.Set(value);

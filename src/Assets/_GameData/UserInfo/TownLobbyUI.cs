@@ -13,4 +13,9 @@ public class TownLobbyUI : MonoBehaviour
 	{
 		Instance = this;
 	}
+
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
 }

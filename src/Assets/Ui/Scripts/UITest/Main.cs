@@ -7,6 +7,9 @@ public class Main : MonoBehaviour
 {
 	public static Main Instance;
 
+	/// <summary>The player pressed on the battle field.</summary>
+	public bool onLeftButtonDown;
+
 	// The login's atlases, unloaded once the login is behind (LobbyBridge).
 	public UIAtlas LoginAtlas;
 	public UIAtlas PrologueAtlas;

@@ -84,6 +84,12 @@ public class MessageBoxUI : MonoBehaviour
 		gameObject.SetActive(true);
 	}
 
+	/// <summary>Closes the message shown, as if no button was pressed.</summary>
+	public void Hide()
+	{
+		ShowNext();
+	}
+
 	public void OnOkClick()
 	{
 		Message box = _current;

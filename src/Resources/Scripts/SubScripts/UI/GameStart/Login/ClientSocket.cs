@@ -1,13 +1,9 @@
-using System;
-using System.Collections.Concurrent;
-using System.IO;
 using System.Net.Sockets;
-using System.Threading;
 using UnityEngine;
 
 /// <summary>
 /// The connection to the game server. Packets go out as they are sent; the packets that come in are
-/// read on a thread of their own and handed to PacketManager on the main thread, in Update.
+/// handed to PacketManager on the main thread, in Update.
 /// </summary>
 public class ClientSocket : MonoBehaviour
 {
@@ -35,10 +31,7 @@ public class ClientSocket : MonoBehaviour
 	/// </summary>
 	public float _waitTimeOut = 10f;
 
-	TcpClient _client;
-	NetworkStream _stream;
-	readonly ConcurrentQueue<CPacket> _recvPackets = new ConcurrentQueue<CPacket>();
-	volatile bool _disconnected;
+	readonly PacketConnection _connection = new PacketConnection();
 	float _waitStartTime = -1f;
 
 	void Awake()
@@ -55,14 +48,9 @@ public class ClientSocket : MonoBehaviour
 
 	public void ConnectToServer(string address, int port)
 	{
-		Close();
 		try
 		{
-			_client = new TcpClient();
-			_client.Connect(address, port);
-			_stream = _client.GetStream();
-			_disconnected = false;
-			new Thread(RecvLoop) { IsBackground = true }.Start(_stream);
+			_connection.Connect(address, port);
 			PacketManager.Instance.AddPacket(PacketType.Login, new EventHandler(Recv_S2C_Login));
 		}
 		catch (SocketException e)
@@ -77,7 +65,7 @@ public class ClientSocket : MonoBehaviour
 	/// </summary>
 	public void SwichClientSocketState(ClientState state)
 	{
-		if (state == ClientState.ConnectSelectServer && _stream != null)
+		if (state == ClientState.ConnectSelectServer && _connection.IsConnected)
 		{
 			LoginMain.Instance.Login();
 		}
@@ -131,17 +119,7 @@ public class ClientSocket : MonoBehaviour
 
 	public void SendPacket(CPacket packet)
 	{
-		if (_stream == null)
-		{
-			OnNetworkError();
-			return;
-		}
-
-		try
-		{
-			packet.Write(_stream);
-		}
-		catch (IOException)
+		if (!_connection.Send(packet))
 		{
 			OnNetworkError();
 		}
@@ -160,7 +138,7 @@ public class ClientSocket : MonoBehaviour
 	void Update()
 	{
 		CPacket packet;
-		while (_recvPackets.TryDequeue(out packet))
+		while (_connection.TryReceive(out packet))
 		{
 			if (_waitStartTime >= 0f)
 			{
@@ -170,31 +148,9 @@ public class ClientSocket : MonoBehaviour
 			PacketManager.Instance.RecvPacket(packet);
 		}
 
-		if (_stream != null && (_disconnected || (_waitStartTime >= 0f && Time.realtimeSinceStartup - _waitStartTime > _waitTimeOut)))
+		if (_connection.IsConnected && (_connection.IsLost || (_waitStartTime >= 0f && Time.realtimeSinceStartup - _waitStartTime > _waitTimeOut)))
 		{
 			OnNetworkError();
-		}
-	}
-
-	void RecvLoop(object stream)
-	{
-		try
-		{
-			CPacket packet;
-			while ((packet = CPacket.Read((Stream)stream)) != null)
-			{
-				_recvPackets.Enqueue(packet);
-			}
-		}
-		catch (IOException)
-		{
-		}
-		catch (ObjectDisposedException)
-		{
-		}
-		if (stream == _stream)
-		{
-			_disconnected = true;
 		}
 	}
 
@@ -208,12 +164,6 @@ public class ClientSocket : MonoBehaviour
 
 	void Close()
 	{
-		NetworkStream stream = _stream;
-		_stream = null;
-		if (stream != null)
-		{
-			stream.Close();
-			_client.Close();
-		}
+		_connection.Close();
 	}
 }

@@ -1,0 +1,4 @@
+// HeroCharacter imports this namespace; nothing of it is used.
+namespace SimpleFramework
+{
+}
