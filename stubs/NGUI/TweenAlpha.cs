@@ -6,7 +6,7 @@ public class TweenAlpha : UITweener
 	public float from = 1f;
 	public float to = 1f;
 
-	/// <summary>Fades go's widget from its alpha now to alpha, over duration seconds.</summary>
+	/// <summary>Fades the widget on go from its alpha now to alpha over duration seconds.</summary>
 	public static TweenAlpha Begin(GameObject go, float duration, float alpha)
 	{
 		TweenAlpha tween = Begin<TweenAlpha>(go, duration);

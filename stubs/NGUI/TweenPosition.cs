@@ -1,4 +1,4 @@
-// Stand-in for NGUI (paid Unity plug-in, not served): TweenPosition, which moves its object from one local position to another.
+// Stand-in for NGUI (paid Unity plug-in, not served): TweenPosition, which moves its object's local position from one point to another.
 using UnityEngine;
 
 public class TweenPosition : UITweener
@@ -6,7 +6,7 @@ public class TweenPosition : UITweener
 	public Vector3 from;
 	public Vector3 to;
 
-	/// <summary>Moves go from where it is now to pos, over duration seconds.</summary>
+	/// <summary>Moves go from where it is to pos over duration seconds.</summary>
 	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
 	{
 		TweenPosition tween = Begin<TweenPosition>(go, duration);
@@ -17,6 +17,6 @@ public class TweenPosition : UITweener
 
 	protected override void OnUpdate(float factor, bool isFinished)
 	{
-		transform.localPosition = isFinished ? to : Vector3.Lerp(from, to, factor);
+		transform.localPosition = Vector3.Lerp(from, to, factor);
 	}
 }
