@@ -108,6 +108,19 @@ public class TownInfo : MonoBehaviour
 		}
 	}
 
+	/// <summary>Back to the town lobby: the town scene loads.</summary>
+	public void LoadTownLobby()
+	{
+		Application.LoadLevel("town_main");
+	}
+
+	/// <summary>Back to the town from the arena, on the arena's lobby.</summary>
+	public void LoadTownWithPvpArenaPlay()
+	{
+		LoadTownLobby();
+		TopInfoUI.Instance.ChangeState(TopInfoUI.TopInfoUIState.kPvpArena);
+	}
+
 	public void Send_C2S_InvasionBossInfo(bool bWait)
 	{
 		PacketManager.Instance.AddPacket(PacketType.invasionboss_info, new EventHandler(Recv_S2C_InvasionBossInfo));
