@@ -64,7 +64,7 @@ namespace Example
 			{
 				GameObject go = new GameObject(type.Name);
 				go.SetActive(false);
-				scripts.Add((MonoBehaviour)go.AddComponent(type));
+				scripts.Add((MonoBehaviour)Add(go, type, null));
 			}
 			foreach (MonoBehaviour script in scripts)
 				Fill(script);
@@ -102,19 +102,19 @@ namespace Example
 					}
 					else if (Scenes.Children.TryGetValue(key, out prefab))
 					{
-						Component child = (Component)Widget(script, prefab, field.Name);
+						Component child = (Component)Widget(script, prefab, field.Name, key);
 						field.SetValue(script, type == typeof(GameObject) ? (object)child.gameObject : child);
 					}
 					else if (type.IsArray && IsWidget(type.GetElementType()))
 					{
 						Array widgets = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
 						for (int i = 0; i < widgets.Length; ++i)
-							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i), i);
+							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i, key), i);
 						field.SetValue(script, widgets);
 					}
 					else if (IsWidget(type))
 					{
-						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name));
+						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name, key));
 					}
 				}
 			}
@@ -125,16 +125,28 @@ namespace Example
 			return type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract);
 		}
 
-		object Widget(MonoBehaviour script, Type type, string name)
+		object Widget(MonoBehaviour script, Type type, string name, string key)
 		{
 			GameObject go = new GameObject(name);
 			go.transform.SetParent(script.transform);
 			if (type == typeof(GameObject))
 				return go;
-			Component c = go.AddComponent(type);
+			Component c = Add(go, type, key);
 			if (c is MonoBehaviour mb)
 				Fill(mb);
 			return c;
+		}
+
+		// The script or widget, and the components that the scripts take from its object: those of every
+		// object with the script, and those of the field ("Script.field") that it fills.
+		static Component Add(GameObject go, Type type, string key)
+		{
+			Type[] carried;
+			foreach (string name in new[] { type.Name, key })
+				if (name != null && Scenes.Carries.TryGetValue(name, out carried))
+					foreach (Type other in carried)
+						go.AddComponent(other);
+			return go.AddComponent(type);
 		}
 
 		// The scene's own object that carries a script of this type, if any.
@@ -160,7 +172,7 @@ namespace Example
 			go = new GameObject(script.Name);
 			go.SetActive(false);
 			_prefabs[script] = go;
-			Fill((MonoBehaviour)go.AddComponent(script));
+			Fill((MonoBehaviour)Add(go, script, null));
 			Engine.MakePrefab(go);
 			return go;
 		}

@@ -35,6 +35,7 @@ namespace Example
 					typeof(InvasionInviteFriend), typeof(InvasionInviteNotice), typeof(InvasionBossRewardList),
 					typeof(TownBattleDefenceListUI), typeof(TownBattleRankUI), typeof(KnightDuelUI), typeof(KnightDuelsInfoUI),
 					typeof(TownLobbyUI), typeof(ActivityInfo), typeof(ActivityUIManager), typeof(FirstRechargeUI), typeof(FightRatioItems),
+					typeof(JapanDrawUI), typeof(JapanDrawItemCardUI), typeof(JapanDrawStars), typeof(JapanDrawResult),
 				}
 			},
 			{ "LobbyBridge", new[] { typeof(LobbyBridge) } },
@@ -64,6 +65,18 @@ namespace Example
 			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
 		};
 
+		/// <summary>
+		/// The components that scripts take from an object, which it carries too: "Script" for every object
+		/// with that script, "Script.field" for the widget in that field.
+		/// </summary>
+		public static readonly Dictionary<string, Type[]> Carries = new Dictionary<string, Type[]>
+		{
+			{ "JapanDrawSlot", new[] { typeof(LoadImage) } },
+			{ "DrawBtn", new[] { typeof(UIButton) } },
+			{ "JapanDrawItemCardUI._itemImage", new[] { typeof(UnityEngine.Animation) } },
+			{ "JapanDrawItemCardUI._bgImage", new[] { typeof(UnityEngine.Animation) } },
+		};
+
 		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
 		public static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type>
 		{
@@ -74,6 +87,8 @@ namespace Example
 			{ "LinkObjects.RankSlotUI", typeof(RankSlotUI) },
 			{ "InvasionInviteNotice.inviteNotice", typeof(InvasionInviteNoticeSlot) },
 			{ "InvasionBossRewardList.tempObj", typeof(WorldBossRewardSlotUI) },
+			{ "JapanDrawUI._slotPrefab", typeof(JapanDrawSlot) },
+			{ "JapanDrawResult._slotPrefab", typeof(ResultCard) },
 		};
 	}
 }

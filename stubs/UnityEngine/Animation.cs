@@ -30,6 +30,11 @@ namespace UnityEngine
 			return true;
 		}
 
+		public void Stop()
+		{
+			_playing = null;
+		}
+
 		public bool IsPlaying(string name)
 		{
 			return _playing == name;

@@ -126,6 +126,24 @@ namespace UnityEngine
 			return Euler(euler.x, euler.y, euler.z);
 		}
 
+		// The Euler angles (degrees, 0 to 360) that Euler turns back into this rotation.
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				float ex = (float)Math.Asin(Mathf.Clamp(2f * (w * x - y * z), -1f, 1f));
+				float ey = (float)Math.Atan2(2f * (w * y + x * z), 1f - 2f * (x * x + y * y));
+				float ez = (float)Math.Atan2(2f * (w * z + x * y), 1f - 2f * (x * x + z * z));
+				return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
+			}
+		}
+
+		static float Degrees(float radians)
+		{
+			float degrees = radians * Mathf.Rad2Deg;
+			return degrees < 0f ? degrees + 360f : degrees;
+		}
+
 		public static Quaternion AngleAxis(float angle, Vector3 axis)
 		{
 			Vector3 n = axis.normalized;

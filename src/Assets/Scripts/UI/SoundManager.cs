@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game's music and sounds, as the options turn them on or off. No audio device is driven here:
-/// it keeps which music plays.
+/// it keeps which music and sound play.
 /// </summary>
 public class SoundManager : MonoBehaviour
 {
@@ -26,5 +26,21 @@ public class SoundManager : MonoBehaviour
 			return;
 		}
 		_currentMusic = name;
+	}
+
+	public string _currentSound = string.Empty;
+
+	public void PlaySound(string name)
+	{
+		if (m_soundOnOff == 0)
+		{
+			return;
+		}
+		_currentSound = name;
+	}
+
+	public void ClearSound()
+	{
+		_currentSound = string.Empty;
 	}
 }

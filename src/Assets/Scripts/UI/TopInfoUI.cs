@@ -57,6 +57,14 @@ public class TopInfoUI : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The gold button: the shop, where gold is bought.
+	/// </summary>
+	public void OnGoldButtonClick()
+	{
+		ShopUI.Instance.OnClickTopGoldButton();
+	}
+
+	/// <summary>
 	/// The back button: leaves the screen that the state names for the one before it.
 	/// </summary>
 	public void OnBackButtonClick()

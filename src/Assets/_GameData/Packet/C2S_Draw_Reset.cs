@@ -1,0 +1,4 @@
+public class C2S_Draw_Reset
+{
+	public int id;
+};

@@ -1,0 +1,4 @@
+public class S2C_Draw_Reset
+{
+	public int result;
+};
