@@ -36,6 +36,7 @@ namespace Example
 					typeof(TownBattleDefenceListUI), typeof(TownBattleRankUI), typeof(KnightDuelUI), typeof(KnightDuelsInfoUI),
 					typeof(TownLobbyUI), typeof(ActivityInfo), typeof(ActivityUIManager), typeof(FirstRechargeUI), typeof(FightRatioItems),
 					typeof(JapanDrawUI), typeof(JapanDrawItemCardUI), typeof(JapanDrawStars), typeof(JapanDrawResult),
+					typeof(VipUI),
 				}
 			},
 			{ "LobbyBridge", new[] { typeof(LobbyBridge) } },

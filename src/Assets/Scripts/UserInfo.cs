@@ -18,16 +18,9 @@ public class UserInfo : MonoBehaviour
 		get { return _userInfoData; }
 	}
 
-	/// <summary>The highest VIP grade whose open point the player's VIP points reach.</summary>
 	public int GetVipGrade()
 	{
-		int grade = 0;
-		foreach (VipTableData data in VipTable.TableList)
-		{
-			if (_userInfoData.vip >= data.OpenPoint && data.Grade > grade)
-				grade = data.Grade;
-		}
-		return grade;
+		return _userInfoData.vip;
 	}
 
 	void Awake()

@@ -40,6 +40,9 @@ public class VipTable : Table<VipTableData>
 
 public class VipTableData : BaseProperty
 {
+	public string Name
+	{ get { return name; } }
+
 	[XmlAttribute("Grade")]
 	public int Grade;
 	[XmlAttribute("OpenPoint")]

@@ -7,6 +7,10 @@ public class ShopUI : MonoBehaviour
 {
 	public static ShopUI Instance;
 
+	public UIDraggableCamera _draggableCamera;
+	// The gem page's products, one a row of the store table.
+	public GameObject[] _jewelButtons;
+
 	void Awake()
 	{
 		Instance = this;
@@ -31,5 +35,12 @@ public class ShopUI : MonoBehaviour
 	public void OnClickTopJewelButton()
 	{
 		Show();
+	}
+
+	// A gem product: paid through the platform's billing; the server adds the gems once the payment is delivered.
+	public void OnClickBuyJewel(GameObject button)
+	{
+		StoreTableData product = Table<StoreTableData>.DataList[System.Array.IndexOf(_jewelButtons, button)];
+		PlatformContext.Instance.BuyProduct(product.name, product.ID.ToString(), product.Price, product.name, ClientSocket.Instance._loginResult.userID);
 	}
 }

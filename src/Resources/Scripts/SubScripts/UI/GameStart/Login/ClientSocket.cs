@@ -133,6 +133,7 @@ public class ClientSocket : MonoBehaviour
 	{
 		ConnectUI.Instance.Show();
 		_waitStartTime = Time.realtimeSinceStartup;
+		PacketManager.Instance._recvWaitPacketSeq.Add(packet.Type);
 		SendPacket(packet);
 	}
 
@@ -145,6 +146,7 @@ public class ClientSocket : MonoBehaviour
 			{
 				_waitStartTime = -1f;
 				ConnectUI.Instance.Hide();
+				PacketManager.Instance._recvWaitPacketSeq.Clear();
 			}
 			PacketManager.Instance.RecvPacket(packet);
 		}
@@ -160,6 +162,7 @@ public class ClientSocket : MonoBehaviour
 		Close();
 		_waitStartTime = -1f;
 		ConnectUI.Instance.Hide();
+		PacketManager.Instance._recvWaitPacketSeq.Clear();
 		MessageBoxUI.Instance.PushMessageBox(InGameSystemMessage.GetPropertyFromLanguage("NetworkError"), Main.Instance.gameObject, "OnExitGame");
 	}
 

@@ -9,6 +9,8 @@ public class PacketManager : MonoBehaviour
 	public static PacketManager Instance;
 
 	public Dictionary<PacketType, EventHandler> _packetEvent = new Dictionary<PacketType, EventHandler>();
+	// The requests that wait for their answer (ClientSocket.SendPacketWaitRequest).
+	public List<PacketType> _recvWaitPacketSeq = new List<PacketType>();
 
 	void Awake()
 	{
