@@ -87,6 +87,10 @@ namespace Example
 		// that the scene holds points at it, and a prefab field at its prefab.
 		void Fill(MonoBehaviour script)
 		{
+			string[] paths;
+			if (Scenes.Paths.TryGetValue(script.GetType().Name, out paths))
+				foreach (string path in paths)
+					ChildAt(script.transform, path).gameObject.AddComponent<UILabel>();
 			for (Type t = script.GetType(); t.Namespace != "UnityEngine"; t = t.BaseType)
 			{
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
@@ -108,8 +112,13 @@ namespace Example
 					else if (type.IsArray && IsWidget(type.GetElementType()))
 					{
 						Array widgets = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
+						string name;
+						string on;
+						Array objects = Scenes.On.TryGetValue(key, out on) ? (Array)t.GetField(on).GetValue(script) : null;
+						if (!Scenes.Names.TryGetValue(key, out name))
+							name = field.Name;
 						for (int i = 0; i < widgets.Length; ++i)
-							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i, key), i);
+							widgets.SetValue(objects != null ? ((GameObject)objects.GetValue(i)).GetComponent(type.GetElementType()) : Widget(script, type.GetElementType(), name + i, key), i);
 						field.SetValue(script, widgets);
 					}
 					else if (IsWidget(type))
@@ -130,7 +139,10 @@ namespace Example
 			GameObject go = new GameObject(name);
 			go.transform.SetParent(script.transform);
 			if (type == typeof(GameObject))
+			{
+				Carry(go, key);
 				return go;
+			}
 			Component c = Add(go, type, key);
 			if (c is MonoBehaviour mb)
 				Fill(mb);
@@ -141,12 +153,33 @@ namespace Example
 		// object with the script, and those of the field ("Script.field") that it fills.
 		static Component Add(GameObject go, Type type, string key)
 		{
-			Type[] carried;
-			foreach (string name in new[] { type.Name, key })
-				if (name != null && Scenes.Carries.TryGetValue(name, out carried))
-					foreach (Type other in carried)
-						go.AddComponent(other);
+			Carry(go, type.Name);
+			Carry(go, key);
 			return go.AddComponent(type);
+		}
+
+		static void Carry(GameObject go, string name)
+		{
+			Type[] carried;
+			if (name != null && Scenes.Carries.TryGetValue(name, out carried))
+				foreach (Type other in carried)
+					go.AddComponent(other);
+		}
+
+		// The object at the path under parent ("a/b/c"), made where it is missing.
+		static Transform ChildAt(Transform parent, string path)
+		{
+			foreach (string name in path.Split('/'))
+			{
+				Transform child = parent.Find(name);
+				if (child == null)
+				{
+					child = new GameObject(name).transform;
+					child.SetParent(parent);
+				}
+				parent = child;
+			}
+			return parent;
 		}
 
 		// The scene's own object that carries a script of this type, if any.

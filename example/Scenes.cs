@@ -36,7 +36,7 @@ namespace Example
 					typeof(TownBattleDefenceListUI), typeof(TownBattleRankUI), typeof(KnightDuelUI), typeof(KnightDuelsInfoUI),
 					typeof(TownLobbyUI), typeof(ActivityInfo), typeof(ActivityUIManager), typeof(FirstRechargeUI), typeof(FightRatioItems),
 					typeof(JapanDrawUI), typeof(JapanDrawItemCardUI), typeof(JapanDrawStars), typeof(JapanDrawResult),
-					typeof(VipUI),
+					typeof(VipUI), typeof(CommonUI), typeof(CommonInfoUI), typeof(QuestLobbyUI), typeof(QuestStagePanel), typeof(ShardUI),
 				}
 			},
 			{ "LobbyBridge", new[] { typeof(LobbyBridge) } },
@@ -55,6 +55,32 @@ namespace Example
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
 			{ "InvasionRewardSlot.rewardItems", 5 },
+			{ "ShardUI._TabArea", 8 },
+			{ "ShardUI._tabAreaName", 8 },
+		};
+
+		/// <summary>"Script.field": the name of a widget array's objects, by which its script tells them apart (with their index).</summary>
+		public static readonly Dictionary<string, string> Names = new Dictionary<string, string>
+		{
+			{ "ShardUI._TabArea", "Tab_ShardMenu_Group" },
+		};
+
+		/// <summary>"Script.field": a widget array whose widgets sit on the objects of the script's other array field.</summary>
+		public static readonly Dictionary<string, string> On = new Dictionary<string, string>
+		{
+			{ "ShardUI._tabAreaName", "_TabArea" },
+		};
+
+		/// <summary>"Script": the labelled objects that the script finds under its own by path.</summary>
+		public static readonly Dictionary<string, string[]> Paths = new Dictionary<string, string[]>
+		{
+			{
+				"ShardUI", new[]
+				{
+					"Panel/ContentView/BossMonster/TextUI04", "Panel/ContentView/BossMonster/TextUI05", "Panel/ContentView/BossMonster/GetBossButton",
+					"Panel/ContentView/NormalMonster/TextUI04", "Panel/ContentView/NormalMonster/TextUI05", "Panel/ContentView/NormalMonster/GetNormalButton",
+				}
+			},
 		};
 
 		/// <summary>
@@ -74,6 +100,8 @@ namespace Example
 		{
 			{ "JapanDrawSlot", new[] { typeof(LoadImage) } },
 			{ "DrawBtn", new[] { typeof(UIButton) } },
+			{ "QuestLobbyUI", new[] { typeof(UIStretch) } },
+			{ "ShardUI._TabArea", new[] { typeof(UIToggle), typeof(UILabel) } },
 			{ "JapanDrawItemCardUI._itemImage", new[] { typeof(UnityEngine.Animation) } },
 			{ "JapanDrawItemCardUI._bgImage", new[] { typeof(UnityEngine.Animation) } },
 		};

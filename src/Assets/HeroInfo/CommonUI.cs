@@ -24,4 +24,37 @@ public class CommonUI : MonoBehaviour
 		_toolTip.transform.localPosition = position;
 		_toolTip.SetActive(true);
 	}
+
+	// The popup of what the shard exchange gave: a hero (its model, title, name and grade) or an item.
+	public GameObject _getPanel;
+	public UILabel _getName;
+	public UISprite _getIcon;
+	public GameObject _getLight;
+	public UILabel _materialItemCount;
+	public GameObject _itemGrade3;
+	public UISprite _grade3;
+
+	public void DisplayCharacterModel(string dataCode, string title, string name, int grade)
+	{
+		gameObject.SetActive(true);
+		_getPanel.SetActive(true);
+		_getLight.SetActive(true);
+		_getIcon.spriteName = dataCode;
+		_getName.text = string.Format("{0} {1} ({2})", title, name, grade);
+	}
+
+	public void TurnOffLight()
+	{
+		_getLight.SetActive(false);
+	}
+
+	/// <summary>The item popup: the item that came (ShardUI writes how many).</summary>
+	public void DisPlayForSerineBox(bool atlasType, string iconId, string name, int grade, int count, ItemTypeEnum itemType, MonoBehaviour target, string closeFunction)
+	{
+		gameObject.SetActive(true);
+		_getPanel.SetActive(true);
+		_getIcon.atlas = atlasType ? LinkObjects.Instance.ItemAtlasPlus : LinkObjects.Instance.ItemAtlas;
+		_getIcon.spriteName = iconId;
+		_getName.text = name;
+	}
 }

@@ -24,6 +24,7 @@ public class TopInfoUI : MonoBehaviour
 		kInvasionBossUI,
 		kInvasionBossDetailUI,
 		kWorldBossAward,
+		kHeroUITownBattleToShop,
 	}
 
 	public TopInfoUIState _state = TopInfoUIState.kNone;

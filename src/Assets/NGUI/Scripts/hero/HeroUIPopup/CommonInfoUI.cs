@@ -2,6 +2,38 @@ using UnityEngine;
 
 public class CommonInfoUI : MonoBehaviour
 {
+	public enum StageTypeEnum
+	{
+		kCharInfo,
+	}
+
+	public enum CharTypeEnum
+	{
+		kHero,
+	}
+
+	public static CommonInfoUI Instance;
+
+	public UILabel _label;
+
+	void Awake()
+	{
+		Instance = this;
+		Hide();
+	}
+
+	/// <summary>Shows a hero's info: from the table, or the player's own hero (info) or another's (someone).</summary>
+	public void Show(StageTypeEnum stage, CharTypeEnum charType, HeroTableData data, HeroInfo info, bool isMine, SomeoneInfo someone)
+	{
+		_label.text = data.Name;
+		gameObject.SetActive(true);
+	}
+
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
+
 	/// <summary>
 	/// Where a hero is got, as the hero table names it.
 	/// </summary>
