@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The knight duel's screen; the battle looks whether it is up.
+/// The knight duel's screen, hidden until a duel; the battle looks whether it is up.
 /// </summary>
 public class KnightDuelUI : MonoBehaviour
 {
@@ -10,5 +10,6 @@ public class KnightDuelUI : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+		gameObject.SetActive(false);
 	}
 }

@@ -9,6 +9,13 @@ public class PartyHeroSlot : MonoBehaviour
 
 	public GameObject _effect;
 	public UISprite _coolTime;
+	public UISprite _heroIcon;
+
+	/// <summary>Shows the hero of the party's place heroIdx.</summary>
+	public void SetHero(HeroCharacter hero, int heroIdx)
+	{
+		_heroIcon.spriteName = hero.Data.IconID;
+	}
 
 	public void HideEffect()
 	{

@@ -5,6 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PvpArenaBattleSlotUI : MonoBehaviour
 {
+	public UILabel _nickName;
 	public UILabel _hp;
 	public UILabel _awakeLevel;
 
@@ -21,6 +22,13 @@ public class PvpArenaBattleSlotUI : MonoBehaviour
 	public void Hide()
 	{
 		gameObject.SetActive(false);
+	}
+
+	/// <summary>Shows the hero of the player userUID (nickName) with the HP it has.</summary>
+	public void SetSlot(HeroCharacter hero, int userUID, string nickName)
+	{
+		_nickName.text = nickName;
+		SetDamage(hero._hp);
 	}
 
 	public void SetAwakeLevel(int level)

@@ -9,6 +9,7 @@ public class PvpArenaPlayerSlot : MonoBehaviour
 	public UISprite _heroIcon;
 	public GameObject _selectBG;
 	public UISprite _buffIcon;
+	public Buff _buffScript;
 	public UILabel _score;
 
 	int _battleScore;

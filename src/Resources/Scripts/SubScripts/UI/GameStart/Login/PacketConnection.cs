@@ -34,7 +34,7 @@ public class PacketConnection
 		_client.Connect(address, port);
 		_stream = _client.GetStream();
 		_disconnected = false;
-		new Thread(RecvLoop) { IsBackground = true }.Start(_stream);
+		new Thread(RecvLoop) { IsBackground = true }.Start(_client);
 	}
 
 	/// <summary>Sends the packet; false if there is no connection to send it on.</summary>
@@ -59,14 +59,17 @@ public class PacketConnection
 		return _recvPackets.TryDequeue(out packet);
 	}
 
-	void RecvLoop(object stream)
+	// Reads until the server ends the connection, then closes it; what comes after Close is dropped.
+	void RecvLoop(object client)
 	{
+		NetworkStream stream = ((TcpClient)client).GetStream();
 		try
 		{
 			CPacket packet;
-			while ((packet = CPacket.Read((Stream)stream)) != null)
+			while ((packet = CPacket.Read(stream)) != null)
 			{
-				_recvPackets.Enqueue(packet);
+				if (stream == _stream)
+					_recvPackets.Enqueue(packet);
 			}
 		}
 		catch (IOException)
@@ -79,16 +82,30 @@ public class PacketConnection
 		{
 			_disconnected = true;
 		}
+		((TcpClient)client).Close();
 	}
 
+	/// <summary>
+	/// Ends the connection: what was sent still reaches the server, which then closes it; the packets
+	/// not yet taken are dropped.
+	/// </summary>
 	public void Close()
 	{
 		NetworkStream stream = _stream;
 		_stream = null;
 		if (stream != null)
 		{
-			stream.Close();
-			_client.Close();
+			try
+			{
+				_client.Client.Shutdown(SocketShutdown.Send);
+			}
+			catch (SocketException)
+			{
+			}
+		}
+		CPacket dropped;
+		while (_recvPackets.TryDequeue(out dropped))
+		{
 		}
 	}
 }
