@@ -20,8 +20,10 @@ namespace Example
 		const int kQuietFrames = 150;
 
 		readonly TextWriter _output;
-		readonly Dictionary<string, string> _shown = new Dictionary<string, string>();
+		readonly Dictionary<UILabel, string> _shown = new Dictionary<UILabel, string>(ReferenceEqualityComparer.Instance);
 		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
+		// The scripts being filled: a widget of one of them gets no widgets of its own.
+		readonly HashSet<Type> _filling = new HashSet<Type>();
 		public readonly GameServer Server;
 
 		/// <summary>
@@ -74,10 +76,12 @@ namespace Example
 				script.gameObject.SetActive(true);
 		}
 
-		// Each public widget field gets a blank widget of its own, under the script's object; a field
-		// of a script that the scene holds points at it, and a prefab field at its prefab.
+		// Each public widget field gets a blank widget of its own, under the script's object, with
+		// widgets of its own in turn; a field of a script that the scene holds points at it, and a
+		// prefab field at its prefab.
 		void Fill(MonoBehaviour script)
 		{
+			_filling.Add(script.GetType());
 			for (Type t = script.GetType(); t.Namespace != "UnityEngine"; t = t.BaseType)
 			{
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
@@ -85,25 +89,38 @@ namespace Example
 					string key = t.Name + "." + field.Name;
 					Type type = field.FieldType;
 					Type prefab;
+					Type[] kinds;
+					Type parent;
 					int length;
+					if (Scenes.Unset.Contains(key))
+						continue;
+					Scenes.WidgetParents.TryGetValue(key, out parent);
 					if (Scenes.Prefabs.TryGetValue(key, out prefab))
 					{
 						GameObject go = Prefab(prefab);
 						field.SetValue(script, type == typeof(GameObject) ? (object)go : go.GetComponent(type));
 					}
+					else if (Scenes.ScriptArrays.TryGetValue(key, out kinds))
+					{
+						Array scripts = Array.CreateInstance(type.GetElementType(), kinds.Length);
+						for (int i = 0; i < kinds.Length; ++i)
+							scripts.SetValue(SceneScript(kinds[i]), i);
+						field.SetValue(script, scripts);
+					}
 					else if (type.IsArray && IsWidget(type.GetElementType()))
 					{
 						Array widgets = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
 						for (int i = 0; i < widgets.Length; ++i)
-							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i), i);
+							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i, parent), i);
 						field.SetValue(script, widgets);
 					}
 					else if (IsWidget(type))
 					{
-						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name));
+						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name, parent));
 					}
 				}
 			}
+			_filling.Remove(script.GetType());
 		}
 
 		static bool IsWidget(Type type)
@@ -111,13 +128,26 @@ namespace Example
 			return type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract);
 		}
 
-		static object Widget(MonoBehaviour script, Type type, string name)
+		// A widget under the script's object; where the scene says so, under an object of its own that
+		// carries the parent's script (a button's label).
+		object Widget(MonoBehaviour script, Type type, string name, Type parent)
 		{
+			Transform under = script.transform;
+			if (parent != null)
+			{
+				GameObject holder = new GameObject(name + parent.Name);
+				holder.transform.SetParent(under);
+				holder.AddComponent(parent);
+				under = holder.transform;
+			}
 			GameObject go = new GameObject(name);
-			go.transform.SetParent(script.transform);
+			go.transform.SetParent(under);
 			if (type == typeof(GameObject))
 				return go;
-			return go.AddComponent(type);
+			Component widget = go.AddComponent(type);
+			if (widget is MonoBehaviour own && !_filling.Contains(type))
+				Fill(own);
+			return widget;
 		}
 
 		// The scene's own object that carries a script of this type, if any.
@@ -149,11 +179,12 @@ namespace Example
 		}
 
 		/// <summary>
-		/// Runs frames, delivering each action once its screen is up ("Script.field=value" types into the
-		/// script's input or label, or sets its inspector value; "Script.Method" clicks, and
-		/// "Script.Method:Child" clicks the script's child of that name), and builds each scene that is
-		/// asked for. It ends when a scene that the lists don't hold is asked for, or when every action
-		/// is delivered and nothing changes for a while; it says whether every action was delivered.
+		/// Runs frames, delivering each action once its screen is up and no request waits for its answer
+		/// ("Script.field=value" types into the script's input or label, or sets its inspector value;
+		/// "Script.Method" clicks, and "Script.Method:Child" clicks the script's child of that name), and
+		/// builds each scene that is asked for. It ends when a scene that the lists don't hold is asked
+		/// for, or when every action is delivered and nothing changes for a while; it says whether every
+		/// action was delivered.
 		/// </summary>
 		public bool Run(IList<string> actions, int maxFrames)
 		{
@@ -183,7 +214,7 @@ namespace Example
 					_output.WriteLine("[quit]");
 					return false;
 				}
-				if (next < actions.Count && Deliver(actions[next]))
+				if (next < actions.Count && !Waiting() && Deliver(actions[next]))
 				{
 					next++;
 					changed = true;
@@ -255,7 +286,8 @@ namespace Example
 			return null;
 		}
 
-		// Prints each active label whose text changed, by its place in the scene; says whether any did.
+		// Prints each active label whose text changed, by its place in the scene (its parent's name and
+		// its own); says whether any did.
 		bool PrintScreens()
 		{
 			bool changed = false;
@@ -265,12 +297,12 @@ namespace Example
 				{
 					string path = label.transform.parent != null ? label.transform.parent.gameObject.name + "/" + label.gameObject.name : label.gameObject.name;
 					string shown;
-					if (label.text.Length > 0 && (!_shown.TryGetValue(path, out shown) || shown != label.text))
+					if (label.text.Length > 0 && (!_shown.TryGetValue(label, out shown) || shown != label.text))
 					{
 						_output.WriteLine(path + ": " + label.text);
 						changed = true;
 					}
-					_shown[path] = label.text;
+					_shown[label] = label.text;
 				}
 			}
 			return changed;

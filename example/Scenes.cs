@@ -19,7 +19,7 @@ namespace Example
 				kLogin, new[]
 				{
 					typeof(Main), typeof(ResourceManager), typeof(SoundManager), typeof(DataTable), typeof(PacketManager),
-					typeof(ClientSocket), typeof(PlatformContext), typeof(UserInfo), typeof(HeroInven), typeof(ItemInven),
+					typeof(ClientSocket), typeof(ArenaSocket), typeof(PlatformContext), typeof(UserInfo), typeof(HeroInven), typeof(ItemInven),
 					typeof(TownInfo), typeof(AchieveStorage), typeof(PvpArenaManager), typeof(PvpTeamManager),
 					typeof(MessageBoxUI), typeof(ConnectUI), typeof(ExitMessageBoxUI), typeof(AnnouncementUI), typeof(HTMLView),
 					typeof(LoginLoadingUI), typeof(LoginUI), typeof(PrologueUI), typeof(JapanLoginUI), typeof(LoginMain),
@@ -29,7 +29,18 @@ namespace Example
 				"UIScene", new[]
 				{
 					typeof(UIManager), typeof(LinkObjects), typeof(TopInfoUI), typeof(MessageBoxUI), typeof(ConnectUI),
-					typeof(ExitMessageBoxUI), typeof(GameOptionsUI),
+					typeof(ExitMessageBoxUI), typeof(GameOptionsUI), typeof(ScenarioTutorialManager), typeof(BattleManager),
+					typeof(HeroUIDataManager), typeof(GuildAtlarUIManager), typeof(HeroUIValidation), typeof(CommonUI),
+					typeof(ShopUI), typeof(TownLobbyUI), typeof(KnightDuelUI), typeof(PvpArenaUI), typeof(PvpTeamUI),
+					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
+					typeof(HeroUIManager),
+				}
+			},
+			{
+				PvpArenaManager.kPvpArenaScene, new[]
+				{
+					typeof(PlayerManager), typeof(CharacterManager), typeof(PvpArenaPositionInfo), typeof(PvpArenaBattleUI),
+					typeof(PvpArenaResultUI), typeof(PvpArenaResponUI),
 				}
 			},
 			{ "LobbyBridge", new[] { typeof(LobbyBridge) } },
@@ -47,6 +58,40 @@ namespace Example
 		/// <summary>"Script.field": the length of a widget array that its script indexes past three.</summary>
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
+			{ "HeroUIStatePvpArena._staticLabels", 7 },
+			{ "HeroUIStatePvpArena._selectArrows", 4 },
+			{ "HeroUIStatePvpArena._portionPositions", 4 },
+			{ "HeroUIStatePvpArena._potionToolTipPositions", 4 },
+			{ "HeroUIStatePvpTeam._staticLabels", 7 },
+			{ "HeroUIStatePvpTeam._selectArrows", 4 },
+			{ "HeroUIStatePvpTeam._portionPositions", 4 },
+			{ "HeroUIStatePvpTeam._potionToolTipPositions", 4 },
+			{ "BattleBuffToolTip._potionIcons", 4 },
+			{ "BattleBuffToolTip._potionToolTips", 4 },
+			{ "PvpArenaBattleUI.SummonHeroSlot", 10 },
+		};
+
+		/// <summary>"Script.field": a widget field that the scene leaves empty, for its script to fill.</summary>
+		public static readonly HashSet<string> Unset = new HashSet<string>
+		{
+			"PvpArenaBattleUI._battleBuffToolTipUI",
+		};
+
+		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
+		public static readonly Dictionary<string, Type> WidgetParents = new Dictionary<string, Type>
+		{
+			{ "HeroUIStatePvpArena._staticLabels", typeof(UIButton) },
+		};
+
+		/// <summary>"Script.field": an array of the scene's scripts, of these types in this order.</summary>
+		public static readonly Dictionary<string, Type[]> ScriptArrays = new Dictionary<string, Type[]>
+		{
+			{
+				"HeroUIManager._states", new[]
+				{
+					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
+				}
+			},
 		};
 
 		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
@@ -56,6 +101,9 @@ namespace Example
 			{ "LinkObjects.CriticalText", typeof(CriticalTextPanel) },
 			{ "LinkObjects.CriticalTextPvpTeam", typeof(CriticalTextPanel) },
 			{ "LinkObjects.EvasionText", typeof(EvasionTextPanel) },
+			{ "HeroUIStatePvpArena._portionPrefab", typeof(HeroPortionCard) },
+			{ "HeroUIStatePvpTeam._portionPrefab", typeof(HeroPortionCard) },
+			{ "PvpArenaBattleUI._prefabBuffToolTip", typeof(BattleBuffToolTip) },
 		};
 	}
 }

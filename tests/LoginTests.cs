@@ -1,53 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using Example;
 using UnityEngine;
 using Xunit;
 
-public class LoginTests : IDisposable
+public class LoginTests : ExampleRun
 {
-	readonly string _folder;
-	readonly StringWriter _output = new StringWriter();
-	GameHost _host;
-
-	// The example's answers, and a server list pointing at a free port on this machine.
-	public LoginTests()
-	{
-		_folder = Path.Combine(Path.GetTempPath(), "login-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(_folder);
-		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "login")))
-			File.Copy(file, Path.Combine(_folder, Path.GetFileName(file)));
-
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		string list = Path.Combine(_folder, "ServerList.xml");
-		File.WriteAllText(list, File.ReadAllText(list).Replace("Port=\"40123\"", "Port=\"" + port + "\""));
-	}
-
-	public void Dispose()
-	{
-		if (_host != null)
-			_host.Dispose();
-		Directory.Delete(_folder, true);
-	}
-
-	bool Run(int maxFrames, params string[] actions)
-	{
-		_host = new GameHost(_folder, _output);
-		_host.LoadScene();
-		return _host.Run(actions, maxFrames);
-	}
-
-	List<PacketType> Sent()
-	{
-		return new List<PacketType>(_host.Server.Received);
-	}
-
 	[Fact]
 	public void TypedAccountSignsInAndTheRunGoesOnToLobbyBridge()
 	{
@@ -68,7 +26,7 @@ public class LoginTests : IDisposable
 		Assert.Equal(120, UserInfo.Instance.UserInfoData.attackPoint);
 		Assert.Equal(2, HeroInven.Instance.HeroCount());
 		Assert.Equal(101, HeroInven.Instance.GetHeroInfo(11).weapon_id);
-		Assert.Equal(3, ItemInven.Instance.ItemCount);
+		Assert.Equal(6, ItemInven.Instance.ItemCount);
 		Assert.Equal(11, ItemInven.Instance.InfoLilsts[101].equipCharacter);
 		Assert.Equal(GuardianTypeEnum.kSpear, TownInfo.Instance._guardianList[0].guardian_type);
 		Assert.Equal(2, AchieveStorage.Instance._achieveList.Length);

@@ -1,6 +1,8 @@
 // Stand-in for the game server (not rebuilt): a plain TCP server on this machine that reads the
 // game's packets and answers each with the body its folder holds for the packet's type
 // (<folder>/<PacketType>.json, turned into the BSON body), or with nothing where the folder holds none.
+// It is the arena server too: the first arena Join it answers with an address opens the arena server there,
+// served the same way.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -12,6 +14,7 @@ using Newtonsoft.Json.Linq;
 public class GameServer : IDisposable
 {
 	readonly TcpListener _listener;
+	TcpListener _arenaListener;
 	readonly string _folder;
 
 	/// <summary>The types of the packets received, in order.</summary>
@@ -20,9 +23,15 @@ public class GameServer : IDisposable
 	public GameServer(string folder, string address, int port)
 	{
 		_folder = folder;
-		_listener = new TcpListener(IPAddress.Parse(address), port);
-		_listener.Start();
-		Task.Run(AcceptLoop);
+		_listener = Listen(address, port);
+	}
+
+	TcpListener Listen(string address, int port)
+	{
+		TcpListener listener = new TcpListener(IPAddress.Parse(address), port);
+		listener.Start();
+		Task.Run(() => AcceptLoop(listener));
+		return listener;
 	}
 
 	public int Port
@@ -30,14 +39,14 @@ public class GameServer : IDisposable
 		get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
 	}
 
-	async Task AcceptLoop()
+	async Task AcceptLoop(TcpListener listener)
 	{
 		while (true)
 		{
 			TcpClient client;
 			try
 			{
-				client = await _listener.AcceptTcpClientAsync();
+				client = await listener.AcceptTcpClientAsync();
 			}
 			catch (Exception)
 			{
@@ -59,15 +68,29 @@ public class GameServer : IDisposable
 				string file = Path.Combine(_folder, request.Type + ".json");
 				if (!File.Exists(file))
 					continue;
+				JObject body = JObject.Parse(File.ReadAllText(file));
+				if (request.Type == PacketType.Pvp_Arena_Battle_Join && body["pvp_server"] != null)
+					OpenArena((string)body["pvp_server"], (int)body["pvp_port"]);
 				CPacket answer = new CPacket();
-				answer.AddBsonPacket(JObject.Parse(File.ReadAllText(file)), request.Type);
+				answer.AddBsonPacket(body, request.Type);
 				answer.Write(stream);
 			}
+		}
+	}
+
+	void OpenArena(string address, int port)
+	{
+		lock (_folder)
+		{
+			if (_arenaListener == null)
+				_arenaListener = Listen(address, port);
 		}
 	}
 
 	public void Dispose()
 	{
 		_listener.Stop();
+		if (_arenaListener != null)
+			_arenaListener.Stop();
 	}
 }

@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class BattleTests : ExampleRun
+{
+	static readonly string[] kToArenaStart =
+	{
+		"AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
+		"PvpArenaUI.OnClickReady", "HeroPortionCard.OnClick", "HeroUIStatePvpArena.OnClickStart",
+	};
+
+	static string[] Then(params string[] actions)
+	{
+		List<string> all = new List<string>(kToArenaStart);
+		all.AddRange(actions);
+		return all.ToArray();
+	}
+
+	// The packets sent last reach the server's thread a moment after the run ends.
+	bool Reaches(PacketType type, int count)
+	{
+		return SpinWait.SpinUntil(() => Sent().FindAll(t => t == type).Count == count, 2000);
+	}
+
+	[Fact]
+	public void ArenaBattleIsFoughtOnTheFramesAndEndsOnTime()
+	{
+		Assert.True(Run(3000, Then("HeroUIStatePvpArena.OnClickStart")), _output.ToString());
+
+		List<PacketType> sent = Sent();
+		Assert.Equal(new[] { PacketType.Pvp_Arena_Battle_Ready, PacketType.Pvp_Arena_Battle_User_Other, PacketType.Pvp_Arena_Battle_Start },
+			sent.GetRange(sent.IndexOf(PacketType.Pvp_Arena_Battle_Join) + 1, 3));
+		Assert.True(Reaches(PacketType.Pvp_Arena_Info, 2));
+		Assert.Equal(new[] { 201, 0, 0, 0 }, HeroUIStatePvpArena.Instance.GetSelectPortion());
+		Assert.Contains("[scene] Scuffle", _output.ToString());
+		Assert.Contains("PvpArenaBattleUI/_label_Join_Other_User_Id: Robo has joined the arena.", _output.ToString());
+		Assert.Contains("PvpArenaBattleUI/_label_CountDownTime: 0:01", _output.ToString());
+		Assert.Equal("town_main", Engine.RequestedLevel);
+
+		// The robot's heroes were made from the answer and hit; the HUD showed their HP going down.
+		HeroCharacter[] robot = PvpArenaManager.Instance._pvpArenaUserInfo[2002].heroCharacter;
+		Assert.Equal(new[] { "H02", "H04" }, Array.ConvertAll(robot, hero => hero.DataCode));
+		Assert.True(robot[0]._hp < robot[0]._maxHp);
+		Assert.True(_output.ToString().Split("EnemySlots0/_hp:").Length > 2);
+		Assert.False(PvpArenaManager.Instance._isPvpArenaStart);
+	}
+
+	[Fact]
+	public void ArenaOutLeavesForTheTown()
+	{
+		Assert.True(Run(3000, Then("HeroUIStatePvpArena.OnClickStart", "PvpArenaBattleUI.OnClickBackButton", "MessageBoxUI.OnOkClick")), _output.ToString());
+
+		Assert.True(Reaches(PacketType.Pvp_Arena_Battle_Out, 1));
+		Assert.Equal("town_main", Engine.RequestedLevel);
+		Assert.Empty(PlayerManager.Instance.Hero);
+	}
+
+	[Fact]
+	public void RefusedArenaJoinShowsWhyAndStaysOutOfTheRoom()
+	{
+		Replace(PacketType.Pvp_Arena_Battle_Join + ".json", "\"PAJoinResult\":0", "\"PAJoinResult\":1");
+
+		Assert.True(Run(3000, kToArenaStart), _output.ToString());
+
+		Assert.Equal("You have no arena plays left.", MessageBoxUI.Instance._label_Message.text);
+		Assert.Equal(PvpCheckInfoState.Ready, PvpArenaManager.Instance.PvpCheckRoomState);
+		Assert.DoesNotContain(PacketType.Pvp_Arena_Battle_Ready, Sent());
+	}
+
+	[Fact]
+	public void TeamBattleStartSendsTheChosenPotions()
+	{
+		Assert.True(Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
+			"PvpTeamUI.OnClickReady", "HeroPortionCard.OnClick", "HeroUIStatePvpTeam.OnClickStart"), _output.ToString());
+
+		Assert.Equal(PacketType.Pvp_Team_Battle_Start, Sent()[Sent().Count - 1]);
+		Assert.Equal(new[] { 201, 0, 0, 0 }, HeroUIStatePvpTeam.Instance.GetSelectPortion());
+	}
+
+	[Fact]
+	public void HeroStatusAndFightPowerComeFromTheTables()
+	{
+		Assert.True(Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick"), _output.ToString());
+
+		// Hero 11: Arin (attack 320, defence 120, HP 2400 per hundred) at level 3, enchant 1, awakened once
+		// (+5%, +30/+20/+300), with the player's points (120/80/900) and a sword whose own attack option
+		// is 40, +12 at enchant 1. Its fetter wants Borin, whom the player lacks.
+		HeroInfo arin = HeroInven.Instance.GetHeroInfo(11);
+		HeroUIConst.HeroStatus status = HeroUIDataManager.Instance.HeroStatus(arin);
+		Assert.Equal(4 * 1.05f + 52 + 120 + 30, status.attack, 3);
+		Assert.Equal(1 * 1.05f + 80 + 20, status.defense, 3);
+		Assert.Equal(34 * 1.05f + 900 + 300, status.hp, 3);
+		// Attack x5, defence x3, HP x1, raised 1% per skill level (two skills at level 1, counted 2 each).
+		Assert.Equal((int)((status.attack * 5 + status.defense * 3 + status.hp) * 1.04f), HeroUIDataManager.Instance.GetHeroFightRatio(arin));
+	}
+
+	static Character Fighter(string name, int attack, int defence, int hp)
+	{
+		Character character = new GameObject(name).AddComponent<Character>();
+		character._attack = attack;
+		character._defence = defence;
+		character._hp = character._maxHp = hp;
+		return character;
+	}
+
+	static void BattleScene()
+	{
+		Engine.Reset();
+		new GameObject("CharacterManager").AddComponent<CharacterManager>();
+		new GameObject("PlayerManager").AddComponent<PlayerManager>()._bBattleStart = true;
+	}
+
+	[Fact]
+	public void DamageIsAttackLessDefenceAndACriticalMultipliesIt()
+	{
+		BattleScene();
+		Character attacker = Fighter("Attacker", 100, 0, 100);
+		Character target = Fighter("Target", 0, 30, 1000);
+
+		target.Damage(attacker, null);
+		Assert.Equal(930, target._hp);
+
+		attacker._baseCriticalRate = 10000;
+		attacker._baseCriticalDamage = 15000;
+		target.Damage(attacker, null);
+		Assert.Equal(825, target._hp);
+		Engine.Reset();
+	}
+
+	[Fact]
+	public void AutoFighterRunsToItsTargetAndKillsIt()
+	{
+		BattleScene();
+		Character attacker = Fighter("Attacker", 60, 0, 100);
+		attacker._isEnemy = true;
+		attacker._bAuto = true;
+		attacker._moveActive = true;
+		attacker._runSpeed = 3f;
+		attacker._attackRange = 1f;
+		attacker._baseAttackRate = 100;
+		Character target = Fighter("Target", 0, 10, 100);
+		target.transform.localPosition = new Vector3(5f, 0f, 0f);
+
+		Frames.RunUntil(() => target.IsDead, 300);
+
+		Assert.Equal(0, target._hp);
+		Assert.Equal(CharacterStateType.eDead, target._currentState.StateType);
+		Assert.True(Vector3.Distance(attacker.transform.localPosition, target.transform.localPosition) <= 1f);
+		// It ran 4 to be in reach, at 3 a second, then struck twice for 50, a second apart; then no one is left to fight.
+		Assert.InRange(Time.time, 2.3f, 2.5f);
+		Assert.Null(CharacterManager.Instance.GetNearestEnemy(attacker));
+		Engine.Reset();
+	}
+
+	[Fact]
+	public void SkillWaitsForItsCoolTime()
+	{
+		BattleScene();
+		Character caster = Fighter("Caster", 50, 0, 100);
+		caster._target = Fighter("Target", 0, 0, 1000);
+		caster._target._isEnemy = true;
+		SkillCoolTime coolTime = caster.gameObject.AddComponent<SkillCoolTime>();
+		coolTime.SetCoolTime(2f);
+		caster._skillCoolTime.Add(coolTime);
+		caster._skillProperty.Add(new SkillTableData());
+
+		Assert.False(caster.IsEnabledUseSkill(0));
+		Frames.RunUntil(() => caster.IsEnabledUseSkill(0), 90);
+		Assert.InRange(Time.time, 2f, 2.1f);
+
+		caster.ChangeState(CharacterStateType.eSkill);
+		CharacterSkillState skillState = (CharacterSkillState)caster._currentState;
+		skillState._skill = caster._skillProperty[0];
+		skillState.SetSkillAni("skill1", 0);
+
+		Assert.Equal(950, caster._target._hp);
+		Assert.False(caster.IsEnabledUseSkill(0));
+		Engine.Reset();
+	}
+}
