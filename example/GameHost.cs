@@ -19,11 +19,17 @@ namespace Example
 		// Frames with nothing new to show, after the last action, that end a run.
 		const int kQuietFrames = 150;
 
+		// Frames with nothing new to show and no request waiting, before the next action: the screens
+		// have taken in what came, as a player would wait to see them.
+		const int kSettleFrames = 3;
+
+		// A label that changes again within this many frames is a running clock.
+		const int kClockFrames = 40;
+
 		readonly TextWriter _output;
-		readonly Dictionary<UILabel, string> _shown = new Dictionary<UILabel, string>(ReferenceEqualityComparer.Instance);
+		readonly Dictionary<string, string> _shown = new Dictionary<string, string>();
+		readonly Dictionary<string, int> _changedAt = new Dictionary<string, int>();
 		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
-		// The scripts being filled: a widget of one of them gets no widgets of its own.
-		readonly HashSet<Type> _filling = new HashSet<Type>();
 		public readonly GameServer Server;
 
 		/// <summary>
@@ -76,12 +82,11 @@ namespace Example
 				script.gameObject.SetActive(true);
 		}
 
-		// Each public widget field gets a blank widget of its own, under the script's object, with
-		// widgets of its own in turn; a field of a script that the scene holds points at it, and a
-		// prefab field at its prefab.
+		// Each public widget field gets a blank widget of its own, under the script's object (a script
+		// of the game's, such as a list's first slot, with its own fields filled); a field of a script
+		// that the scene holds points at it, and a prefab field at its prefab.
 		void Fill(MonoBehaviour script)
 		{
-			_filling.Add(script.GetType());
 			for (Type t = script.GetType(); t.Namespace != "UnityEngine"; t = t.BaseType)
 			{
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
@@ -92,13 +97,16 @@ namespace Example
 					Type[] kinds;
 					Type parent;
 					int length;
-					if (Scenes.Unset.Contains(key))
-						continue;
 					Scenes.WidgetParents.TryGetValue(key, out parent);
 					if (Scenes.Prefabs.TryGetValue(key, out prefab))
 					{
 						GameObject go = Prefab(prefab);
 						field.SetValue(script, type == typeof(GameObject) ? (object)go : go.GetComponent(type));
+					}
+					else if (Scenes.Children.TryGetValue(key, out prefab))
+					{
+						Component child = (Component)Widget(script, prefab, field.Name, null);
+						field.SetValue(script, type == typeof(GameObject) ? (object)child.gameObject : child);
 					}
 					else if (Scenes.ScriptArrays.TryGetValue(key, out kinds))
 					{
@@ -120,7 +128,6 @@ namespace Example
 					}
 				}
 			}
-			_filling.Remove(script.GetType());
 		}
 
 		static bool IsWidget(Type type)
@@ -144,10 +151,10 @@ namespace Example
 			go.transform.SetParent(under);
 			if (type == typeof(GameObject))
 				return go;
-			Component widget = go.AddComponent(type);
-			if (widget is MonoBehaviour own && !_filling.Contains(type))
-				Fill(own);
-			return widget;
+			Component c = go.AddComponent(type);
+			if (c is MonoBehaviour mb)
+				Fill(mb);
+			return c;
 		}
 
 		// The scene's own object that carries a script of this type, if any.
@@ -179,12 +186,13 @@ namespace Example
 		}
 
 		/// <summary>
-		/// Runs frames, delivering each action once its screen is up and no request waits for its answer
-		/// ("Script.field=value" types into the script's input or label, or sets its inspector value;
-		/// "Script.Method" clicks, and "Script.Method:Child" clicks the script's child of that name), and
-		/// builds each scene that is asked for. It ends when a scene that the lists don't hold is asked
-		/// for, or when every action is delivered and nothing changes for a while; it says whether every
-		/// action was delivered.
+		/// Runs frames, delivering each action once its screen is up and settled ("Script.field=value" types
+		/// into the script's input or label, or sets its inspector value or check box; "Script.Method"
+		/// clicks, and "Script.Method:Child" clicks the script's child of that name; "Script[n]" names the
+		/// n-th, from 0, of the script's objects that are up; "Script.Show" opens a hidden screen, as the
+		/// button that opens it sits on another screen), and builds each scene that is
+		/// asked for. It ends when a scene that the lists don't hold is asked for, or when every action
+		/// is delivered and nothing changes for a while; it says whether every action was delivered.
 		/// </summary>
 		public bool Run(IList<string> actions, int maxFrames)
 		{
@@ -214,12 +222,12 @@ namespace Example
 					_output.WriteLine("[quit]");
 					return false;
 				}
-				if (next < actions.Count && !Waiting() && Deliver(actions[next]))
+				quiet = changed || Waiting() ? 0 : quiet + 1;
+				if (next < actions.Count && quiet >= kSettleFrames && Deliver(actions[next]))
 				{
 					next++;
-					changed = true;
+					quiet = 0;
 				}
-				quiet = changed || Waiting() ? 0 : quiet + 1;
 				if (next == actions.Count && quiet >= kQuietFrames)
 					return true;
 				Thread.Sleep(2);
@@ -240,11 +248,12 @@ namespace Example
 			int eq = action.IndexOf('=');
 			string target = eq < 0 ? action : action.Substring(0, eq);
 			int dot = target.IndexOf('.');
-			GameObject go = GameObject.Find(target.Substring(0, dot));
-			if (go == null)
-				return false;
-
 			string member = target.Substring(dot + 1);
+			MonoBehaviour script = Target(target.Substring(0, dot), member == "Show");
+			if (script == null)
+				return false;
+			GameObject go = script.gameObject;
+
 			if (eq < 0)
 			{
 				int colon = member.IndexOf(':');
@@ -262,7 +271,6 @@ namespace Example
 				return true;
 			}
 
-			MonoBehaviour script = (MonoBehaviour)go.GetComponent(Type.GetType(target.Substring(0, dot) + ", Assembly-CSharp"));
 			FieldInfo info = script.GetType().GetField(member);
 			string text = action.Substring(eq + 1);
 			_output.WriteLine("[type] " + action);
@@ -271,11 +279,32 @@ namespace Example
 				input.value = text;
 			else if (field is UILabel label)
 				label.text = text;
+			else if (field is UIToggle toggle)
+				toggle.value = bool.Parse(text);
 			else if (info.FieldType.IsEnum)
 				info.SetValue(script, Enum.Parse(info.FieldType, text));
 			else
 				info.SetValue(script, Convert.ChangeType(text, info.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 			return true;
+		}
+
+		// The script that an action names, "Script" or "Script[n]": the n-th (the first without [n]) of the
+		// objects that carry it and are up, in the scenes' order; hidden ones too if asked.
+		static MonoBehaviour Target(string name, bool hidden)
+		{
+			int index = 0;
+			int bracket = name.IndexOf('[');
+			if (bracket >= 0)
+			{
+				index = int.Parse(name.Substring(bracket + 1, name.Length - bracket - 2));
+				name = name.Substring(0, bracket);
+			}
+			Type type = Type.GetType(name + ", Assembly-CSharp");
+			foreach (GameObject root in Engine.Roots)
+				foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(hidden))
+					if (script.GetType() == type && index-- == 0)
+						return script;
+			return null;
 		}
 
 		static Transform Child(Transform parent, string name)
@@ -286,23 +315,31 @@ namespace Example
 			return null;
 		}
 
-		// Prints each active label whose text changed, by its place in the scene (its parent's name and
-		// its own); says whether any did.
+		// Prints each active label whose text changed, by its place in the scene (the n-th repeat of a
+		// place, as in a list's copied slots, marked [n]); says whether any did, leaving out a running
+		// clock: a label that changes again within a second of its last change.
 		bool PrintScreens()
 		{
 			bool changed = false;
+			Dictionary<string, int> repeats = new Dictionary<string, int>();
 			foreach (GameObject root in Engine.Roots)
 			{
 				foreach (UILabel label in root.GetComponentsInChildren<UILabel>())
 				{
 					string path = label.transform.parent != null ? label.transform.parent.gameObject.name + "/" + label.gameObject.name : label.gameObject.name;
+					int repeat;
+					repeats[path] = repeats.TryGetValue(path, out repeat) ? repeat + 1 : 0;
+					if (repeats[path] > 0)
+						path += "[" + repeats[path] + "]";
 					string shown;
-					if (label.text.Length > 0 && (!_shown.TryGetValue(label, out shown) || shown != label.text))
+					if (label.text.Length > 0 && (!_shown.TryGetValue(path, out shown) || shown != label.text))
 					{
 						_output.WriteLine(path + ": " + label.text);
-						changed = true;
+						int last;
+						changed |= !_changedAt.TryGetValue(path, out last) || Time.frameCount - last > kClockFrames;
+						_changedAt[path] = Time.frameCount;
 					}
-					_shown[label] = label.text;
+					_shown[path] = label.text;
 				}
 			}
 			return changed;

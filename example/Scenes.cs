@@ -19,8 +19,8 @@ namespace Example
 				kLogin, new[]
 				{
 					typeof(Main), typeof(ResourceManager), typeof(SoundManager), typeof(DataTable), typeof(PacketManager),
-					typeof(ClientSocket), typeof(ArenaSocket), typeof(PlatformContext), typeof(UserInfo), typeof(HeroInven), typeof(ItemInven),
-					typeof(TownInfo), typeof(AchieveStorage), typeof(PvpArenaManager), typeof(PvpTeamManager),
+					typeof(ClientSocket), typeof(ArenaSocket), typeof(PlatformContext), typeof(UserInfo), typeof(HeroInven),
+					typeof(ItemInven), typeof(TownInfo), typeof(AchieveStorage), typeof(PvpArenaManager), typeof(PvpTeamManager),
 					typeof(MessageBoxUI), typeof(ConnectUI), typeof(ExitMessageBoxUI), typeof(AnnouncementUI), typeof(HTMLView),
 					typeof(LoginLoadingUI), typeof(LoginUI), typeof(PrologueUI), typeof(JapanLoginUI), typeof(LoginMain),
 				}
@@ -29,9 +29,13 @@ namespace Example
 				"UIScene", new[]
 				{
 					typeof(UIManager), typeof(LinkObjects), typeof(TopInfoUI), typeof(MessageBoxUI), typeof(ConnectUI),
-					typeof(ExitMessageBoxUI), typeof(GameOptionsUI), typeof(ScenarioTutorialManager), typeof(BattleManager),
-					typeof(HeroUIDataManager), typeof(GuildAtlarUIManager), typeof(HeroUIValidation), typeof(CommonUI),
-					typeof(ShopUI), typeof(TownLobbyUI), typeof(KnightDuelUI), typeof(PvpArenaUI), typeof(PvpTeamUI),
+					typeof(ExitMessageBoxUI), typeof(GameOptionsUI), typeof(ShopUI),
+					typeof(WorldBossManager), typeof(WorldBossBattleManager), typeof(TownObject),
+					typeof(InvasionBossUI), typeof(InvasionBossDetailUI), typeof(InvasionRank), typeof(InvasionReward),
+					typeof(InvasionInviteFriend), typeof(InvasionInviteNotice), typeof(InvasionBossRewardList),
+					typeof(TownBattleDefenceListUI), typeof(TownBattleRankUI), typeof(KnightDuelUI), typeof(KnightDuelsInfoUI),
+					typeof(ScenarioTutorialManager), typeof(BattleManager), typeof(HeroUIDataManager), typeof(GuildAtlarUIManager),
+					typeof(HeroUIValidation), typeof(CommonUI), typeof(TownLobbyUI), typeof(PvpArenaUI), typeof(PvpTeamUI),
 					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
 					typeof(HeroUIManager),
 				}
@@ -58,6 +62,7 @@ namespace Example
 		/// <summary>"Script.field": the length of a widget array that its script indexes past three.</summary>
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
+			{ "InvasionRewardSlot.rewardItems", 5 },
 			{ "HeroUIStatePvpArena._staticLabels", 7 },
 			{ "HeroUIStatePvpArena._selectArrows", 4 },
 			{ "HeroUIStatePvpArena._portionPositions", 4 },
@@ -69,12 +74,6 @@ namespace Example
 			{ "BattleBuffToolTip._potionIcons", 4 },
 			{ "BattleBuffToolTip._potionToolTips", 4 },
 			{ "PvpArenaBattleUI.SummonHeroSlot", 10 },
-		};
-
-		/// <summary>"Script.field": a widget field that the scene leaves empty, for its script to fill.</summary>
-		public static readonly HashSet<string> Unset = new HashSet<string>
-		{
-			"PvpArenaBattleUI._battleBuffToolTipUI",
 		};
 
 		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
@@ -94,6 +93,15 @@ namespace Example
 			},
 		};
 
+		/// <summary>
+		/// "Script.field": the script that the scene's child in that field carries, where the field is
+		/// a bare object (a list's first slot, which its script uses and copies).
+		/// </summary>
+		public static readonly Dictionary<string, Type> Children = new Dictionary<string, Type>
+		{
+			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
+		};
+
 		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
 		public static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type>
 		{
@@ -101,9 +109,11 @@ namespace Example
 			{ "LinkObjects.CriticalText", typeof(CriticalTextPanel) },
 			{ "LinkObjects.CriticalTextPvpTeam", typeof(CriticalTextPanel) },
 			{ "LinkObjects.EvasionText", typeof(EvasionTextPanel) },
+			{ "LinkObjects.RankSlotUI", typeof(RankSlotUI) },
+			{ "InvasionInviteNotice.inviteNotice", typeof(InvasionInviteNoticeSlot) },
+			{ "InvasionBossRewardList.tempObj", typeof(WorldBossRewardSlotUI) },
 			{ "HeroUIStatePvpArena._portionPrefab", typeof(HeroPortionCard) },
 			{ "HeroUIStatePvpTeam._portionPrefab", typeof(HeroPortionCard) },
-			{ "PvpArenaBattleUI._prefabBuffToolTip", typeof(BattleBuffToolTip) },
 		};
 	}
 }

@@ -4,8 +4,15 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-public class BattleTests : ExampleRun
+public class BattleTests : IDisposable
 {
+	readonly ExampleFolder _example = new ExampleFolder();
+
+	public void Dispose()
+	{
+		_example.Dispose();
+	}
+
 	static readonly string[] kToArenaStart =
 	{
 		"AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
@@ -22,36 +29,36 @@ public class BattleTests : ExampleRun
 	// The packets sent last reach the server's thread a moment after the run ends.
 	bool Reaches(PacketType type, int count)
 	{
-		return SpinWait.SpinUntil(() => Sent().FindAll(t => t == type).Count == count, 2000);
+		return SpinWait.SpinUntil(() => _example.Sent().FindAll(t => t == type).Count == count, 2000);
 	}
 
 	[Fact]
 	public void ArenaBattleIsFoughtOnTheFramesAndEndsOnTime()
 	{
-		Assert.True(Run(3000, Then("HeroUIStatePvpArena.OnClickStart")), _output.ToString());
+		Assert.True(_example.Run(3000, Then("HeroUIStatePvpArena.OnClickStart")), _example.Output.ToString());
 
-		List<PacketType> sent = Sent();
+		List<PacketType> sent = _example.Sent();
 		Assert.Equal(new[] { PacketType.Pvp_Arena_Battle_Ready, PacketType.Pvp_Arena_Battle_User_Other, PacketType.Pvp_Arena_Battle_Start },
 			sent.GetRange(sent.IndexOf(PacketType.Pvp_Arena_Battle_Join) + 1, 3));
 		Assert.True(Reaches(PacketType.Pvp_Arena_Info, 2));
 		Assert.Equal(new[] { 201, 0, 0, 0 }, HeroUIStatePvpArena.Instance.GetSelectPortion());
-		Assert.Contains("[scene] Scuffle", _output.ToString());
-		Assert.Contains("PvpArenaBattleUI/_label_Join_Other_User_Id: Robo has joined the arena.", _output.ToString());
-		Assert.Contains("PvpArenaBattleUI/_label_CountDownTime: 0:01", _output.ToString());
+		Assert.Contains("[scene] Scuffle", _example.Output.ToString());
+		Assert.Contains("PvpArenaBattleUI/_label_Join_Other_User_Id: Robo has joined the arena.", _example.Output.ToString());
+		Assert.Contains("PvpArenaBattleUI/_label_CountDownTime: 0:01", _example.Output.ToString());
 		Assert.Equal("town_main", Engine.RequestedLevel);
 
 		// The robot's heroes were made from the answer and hit; the HUD showed their HP going down.
 		HeroCharacter[] robot = PvpArenaManager.Instance._pvpArenaUserInfo[2002].heroCharacter;
 		Assert.Equal(new[] { "H02", "H04" }, Array.ConvertAll(robot, hero => hero.DataCode));
 		Assert.True(robot[0]._hp < robot[0]._maxHp);
-		Assert.True(_output.ToString().Split("EnemySlots0/_hp:").Length > 2);
+		Assert.True(_example.Output.ToString().Split("EnemySlots0/_hp:").Length > 2);
 		Assert.False(PvpArenaManager.Instance._isPvpArenaStart);
 	}
 
 	[Fact]
 	public void ArenaOutLeavesForTheTown()
 	{
-		Assert.True(Run(3000, Then("HeroUIStatePvpArena.OnClickStart", "PvpArenaBattleUI.OnClickBackButton", "MessageBoxUI.OnOkClick")), _output.ToString());
+		Assert.True(_example.Run(3000, Then("HeroUIStatePvpArena.OnClickStart", "PvpArenaBattleUI.OnClickBackButton", "MessageBoxUI.OnOkClick")), _example.Output.ToString());
 
 		Assert.True(Reaches(PacketType.Pvp_Arena_Battle_Out, 1));
 		Assert.Equal("town_main", Engine.RequestedLevel);
@@ -61,29 +68,29 @@ public class BattleTests : ExampleRun
 	[Fact]
 	public void RefusedArenaJoinShowsWhyAndStaysOutOfTheRoom()
 	{
-		Replace(PacketType.Pvp_Arena_Battle_Join + ".json", "\"PAJoinResult\":0", "\"PAJoinResult\":1");
+		_example.Replace(PacketType.Pvp_Arena_Battle_Join + ".json", "\"PAJoinResult\":0", "\"PAJoinResult\":1");
 
-		Assert.True(Run(3000, kToArenaStart), _output.ToString());
+		Assert.True(_example.Run(3000, kToArenaStart), _example.Output.ToString());
 
 		Assert.Equal("You have no arena plays left.", MessageBoxUI.Instance._label_Message.text);
 		Assert.Equal(PvpCheckInfoState.Ready, PvpArenaManager.Instance.PvpCheckRoomState);
-		Assert.DoesNotContain(PacketType.Pvp_Arena_Battle_Ready, Sent());
+		Assert.DoesNotContain(PacketType.Pvp_Arena_Battle_Ready, _example.Sent());
 	}
 
 	[Fact]
 	public void TeamBattleStartSendsTheChosenPotions()
 	{
-		Assert.True(Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
-			"PvpTeamUI.OnClickReady", "HeroPortionCard.OnClick", "HeroUIStatePvpTeam.OnClickStart"), _output.ToString());
+		Assert.True(_example.Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
+			"PvpTeamUI.OnClickReady", "HeroPortionCard.OnClick", "HeroUIStatePvpTeam.OnClickStart"), _example.Output.ToString());
 
-		Assert.Equal(PacketType.Pvp_Team_Battle_Start, Sent()[Sent().Count - 1]);
+		Assert.Equal(PacketType.Pvp_Team_Battle_Start, _example.Sent()[_example.Sent().Count - 1]);
 		Assert.Equal(new[] { 201, 0, 0, 0 }, HeroUIStatePvpTeam.Instance.GetSelectPortion());
 	}
 
 	[Fact]
 	public void HeroStatusAndFightPowerComeFromTheTables()
 	{
-		Assert.True(Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick"), _output.ToString());
+		Assert.True(_example.Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick"), _example.Output.ToString());
 
 		// Hero 11: Arin (attack 320, defence 120, HP 2400 per hundred) at level 3, enchant 1, awakened once
 		// (+5%, +30/+20/+300), with the player's points (120/80/900) and a sword whose own attack option

@@ -12,6 +12,9 @@ public class TopInfoUI : MonoBehaviour
 		kNone = 0,
 		kEquipSellAllReady,
 		kSpecialize,
+		kInvasionBossUI,
+		kInvasionBossDetailUI,
+		kWorldBossAward,
 		kPvpArena,
 		kPvpTeam,
 		kPvpTeamResOccupy,
@@ -30,8 +33,44 @@ public class TopInfoUI : MonoBehaviour
 		Instance = this;
 	}
 
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
+
 	public void ChangeState(TopInfoUIState state)
 	{
 		_state = state;
+	}
+
+	/// <summary>
+	/// The gem button: the shop, where gems are bought.
+	/// </summary>
+	public void OnJewelButtonClick()
+	{
+		ShopUI.Instance.Show();
+	}
+
+	/// <summary>
+	/// The back button: leaves the screen that the state names for the one before it.
+	/// </summary>
+	public void OnBackButtonClick()
+	{
+		switch (_state)
+		{
+			case TopInfoUIState.kInvasionBossDetailUI:
+				InvasionBossDetailUI.instance.Hide();
+				InvasionBossUI.Instance.Show();
+				break;
+			case TopInfoUIState.kInvasionBossUI:
+				InvasionBossUI.Instance.Hide();
+				Hide();
+				break;
+		}
 	}
 }
