@@ -98,7 +98,10 @@ namespace Example
 					string key = t.Name + "." + field.Name;
 					Type type = field.FieldType;
 					Type prefab;
+					Type[] kinds;
+					Type parent;
 					int length;
+					Scenes.WidgetParents.TryGetValue(key, out parent);
 					if (Scenes.Prefabs.TryGetValue(key, out prefab))
 					{
 						GameObject go = Prefab(prefab);
@@ -106,8 +109,15 @@ namespace Example
 					}
 					else if (Scenes.Children.TryGetValue(key, out prefab))
 					{
-						Component child = (Component)Widget(script, prefab, field.Name, key);
+						Component child = (Component)Widget(script, prefab, field.Name, key, null);
 						field.SetValue(script, type == typeof(GameObject) ? (object)child.gameObject : child);
+					}
+					else if (Scenes.ScriptArrays.TryGetValue(key, out kinds))
+					{
+						Array scripts = Array.CreateInstance(type.GetElementType(), kinds.Length);
+						for (int i = 0; i < kinds.Length; ++i)
+							scripts.SetValue(SceneScript(kinds[i]), i);
+						field.SetValue(script, scripts);
 					}
 					else if (type.IsArray && IsWidget(type.GetElementType()))
 					{
@@ -118,12 +128,12 @@ namespace Example
 						if (!Scenes.Names.TryGetValue(key, out name))
 							name = field.Name;
 						for (int i = 0; i < widgets.Length; ++i)
-							widgets.SetValue(objects != null ? ((GameObject)objects.GetValue(i)).GetComponent(type.GetElementType()) : Widget(script, type.GetElementType(), name + i, key), i);
+							widgets.SetValue(objects != null ? ((GameObject)objects.GetValue(i)).GetComponent(type.GetElementType()) : Widget(script, type.GetElementType(), name + i, key, parent), i);
 						field.SetValue(script, widgets);
 					}
 					else if (IsWidget(type))
 					{
-						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name, key));
+						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name, key, parent));
 					}
 				}
 			}
@@ -134,10 +144,20 @@ namespace Example
 			return type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract);
 		}
 
-		object Widget(MonoBehaviour script, Type type, string name, string key)
+		// A widget under the script's object; where the scene says so, under an object of its own that
+		// carries the parent's script (a button's label).
+		object Widget(MonoBehaviour script, Type type, string name, string key, Type parent)
 		{
+			Transform under = script.transform;
+			if (parent != null)
+			{
+				GameObject holder = new GameObject(name + parent.Name);
+				holder.transform.SetParent(under);
+				holder.AddComponent(parent);
+				under = holder.transform;
+			}
 			GameObject go = new GameObject(name);
-			go.transform.SetParent(script.transform);
+			go.transform.SetParent(under);
 			if (type == typeof(GameObject))
 			{
 				Carry(go, key);

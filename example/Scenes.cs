@@ -19,8 +19,8 @@ namespace Example
 				kLogin, new[]
 				{
 					typeof(Main), typeof(ResourceManager), typeof(SoundManager), typeof(DataTable), typeof(PacketManager),
-					typeof(ClientSocket), typeof(PlatformContext), typeof(UserInfo), typeof(HeroInven), typeof(ItemInven),
-					typeof(TownInfo), typeof(AchieveStorage), typeof(PvpArenaManager), typeof(PvpTeamManager),
+					typeof(ClientSocket), typeof(ArenaSocket), typeof(PlatformContext), typeof(UserInfo), typeof(HeroInven),
+					typeof(ItemInven), typeof(TownInfo), typeof(AchieveStorage), typeof(PvpArenaManager), typeof(PvpTeamManager),
 					typeof(MessageBoxUI), typeof(ConnectUI), typeof(ExitMessageBoxUI), typeof(AnnouncementUI), typeof(HTMLView),
 					typeof(LoginLoadingUI), typeof(LoginUI), typeof(PrologueUI), typeof(JapanLoginUI), typeof(LoginMain),
 				}
@@ -34,9 +34,20 @@ namespace Example
 					typeof(InvasionBossUI), typeof(InvasionBossDetailUI), typeof(InvasionRank), typeof(InvasionReward),
 					typeof(InvasionInviteFriend), typeof(InvasionInviteNotice), typeof(InvasionBossRewardList),
 					typeof(TownBattleDefenceListUI), typeof(TownBattleRankUI), typeof(KnightDuelUI), typeof(KnightDuelsInfoUI),
-					typeof(TownLobbyUI), typeof(ActivityInfo), typeof(ActivityUIManager), typeof(FirstRechargeUI), typeof(FightRatioItems),
+					typeof(ScenarioTutorialManager), typeof(BattleManager), typeof(HeroUIDataManager), typeof(GuildAtlarUIManager),
+					typeof(HeroUIValidation), typeof(CommonUI), typeof(TownLobbyUI), typeof(PvpArenaUI), typeof(PvpTeamUI),
+					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
+					typeof(HeroUIManager),
+					typeof(ActivityInfo), typeof(ActivityUIManager), typeof(FirstRechargeUI), typeof(FightRatioItems),
 					typeof(JapanDrawUI), typeof(JapanDrawItemCardUI), typeof(JapanDrawStars), typeof(JapanDrawResult),
-					typeof(VipUI), typeof(CommonUI), typeof(CommonInfoUI), typeof(QuestLobbyUI), typeof(QuestStagePanel), typeof(ShardUI),
+					typeof(VipUI), typeof(CommonInfoUI), typeof(QuestLobbyUI), typeof(QuestStagePanel), typeof(ShardUI),
+				}
+			},
+			{
+				PvpArenaManager.kPvpArenaScene, new[]
+				{
+					typeof(PlayerManager), typeof(CharacterManager), typeof(PvpArenaPositionInfo), typeof(PvpArenaBattleUI),
+					typeof(PvpArenaResultUI), typeof(PvpArenaResponUI),
 				}
 			},
 			{ "LobbyBridge", new[] { typeof(LobbyBridge) } },
@@ -55,6 +66,17 @@ namespace Example
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
 			{ "InvasionRewardSlot.rewardItems", 5 },
+			{ "HeroUIStatePvpArena._staticLabels", 7 },
+			{ "HeroUIStatePvpArena._selectArrows", 4 },
+			{ "HeroUIStatePvpArena._portionPositions", 4 },
+			{ "HeroUIStatePvpArena._potionToolTipPositions", 4 },
+			{ "HeroUIStatePvpTeam._staticLabels", 7 },
+			{ "HeroUIStatePvpTeam._selectArrows", 4 },
+			{ "HeroUIStatePvpTeam._portionPositions", 4 },
+			{ "HeroUIStatePvpTeam._potionToolTipPositions", 4 },
+			{ "BattleBuffToolTip._potionIcons", 4 },
+			{ "BattleBuffToolTip._potionToolTips", 4 },
+			{ "PvpArenaBattleUI.SummonHeroSlot", 10 },
 			{ "ShardUI._TabArea", 8 },
 			{ "ShardUI._tabAreaName", 8 },
 		};
@@ -84,15 +106,6 @@ namespace Example
 		};
 
 		/// <summary>
-		/// "Script.field": the script that the scene's child in that field carries, where the field is
-		/// a bare object (a list's first slot, which its script uses and copies).
-		/// </summary>
-		public static readonly Dictionary<string, Type> Children = new Dictionary<string, Type>
-		{
-			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
-		};
-
-		/// <summary>
 		/// The components that scripts take from an object, which it carries too: "Script" for every object
 		/// with that script, "Script.field" for the widget in that field.
 		/// </summary>
@@ -100,10 +113,36 @@ namespace Example
 		{
 			{ "JapanDrawSlot", new[] { typeof(LoadImage) } },
 			{ "DrawBtn", new[] { typeof(UIButton) } },
-			{ "QuestLobbyUI", new[] { typeof(UIStretch) } },
-			{ "ShardUI._TabArea", new[] { typeof(UIToggle), typeof(UILabel) } },
 			{ "JapanDrawItemCardUI._itemImage", new[] { typeof(UnityEngine.Animation) } },
 			{ "JapanDrawItemCardUI._bgImage", new[] { typeof(UnityEngine.Animation) } },
+			{ "QuestLobbyUI", new[] { typeof(UIStretch) } },
+			{ "ShardUI._TabArea", new[] { typeof(UIToggle), typeof(UILabel) } },
+		};
+
+		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
+		public static readonly Dictionary<string, Type> WidgetParents = new Dictionary<string, Type>
+		{
+			{ "HeroUIStatePvpArena._staticLabels", typeof(UIButton) },
+		};
+
+		/// <summary>"Script.field": an array of the scene's scripts, of these types in this order.</summary>
+		public static readonly Dictionary<string, Type[]> ScriptArrays = new Dictionary<string, Type[]>
+		{
+			{
+				"HeroUIManager._states", new[]
+				{
+					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
+				}
+			},
+		};
+
+		/// <summary>
+		/// "Script.field": the script that the scene's child in that field carries, where the field is
+		/// a bare object (a list's first slot, which its script uses and copies).
+		/// </summary>
+		public static readonly Dictionary<string, Type> Children = new Dictionary<string, Type>
+		{
+			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
 		};
 
 		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
@@ -116,6 +155,8 @@ namespace Example
 			{ "LinkObjects.RankSlotUI", typeof(RankSlotUI) },
 			{ "InvasionInviteNotice.inviteNotice", typeof(InvasionInviteNoticeSlot) },
 			{ "InvasionBossRewardList.tempObj", typeof(WorldBossRewardSlotUI) },
+			{ "HeroUIStatePvpArena._portionPrefab", typeof(HeroPortionCard) },
+			{ "HeroUIStatePvpTeam._portionPrefab", typeof(HeroPortionCard) },
 			{ "JapanDrawUI._slotPrefab", typeof(JapanDrawSlot) },
 			{ "JapanDrawResult._slotPrefab", typeof(ResultCard) },
 		};

@@ -6,8 +6,8 @@ using System.Net.Sockets;
 using Example;
 
 /// <summary>
-/// A copy of the example's answers whose server list points at a free port on this machine, and a
-/// run of the start on it.
+/// A copy of the example's answers whose server list, and arena Join answer, point at free ports on
+/// this machine, and a run of the start on it.
 /// </summary>
 public class ExampleFolder : IDisposable
 {
@@ -21,11 +21,22 @@ public class ExampleFolder : IDisposable
 		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "login")))
 			File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
 
+		Replace("ServerList.xml", "Port=\"40123\"", "Port=\"" + FreePort() + "\"");
+		Replace(PacketType.Pvp_Arena_Battle_Join + ".json", "40124", FreePort().ToString());
+	}
+
+	static int FreePort()
+	{
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
-		Write("ServerList.xml", File.ReadAllText(Path.Combine(Folder, "ServerList.xml")).Replace("Port=\"40123\"", "Port=\"" + port + "\""));
+		return port;
+	}
+
+	public void Replace(string file, string from, string to)
+	{
+		Write(file, File.ReadAllText(Path.Combine(Folder, file)).Replace(from, to));
 	}
 
 	public void Write(string file, string text)

@@ -108,19 +108,6 @@ public class TownInfo : MonoBehaviour
 		}
 	}
 
-	/// <summary>Back to the town lobby: the town scene loads.</summary>
-	public void LoadTownLobby()
-	{
-		Application.LoadLevel("town_main");
-	}
-
-	/// <summary>Back to the town from the arena, on the arena's lobby.</summary>
-	public void LoadTownWithPvpArenaPlay()
-	{
-		LoadTownLobby();
-		TopInfoUI.Instance.ChangeState(TopInfoUI.TopInfoUIState.kPvpArena);
-	}
-
 	public void Send_C2S_InvasionBossInfo(bool bWait)
 	{
 		PacketManager.Instance.AddPacket(PacketType.invasionboss_info, new EventHandler(Recv_S2C_InvasionBossInfo));
@@ -142,5 +129,18 @@ public class TownInfo : MonoBehaviour
 	{
 		_InvasionBossInfo = packet.GetBsonPacket<S2C_InvasionBossInfo>();
 		InvasionInfoCallBack.ExecuteCallBack();
+	}
+
+	/// <summary>Back to the town lobby: the town scene loads.</summary>
+	public void LoadTownLobby()
+	{
+		Application.LoadLevel("town_main");
+	}
+
+	/// <summary>Back to the town from the arena, on the arena's lobby.</summary>
+	public void LoadTownWithPvpArenaPlay()
+	{
+		LoadTownLobby();
+		TopInfoUI.Instance.ChangeState(TopInfoUI.TopInfoUIState.kPvpArena);
 	}
 }

@@ -12,6 +12,9 @@ public class TopInfoUI : MonoBehaviour
 		kNone = 0,
 		kEquipSellAllReady,
 		kSpecialize,
+		kInvasionBossUI,
+		kInvasionBossDetailUI,
+		kWorldBossAward,
 		kPvpArena,
 		kPvpTeam,
 		kPvpTeamResOccupy,
@@ -21,9 +24,6 @@ public class TopInfoUI : MonoBehaviour
 		kHeroUIPvpArenaToShop,
 		kHeroUIPvpTeam,
 		kHeroUIPvpTeamToShop,
-		kInvasionBossUI,
-		kInvasionBossDetailUI,
-		kWorldBossAward,
 		kHeroUITownBattleToShop,
 	}
 
