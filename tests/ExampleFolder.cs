@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Example;
+using Xunit;
 
 /// <summary>
 /// A copy of the example's answers whose server list, and arena Join answer, point at free ports on
@@ -49,6 +51,14 @@ public class ExampleFolder : IDisposable
 		Host = new GameHost(Folder, Output);
 		Host.LoadScene();
 		return Host.Run(actions, maxFrames);
+	}
+
+	static readonly string[] kLogin = { "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick" };
+
+	/// <summary>A run of the login, then the actions; it must deliver them all.</summary>
+	public void RunAfterLogin(params string[] actions)
+	{
+		Assert.True(Run(4000, kLogin.Concat(actions).ToArray()), Output.ToString());
 	}
 
 	public List<PacketType> Sent()

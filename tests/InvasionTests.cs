@@ -7,8 +7,6 @@ using Xunit;
 // The invasion boss screens, the town battle ranking and the knight duel's panel, from the start.
 public class InvasionTests : IDisposable
 {
-	static readonly string[] kLogin = { "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick" };
-
 	readonly ExampleFolder _example = new ExampleFolder();
 
 	public void Dispose()
@@ -19,7 +17,7 @@ public class InvasionTests : IDisposable
 	// The login, then the actions; the run must deliver them all.
 	void Run(params string[] actions)
 	{
-		Assert.True(_example.Run(4000, kLogin.Concat(actions).ToArray()), _example.Output.ToString());
+		_example.RunAfterLogin(actions);
 	}
 
 	List<PacketType> Sent()

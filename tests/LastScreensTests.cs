@@ -6,8 +6,6 @@ using Xunit;
 // The VIP screen, the activities, the shard exchange and the Japan draw, from the start.
 public class LastScreensTests : IDisposable
 {
-	static readonly string[] kLogin = { "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick" };
-
 	readonly ExampleFolder _example = new ExampleFolder();
 
 	public void Dispose()
@@ -17,7 +15,7 @@ public class LastScreensTests : IDisposable
 
 	void Run(params string[] actions)
 	{
-		Assert.True(_example.Run(4000, kLogin.Concat(actions).ToArray()), _example.Output.ToString());
+		_example.RunAfterLogin(actions);
 	}
 
 	// More actions on the same run.
