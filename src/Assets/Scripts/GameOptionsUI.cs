@@ -16,6 +16,11 @@ public class GameOptionsUI : MonoBehaviour
 		Instance = this;
 	}
 
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
 	/// <summary>
 	/// Shows the account and password of the player's web account.
 	/// </summary>

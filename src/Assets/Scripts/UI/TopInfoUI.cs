@@ -20,4 +20,9 @@ public class TopInfoUI : MonoBehaviour
 	{
 		Instance = this;
 	}
+
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
 }

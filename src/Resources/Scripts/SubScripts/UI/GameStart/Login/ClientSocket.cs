@@ -82,6 +82,7 @@ public class ClientSocket : MonoBehaviour
 	/// </summary>
 	public void InputKaKaoKey(string key)
 	{
+		PlayerPrefs.SetString("KakaoKey", key);
 		C2S_Login sendData = new C2S_Login();
 		sendData.kakaoid = key;
 		sendData.session = PlatformContext.Instance.Session;
@@ -113,6 +114,30 @@ public class ClientSocket : MonoBehaviour
 	public string GetVisitorURL()
 	{
 		return string.Format("http://{0}/visitor", clientLoginInfo.login_server);
+	}
+
+	/// <summary>
+	/// The login server's address for an e-mail and password login.
+	/// </summary>
+	public string GetLoginURL()
+	{
+		return string.Format("http://{0}/login", clientLoginInfo.login_server);
+	}
+
+	/// <summary>
+	/// The login server's address that binds a guest account to an e-mail and password.
+	/// </summary>
+	public string GetBindURL()
+	{
+		return string.Format("http://{0}/bind", clientLoginInfo.login_server);
+	}
+
+	/// <summary>
+	/// The login server's address that mails a new password.
+	/// </summary>
+	public string GetChangePasswordURL()
+	{
+		return string.Format("http://{0}/changepassword", clientLoginInfo.login_server);
 	}
 
 	public void SendPacket(CPacket packet)

@@ -545,6 +545,7 @@ public class LoginMain : MonoBehaviour {
 		
 		if (ClientSocket.Instance.IsChangeLoginState)
 		{
+			JapanLoginUI.Instance.SetBtnActive(true);
 		}
 		else
 		{
