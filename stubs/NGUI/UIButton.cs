@@ -6,6 +6,13 @@ public class UIButton : UIButtonColor
 	bool _isEnabled = true;
 	string _normalSprite = string.Empty;
 
+	// A button is set up with the collider that takes its clicks.
+	void Awake()
+	{
+		if (collider == null)
+			gameObject.AddComponent<Collider>();
+	}
+
 	/// <summary>Whether the button takes clicks: turning it off also turns off its collider and greys it.</summary>
 	public bool isEnabled
 	{
