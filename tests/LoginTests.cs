@@ -1,66 +1,52 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using Example;
 using UnityEngine;
 using Xunit;
 
 public class LoginTests : IDisposable
 {
-	readonly string _folder;
-	readonly StringWriter _output = new StringWriter();
-	GameHost _host;
+	readonly ExampleFolder _example = new ExampleFolder();
 
-	// The example's answers, and a server list pointing at a free port on this machine.
-	public LoginTests()
-	{
-		_folder = Path.Combine(Path.GetTempPath(), "login-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(_folder);
-		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "login")))
-			File.Copy(file, Path.Combine(_folder, Path.GetFileName(file)));
-
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		string list = Path.Combine(_folder, "ServerList.xml");
-		File.WriteAllText(list, File.ReadAllText(list).Replace("Port=\"40123\"", "Port=\"" + port + "\""));
-	}
+	string _folder { get { return _example.Folder; } }
+	StringWriter _output { get { return _example.Output; } }
 
 	public void Dispose()
 	{
-		if (_host != null)
-			_host.Dispose();
-		Directory.Delete(_folder, true);
+		_example.Dispose();
 	}
 
 	bool Run(int maxFrames, params string[] actions)
 	{
-		_host = new GameHost(_folder, _output);
-		_host.LoadScene();
-		return _host.Run(actions, maxFrames);
+		return _example.Run(maxFrames, actions);
 	}
 
 	List<PacketType> Sent()
 	{
-		return new List<PacketType>(_host.Server.Received);
+		return _example.Sent();
 	}
 
 	[Fact]
-	public void TypedAccountSignsInAndTheUISceneIsAskedFor()
+	public void TypedAccountSignsInAndTheRunGoesOnToLobbyBridge()
 	{
 		Assert.True(Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick"), _output.ToString());
 
-		Assert.Equal("UIScene", Application.loadedLevelName);
-		Assert.Equal("LobbyBridge", Engine.RequestedLevel);
+		Assert.Contains("[scene] UIScene", _output.ToString());
+		Assert.Equal("LobbyBridge", Application.loadedLevelName);
+		Assert.Equal(PacketType.Town_Info, Sent()[Sent().Count - 1]);
+		Assert.Equal(new[] { 101, 102 }, Array.ConvertAll(TownInfo.Instance.TownInfoData.town_objects, o => o.uid));
+		// The login scene is gone; what lives on, and the UI scene's shell under its kept root, stay.
+		Assert.Null(GameObject.Find("LoginUI"));
+		Assert.Null(LoginMain.Instance);
+		Assert.Same(UIManager.Instance.transform, MessageBoxUI.Instance.transform.parent.parent);
+		Assert.NotNull(ConnectUI.Instance);
+		Assert.False(ConnectUI.Instance.gameObject.activeSelf);
 		Assert.Equal("u1001", ClientSocket.Instance._loginResult.userID);
 		Assert.Equal("Tester", UserInfo.Instance.UserInfoData.nickname);
 		Assert.Equal(120, UserInfo.Instance.UserInfoData.attackPoint);
 		Assert.Equal(2, HeroInven.Instance.HeroCount());
 		Assert.Equal(101, HeroInven.Instance.GetHeroInfo(11).weapon_id);
-		Assert.Equal(3, ItemInven.Instance.ItemCount);
+		Assert.Equal(6, ItemInven.Instance.ItemCount);
 		Assert.Equal(11, ItemInven.Instance.InfoLilsts[101].equipCharacter);
 		Assert.Equal(GuardianTypeEnum.kSpear, TownInfo.Instance._guardianList[0].guardian_type);
 		Assert.Equal(2, AchieveStorage.Instance._achieveList.Length);

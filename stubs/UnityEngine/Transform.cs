@@ -77,9 +77,20 @@ namespace UnityEngine
 
 		public void LookAt(Transform target)
 		{
-			Vector3 dir = target.position - position;
+			LookAt(target.position);
+		}
+
+		public void LookAt(Vector3 worldPosition)
+		{
+			Vector3 dir = worldPosition - position;
 			if (dir.sqrMagnitude > 0f)
 				rotation = Quaternion.LookRotation(dir);
+		}
+
+		// The old name of Find.
+		public Transform FindChild(string name)
+		{
+			return Find(name);
 		}
 
 		public Transform Find(string name)

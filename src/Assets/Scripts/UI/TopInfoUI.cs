@@ -12,6 +12,18 @@ public class TopInfoUI : MonoBehaviour
 		kNone = 0,
 		kEquipSellAllReady,
 		kSpecialize,
+		kInvasionBossUI,
+		kInvasionBossDetailUI,
+		kWorldBossAward,
+		kPvpArena,
+		kPvpTeam,
+		kPvpTeamResOccupy,
+		kKnightDuelUI,
+		kGuildUI,
+		kHeroUIPvpArena,
+		kHeroUIPvpArenaToShop,
+		kHeroUIPvpTeam,
+		kHeroUIPvpTeamToShop,
 	}
 
 	public TopInfoUIState _state = TopInfoUIState.kNone;
@@ -24,5 +36,41 @@ public class TopInfoUI : MonoBehaviour
 	public void Show()
 	{
 		gameObject.SetActive(true);
+	}
+
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
+
+	public void ChangeState(TopInfoUIState state)
+	{
+		_state = state;
+	}
+
+	/// <summary>
+	/// The gem button: the shop, where gems are bought.
+	/// </summary>
+	public void OnJewelButtonClick()
+	{
+		ShopUI.Instance.Show();
+	}
+
+	/// <summary>
+	/// The back button: leaves the screen that the state names for the one before it.
+	/// </summary>
+	public void OnBackButtonClick()
+	{
+		switch (_state)
+		{
+			case TopInfoUIState.kInvasionBossDetailUI:
+				InvasionBossDetailUI.instance.Hide();
+				InvasionBossUI.Instance.Show();
+				break;
+			case TopInfoUIState.kInvasionBossUI:
+				InvasionBossUI.Instance.Hide();
+				Hide();
+				break;
+		}
 	}
 }
