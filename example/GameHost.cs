@@ -30,7 +30,9 @@ namespace Example
 		readonly Dictionary<string, string> _shown = new Dictionary<string, string>();
 		readonly Dictionary<string, int> _changedAt = new Dictionary<string, int>();
 		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
+		readonly HashSet<GameObject> _hidden = new HashSet<GameObject>();
 		public readonly GameServer Server;
+		readonly AccountServer _accounts;
 
 		/// <summary>
 		/// Starts the game server stand-in where the folder's server list says, and points the
@@ -44,6 +46,9 @@ namespace Example
 			xmlDoc.Load(serverList);
 			XmlElement entry = (XmlElement)xmlDoc.SelectSingleNode("IpAndPortTable/TableInfo/GameMessage");
 			Server = new GameServer(folder, entry.GetAttribute("Address"), int.Parse(entry.GetAttribute("Port")));
+			string[] login = entry.GetAttribute("LoginServer").Split(':');
+			if (login.Length == 2)
+				_accounts = new AccountServer(login[0], int.Parse(login[1]));
 			com.tellanor.wormhole.PlatformContext.IpAndPortURL = new Uri(serverList).AbsoluteUri;
 		}
 
@@ -79,7 +84,7 @@ namespace Example
 						script.transform.SetParent(under);
 			}
 			foreach (MonoBehaviour script in scripts)
-				script.gameObject.SetActive(true);
+				script.gameObject.SetActive(!_hidden.Contains(script.gameObject));
 		}
 
 		// Each public widget field gets a blank widget of its own, under the script's object (a script
@@ -107,6 +112,12 @@ namespace Example
 					{
 						Component child = (Component)Widget(script, prefab, field.Name, null);
 						field.SetValue(script, type == typeof(GameObject) ? (object)child.gameObject : child);
+					}
+					else if (Scenes.Screens.TryGetValue(key, out prefab))
+					{
+						Component screen = SceneScript(prefab);
+						_hidden.Add(screen.gameObject);
+						field.SetValue(script, screen.gameObject);
 					}
 					else if (Scenes.ScriptArrays.TryGetValue(key, out kinds))
 					{
@@ -349,6 +360,8 @@ namespace Example
 		{
 			Engine.Reset();
 			Server.Dispose();
+			if (_accounts != null)
+				_accounts.Dispose();
 		}
 	}
 }

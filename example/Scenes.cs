@@ -22,7 +22,7 @@ namespace Example
 					typeof(ClientSocket), typeof(ArenaSocket), typeof(PlatformContext), typeof(UserInfo), typeof(HeroInven),
 					typeof(ItemInven), typeof(TownInfo), typeof(AchieveStorage), typeof(PvpArenaManager), typeof(PvpTeamManager),
 					typeof(MessageBoxUI), typeof(ConnectUI), typeof(ExitMessageBoxUI), typeof(AnnouncementUI), typeof(HTMLView),
-					typeof(LoginLoadingUI), typeof(LoginUI), typeof(PrologueUI), typeof(JapanLoginUI), typeof(LoginMain),
+					typeof(LoginLoadingUI), typeof(LoginUI), typeof(PrologueUI), typeof(JapanLoginUI), typeof(AccountLoginUI), typeof(LoginMain),
 				}
 			},
 			{
@@ -37,7 +37,7 @@ namespace Example
 					typeof(ScenarioTutorialManager), typeof(BattleManager), typeof(HeroUIDataManager), typeof(GuildAtlarUIManager),
 					typeof(HeroUIValidation), typeof(CommonUI), typeof(TownLobbyUI), typeof(PvpArenaUI), typeof(PvpTeamUI),
 					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
-					typeof(HeroUIManager),
+					typeof(HeroUIManager), typeof(IDBindingUI),
 				}
 			},
 			{
@@ -62,6 +62,7 @@ namespace Example
 		/// <summary>"Script.field": the length of a widget array that its script indexes past three.</summary>
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
+			{ "IDBindingUI.StaticLabels", 6 },
 			{ "InvasionRewardSlot.rewardItems", 5 },
 			{ "HeroUIStatePvpArena._staticLabels", 7 },
 			{ "HeroUIStatePvpArena._selectArrows", 4 },
@@ -100,6 +101,15 @@ namespace Example
 		public static readonly Dictionary<string, Type> Children = new Dictionary<string, Type>
 		{
 			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
+		};
+
+		/// <summary>
+		/// "Script.field": the script of the scene's screen that the field's object is, hidden until the
+		/// script switches it on.
+		/// </summary>
+		public static readonly Dictionary<string, Type> Screens = new Dictionary<string, Type>
+		{
+			{ "JapanLoginUI.AccountLogingObj", typeof(AccountLoginUI) },
 		};
 
 		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>

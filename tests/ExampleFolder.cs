@@ -22,6 +22,7 @@ public class ExampleFolder : IDisposable
 			File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
 
 		Replace("ServerList.xml", "Port=\"40123\"", "Port=\"" + FreePort() + "\"");
+		Replace("ServerList.xml", "127.0.0.1:40125", "127.0.0.1:" + FreePort());
 		Replace(PacketType.Pvp_Arena_Battle_Join + ".json", "40124", FreePort().ToString());
 	}
 
