@@ -29,6 +29,8 @@ namespace Example
 		readonly TextWriter _output;
 		readonly Dictionary<string, string> _shown = new Dictionary<string, string>();
 		readonly Dictionary<string, int> _changedAt = new Dictionary<string, int>();
+		// The scripts being filled: a widget of one of them gets no widgets of its own.
+		readonly HashSet<Type> _filling = new HashSet<Type>();
 		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
 		public readonly GameServer Server;
 
@@ -87,6 +89,7 @@ namespace Example
 		// that the scene holds points at it, and a prefab field at its prefab.
 		void Fill(MonoBehaviour script)
 		{
+			_filling.Add(script.GetType());
 			for (Type t = script.GetType(); t.Namespace != "UnityEngine"; t = t.BaseType)
 			{
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
@@ -95,6 +98,11 @@ namespace Example
 					Type type = field.FieldType;
 					Type prefab;
 					int length;
+					Type[] kinds;
+					Type parent;
+					if (Scenes.Unset.Contains(key))
+						continue;
+					Scenes.WidgetParents.TryGetValue(key, out parent);
 					if (Scenes.Prefabs.TryGetValue(key, out prefab))
 					{
 						GameObject go = Prefab(prefab);
@@ -105,19 +113,27 @@ namespace Example
 						Component child = (Component)Widget(script, prefab, field.Name);
 						field.SetValue(script, type == typeof(GameObject) ? (object)child.gameObject : child);
 					}
+					else if (Scenes.ScriptArrays.TryGetValue(key, out kinds))
+					{
+						Array scripts = Array.CreateInstance(type.GetElementType(), kinds.Length);
+						for (int i = 0; i < kinds.Length; ++i)
+							scripts.SetValue(kinds[i] != null ? SceneScript(kinds[i]) : null, i);
+						field.SetValue(script, scripts);
+					}
 					else if (type.IsArray && IsWidget(type.GetElementType()))
 					{
 						Array widgets = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
 						for (int i = 0; i < widgets.Length; ++i)
-							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i), i);
+							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i, parent), i);
 						field.SetValue(script, widgets);
 					}
 					else if (IsWidget(type))
 					{
-						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name));
+						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name, parent));
 					}
 				}
 			}
+			_filling.Remove(script.GetType());
 		}
 
 		static bool IsWidget(Type type)
@@ -125,16 +141,26 @@ namespace Example
 			return type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract);
 		}
 
-		object Widget(MonoBehaviour script, Type type, string name)
+		// A widget under the script's object; where the scene says so, under an object of its own that
+		// carries the parent's script (a button's label).
+		object Widget(MonoBehaviour script, Type type, string name, Type parent = null)
 		{
+			Transform under = script.transform;
+			if (parent != null)
+			{
+				GameObject holder = new GameObject(name + parent.Name);
+				holder.transform.SetParent(under);
+				holder.AddComponent(parent);
+				under = holder.transform;
+			}
 			GameObject go = new GameObject(name);
-			go.transform.SetParent(script.transform);
+			go.transform.SetParent(under);
 			if (type == typeof(GameObject))
 				return go;
-			Component c = go.AddComponent(type);
-			if (c is MonoBehaviour mb)
-				Fill(mb);
-			return c;
+			Component widget = go.AddComponent(type);
+			if (widget is MonoBehaviour own && !_filling.Contains(type))
+				Fill(own);
+			return widget;
 		}
 
 		// The scene's own object that carries a script of this type, if any.

@@ -4,28 +4,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class LoginTests : IDisposable
+public class LoginTests : ExampleRun
 {
-	readonly ExampleFolder _example = new ExampleFolder();
-
-	string _folder { get { return _example.Folder; } }
-	StringWriter _output { get { return _example.Output; } }
-
-	public void Dispose()
-	{
-		_example.Dispose();
-	}
-
-	bool Run(int maxFrames, params string[] actions)
-	{
-		return _example.Run(maxFrames, actions);
-	}
-
-	List<PacketType> Sent()
-	{
-		return _example.Sent();
-	}
-
 	[Fact]
 	public void TypedAccountSignsInAndTheRunGoesOnToLobbyBridge()
 	{
@@ -46,7 +26,7 @@ public class LoginTests : IDisposable
 		Assert.Equal(120, UserInfo.Instance.UserInfoData.attackPoint);
 		Assert.Equal(2, HeroInven.Instance.HeroCount());
 		Assert.Equal(101, HeroInven.Instance.GetHeroInfo(11).weapon_id);
-		Assert.Equal(3, ItemInven.Instance.ItemCount);
+		Assert.Equal(6, ItemInven.Instance.ItemCount);
 		Assert.Equal(11, ItemInven.Instance.InfoLilsts[101].equipCharacter);
 		Assert.Equal(GuardianTypeEnum.kSpear, TownInfo.Instance._guardianList[0].guardian_type);
 		Assert.Equal(2, AchieveStorage.Instance._achieveList.Length);

@@ -3,6 +3,8 @@
 // (<folder>/<PacketType>.json, turned into the BSON body), or with nothing where the folder holds none.
 // Packets the game did not ask for: after its answer to a packet, the server also sends each packet
 // that <folder>/<PacketType>.push names, one PacketType a line, with the body of <that type>.json.
+// It is the arena server too: the first arena Join it answers with an address opens the arena server there,
+// served the same way.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -14,6 +16,7 @@ using Newtonsoft.Json.Linq;
 public class GameServer : IDisposable
 {
 	readonly TcpListener _listener;
+	TcpListener _arenaListener;
 	readonly string _folder;
 
 	/// <summary>The types of the packets received, in order.</summary>
@@ -22,9 +25,15 @@ public class GameServer : IDisposable
 	public GameServer(string folder, string address, int port)
 	{
 		_folder = folder;
-		_listener = new TcpListener(IPAddress.Parse(address), port);
-		_listener.Start();
-		Task.Run(AcceptLoop);
+		_listener = Listen(address, port);
+	}
+
+	TcpListener Listen(string address, int port)
+	{
+		TcpListener listener = new TcpListener(IPAddress.Parse(address), port);
+		listener.Start();
+		Task.Run(() => AcceptLoop(listener));
+		return listener;
 	}
 
 	public int Port
@@ -32,14 +41,14 @@ public class GameServer : IDisposable
 		get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
 	}
 
-	async Task AcceptLoop()
+	async Task AcceptLoop(TcpListener listener)
 	{
 		while (true)
 		{
 			TcpClient client;
 			try
 			{
-				client = await _listener.AcceptTcpClientAsync();
+				client = await listener.AcceptTcpClientAsync();
 			}
 			catch (Exception)
 			{
@@ -58,6 +67,13 @@ public class GameServer : IDisposable
 			while ((request = CPacket.Read(stream)) != null)
 			{
 				Received.Enqueue(request.Type);
+				string file = Path.Combine(_folder, request.Type + ".json");
+				if (request.Type == PacketType.Pvp_Arena_Battle_Join && File.Exists(file))
+				{
+					JObject body = JObject.Parse(File.ReadAllText(file));
+					if (body["pvp_server"] != null)
+						OpenArena((string)body["pvp_server"], (int)body["pvp_port"]);
+				}
 				Send(stream, request.Type);
 				string push = Path.Combine(_folder, request.Type + ".push");
 				if (File.Exists(push))
@@ -79,8 +95,19 @@ public class GameServer : IDisposable
 		packet.Write(stream);
 	}
 
+	void OpenArena(string address, int port)
+	{
+		lock (_folder)
+		{
+			if (_arenaListener == null)
+				_arenaListener = Listen(address, port);
+		}
+	}
+
 	public void Dispose()
 	{
 		_listener.Stop();
+		if (_arenaListener != null)
+			_arenaListener.Stop();
 	}
 }
