@@ -62,13 +62,24 @@ namespace Example
 		void Build(string scene)
 		{
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+			List<MonoBehaviour> companions = new List<MonoBehaviour>();
 			foreach (Type type in Scenes.Lists[scene])
 			{
 				GameObject go = new GameObject(type.Name);
 				go.SetActive(false);
 				scripts.Add((MonoBehaviour)go.AddComponent(type));
+				Type[] others;
+				if (Scenes.Companions.TryGetValue(type, out others))
+					foreach (Type other in others)
+						companions.Add((MonoBehaviour)go.AddComponent(other));
+				string[] names;
+				if (Scenes.ChildNames.TryGetValue(type, out names))
+					foreach (string name in names)
+						new GameObject(name).transform.SetParent(go.transform);
 			}
 			foreach (MonoBehaviour script in scripts)
+				Fill(script);
+			foreach (MonoBehaviour script in companions)
 				Fill(script);
 			string root;
 			if (Scenes.Roots.TryGetValue(scene, out root))
@@ -86,7 +97,8 @@ namespace Example
 
 		// Each public widget field gets a blank widget of its own, under the script's object (a script
 		// of the game's, such as a list's first slot, with its own fields filled); a field of a script
-		// that the scene holds points at it, and a prefab field at its prefab.
+		// that the scene holds points at it, an array that the scene lists at those scripts, and a prefab
+		// field at its prefab (an array field at objects of its own, each carrying the prefab's script).
 		void Fill(MonoBehaviour script)
 		{
 			_filling.Add(script.GetType());
@@ -103,7 +115,17 @@ namespace Example
 					if (Scenes.Unset.Contains(key))
 						continue;
 					Scenes.WidgetParents.TryGetValue(key, out parent);
-					if (Scenes.Prefabs.TryGetValue(key, out prefab))
+					if (Scenes.Prefabs.TryGetValue(key, out prefab) && type.IsArray)
+					{
+						Array copies = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
+						for (int i = 0; i < copies.Length; ++i)
+						{
+							Component c = (Component)Widget(script, prefab, field.Name + i);
+							copies.SetValue(type.GetElementType() == typeof(GameObject) ? (object)c.gameObject : c, i);
+						}
+						field.SetValue(script, copies);
+					}
+					else if (Scenes.Prefabs.TryGetValue(key, out prefab))
 					{
 						GameObject go = Prefab(prefab);
 						field.SetValue(script, type == typeof(GameObject) ? (object)go : go.GetComponent(type));
@@ -124,12 +146,12 @@ namespace Example
 					{
 						Array widgets = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
 						for (int i = 0; i < widgets.Length; ++i)
-							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i, parent), i);
+							widgets.SetValue(Widget(script, type.GetElementType(), field.Name + i, parent, key), i);
 						field.SetValue(script, widgets);
 					}
 					else if (IsWidget(type))
 					{
-						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name, parent));
+						field.SetValue(script, SceneScript(type) ?? Widget(script, type, field.Name, parent, key));
 					}
 				}
 			}
@@ -142,8 +164,8 @@ namespace Example
 		}
 
 		// A widget under the script's object; where the scene says so, under an object of its own that
-		// carries the parent's script (a button's label).
-		object Widget(MonoBehaviour script, Type type, string name, Type parent = null)
+		// carries the parent's script (a button's label), with scripts beside it and a child under it.
+		object Widget(MonoBehaviour script, Type type, string name, Type parent = null, string key = null)
 		{
 			Transform under = script.transform;
 			if (parent != null)
@@ -155,6 +177,17 @@ namespace Example
 			}
 			GameObject go = new GameObject(name);
 			go.transform.SetParent(under);
+			Type[] others;
+			if (key != null && Scenes.WidgetCompanions.TryGetValue(key, out others))
+				foreach (Type other in others)
+					go.AddComponent(other);
+			(string, Type) child;
+			if (key != null && Scenes.WidgetChildren.TryGetValue(key, out child))
+			{
+				GameObject below = new GameObject(child.Item1);
+				below.transform.SetParent(go.transform);
+				below.AddComponent(child.Item2);
+			}
 			if (type == typeof(GameObject))
 				return go;
 			Component widget = go.AddComponent(type);

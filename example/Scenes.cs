@@ -39,6 +39,13 @@ namespace Example
 					typeof(TownLobbyUI), typeof(PvpArenaUI), typeof(PvpTeamUI),
 					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
 					typeof(HeroUIManager),
+					typeof(HeroTeamUI), typeof(HeroListUI), typeof(HeroBG), typeof(HeroUIStateInfo),
+					typeof(HeroUIInfo), typeof(HeroSkillUpgradeUI), typeof(HeroUIStateUP), typeof(HeroUITeam),
+					typeof(HeroUIShareList), typeof(HeroUIShare), typeof(HeroUIStateMix), typeof(HeroUIStateHerit),
+					typeof(HeroUIStateEvolution), typeof(HeroUIEquip), typeof(HeroUIEquipInfo), typeof(HeroUIEquipList),
+					typeof(HeroUIEquipUp), typeof(HeroUIEquipMix), typeof(HeroUIEquipInlay),
+					typeof(HeroUIEquipListPopup), typeof(CommonInfoUI), typeof(HeroSellUI), typeof(HeroUIModelManager),
+					typeof(FightRatioUI), typeof(DrawUI), typeof(QuestLobbyUI), typeof(HeroSpecializeUI),
 				}
 			},
 			{
@@ -75,6 +82,23 @@ namespace Example
 			{ "BattleBuffToolTip._potionIcons", 4 },
 			{ "BattleBuffToolTip._potionToolTips", 4 },
 			{ "PvpArenaBattleUI.SummonHeroSlot", 10 },
+			{ "HeroUIStateUP._stages", 6 },
+			{ "HeroUIUP._statusBefore", 4 },
+			{ "HeroUIUP._statusCurrent", 4 },
+			{ "HeroUIUP._statusGap", 4 },
+			{ "HeroUIUP.Lbl_BeforeUpgrade", 4 },
+			{ "HeroUIUP.Lbl_AfterUpgrade", 4 },
+			{ "HeroUIUP.StaticLbl_AfterUpgrade", 4 },
+			{ "HeroUIInfo._skillSlots", 4 },
+			{ "HeroUIInfo._skillPositions", 4 },
+			{ "HeroUIInfo.SkillLevelLabel", 4 },
+			{ "HeroUITeam._heroCards", 5 },
+			{ "HeroUITeam._selectIcons", 5 },
+			{ "HeroUIEquipList._toggles", 4 },
+			{ "HeroUIEquipListPopup.EquipEnchantBtn", 12 },
+			{ "HeroUIEquipListPopup._btnStacksPos", 5 },
+			{ "HeroUIEquipListPopup._objStackable", 4 },
+			{ "HeroUIEquipListPopup._lblGemInsetExtend", 4 },
 		};
 
 		/// <summary>"Script.field": a widget field that the scene leaves empty, for its script to fill.</summary>
@@ -95,7 +119,10 @@ namespace Example
 			{
 				"HeroUIManager._states", new[]
 				{
-					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
+					// By HeroUIConst.StateType.
+					typeof(HeroTeamUI), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena), null, null, null,
+					typeof(HeroUIStateInfo), typeof(HeroUIStateTeam), typeof(HeroUIStateUP), typeof(HeroUIStateMix), typeof(HeroUIEquip),
+					typeof(HeroUIStateHerit), typeof(HeroUIStateEvolution), null, null, null,
 				}
 			},
 		};
@@ -107,11 +134,51 @@ namespace Example
 		public static readonly Dictionary<string, Type> Children = new Dictionary<string, Type>
 		{
 			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
+			{ "HeroSellUI.Obj_Root", typeof(UITable) },
 		};
 
-		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
+		/// <summary>Scripts that sit beside a scene's script on its object.</summary>
+		public static readonly Dictionary<Type, Type[]> Companions = new Dictionary<Type, Type[]>
+		{
+			{ typeof(HeroUIStateUP), new[] { typeof(HeroUIUP) } },
+			{ typeof(QuestLobbyUI), new[] { typeof(UIStretch) } },
+		};
+
+		/// <summary>"Script.field": scripts that sit beside each widget of that field on its object.</summary>
+		public static readonly Dictionary<string, Type[]> WidgetCompanions = new Dictionary<string, Type[]>
+		{
+			{ "HeroUIInfo._equipItems", new[] { typeof(UISprite) } },
+			{ "HeroUIInfo._heroUIInfoSkillResetButton", new[] { typeof(UnityEngine.BoxCollider), typeof(UISprite) } },
+		};
+
+		/// <summary>"Script.field": a named child, with its script, under each widget of that field.</summary>
+		public static readonly Dictionary<string, (string, Type)> WidgetChildren = new Dictionary<string, (string, Type)>
+		{
+			{ "HeroUIEquipListPopup._lblGemInsetExtend", ("icon", typeof(UISprite)) },
+		};
+
+		/// <summary>The named children of a scene's script's object: the buttons whose name the script reads.</summary>
+		public static readonly Dictionary<Type, string[]> ChildNames = new Dictionary<Type, string[]>
+		{
+			{
+				typeof(HeroUIInfo), new[]
+				{
+					"Button_HeroUI_Info_Equip", "Button_HeroUI_Info_UP", "Button_HeroUI_Info_Level", "Button_HeroUI_Info_TeamAdd",
+					"Button_HeroUI_Info_TeamRemove", "Button_HeroUI_Info_TeamChange", "Button_HeroUI_Info_Sell", "Button_HeroUI_Info_Exit",
+				}
+			},
+			{ typeof(HeroSellUI), new[] { "ScrollWindow" } },
+		};
+
+		/// <summary>"Script.field": the script that the prefab in that field carries (an array: each of its own objects).</summary>
 		public static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type>
 		{
+			{ "HeroListUI._cardPrefab", typeof(HeroCard) },
+			{ "HeroUIShare._slot", typeof(HeroUISlotHero) },
+			{ "HeroSellUI.Obj_Slot", typeof(HeroCard) },
+			{ "HeroUIUP._heroSlotTitlePrefab", typeof(HeroBG_Slot) },
+			{ "HeroUIEquipListPopup.BagItemPrefab", typeof(ActivityUIItem) },
+			{ "HeroUIInfo.HeroFriendList", typeof(HeroUi_Heroicon) },
 			{ "LinkObjects.ApplyEffect", typeof(ApplyEffect) },
 			{ "LinkObjects.CriticalText", typeof(CriticalTextPanel) },
 			{ "LinkObjects.CriticalTextPvpTeam", typeof(CriticalTextPanel) },

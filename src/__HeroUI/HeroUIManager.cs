@@ -44,8 +44,11 @@ public class HeroUIManager : MonoBehaviour
 		_states[(int)_state].Show();
 	}
 
+	/// <summary>The state shown: the growth state while it is up over the hero info.</summary>
 	public HeroUIConst.StateType GetState()
 	{
+		if (HeroUIStateUP.Instance != null && HeroUIStateUP.Instance.gameObject.activeSelf)
+			return HeroUIConst.StateType.kStateUP;
 		return _state;
 	}
 }

@@ -7,6 +7,16 @@ public class UITable : MonoBehaviour
 	/// <summary>The space between two children.</summary>
 	public Vector2 padding = Vector2.zero;
 
+	/// <summary>Set: lays the children out now.</summary>
+	public bool repositionNow
+	{
+		set
+		{
+			if (value)
+				Reposition();
+		}
+	}
+
 	/// <summary>Puts the active children side by side from the left, sorted by name, each as wide as its widget.</summary>
 	public void Reposition()
 	{

@@ -4,4 +4,7 @@ using UnityEngine;
 public class UIToggle : MonoBehaviour
 {
 	public bool value;
+
+	/// <summary>Whether a tab of a group may be switched off with none on.</summary>
+	public bool optionCanBeNone;
 }

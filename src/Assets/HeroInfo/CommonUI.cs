@@ -1,11 +1,19 @@
 using UnityEngine;
 
 /// <summary>
-/// The popups the hero screens share; here the tooltip.
+/// The popups the hero screens share: the tooltip and the item popup.
 /// </summary>
 public class CommonUI : MonoBehaviour
 {
+	public enum LocalState
+	{
+		kToolTipItem,
+		kCloseAll,
+	}
+
 	public static CommonUI Instance;
+
+	public HeroUIEquipListPopup _s4ItemInfoPopup;
 
 	public GameObject _toolTip;
 	public UILabel _toolTipTitle;
@@ -14,6 +22,26 @@ public class CommonUI : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+	}
+
+	/// <summary>Opens the popups' layer for the item popup, or closes every popup.</summary>
+	public void SwitchState(LocalState state)
+	{
+		gameObject.SetActive(true);
+		_toolTip.SetActive(false);
+		_s4ItemInfoPopup.gameObject.SetActive(state == LocalState.kToolTipItem);
+	}
+
+	public void Hide()
+	{
+		SwitchState(LocalState.kCloseAll);
+		gameObject.SetActive(false);
+	}
+
+	/// <summary>Opens the item popup on the item.</summary>
+	public void ToolTipItem(ItemInfo item)
+	{
+		_s4ItemInfoPopup.Show(item.uid);
 	}
 
 	/// <summary>Shows title and text in the tooltip at position, a screen point of the camera named cameraName.</summary>

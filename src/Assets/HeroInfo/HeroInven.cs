@@ -22,6 +22,37 @@ public class HeroInven : MonoBehaviour
 		get { return _infoLists; }
 	}
 
+	/// <summary>
+	/// Where a hero stands: in the castle's parties, or in a town building (the building's TownObjectTypeEnum).
+	/// </summary>
+	public enum PlacementEnum
+	{
+		kTree = 1,
+		kMine = 2,
+		kSkin = 3,
+		kMagic = 4,
+		kForge = 5,
+		kCastle = 6,
+	}
+
+	/// <summary>
+	/// An empty team slot's star frame.
+	/// </summary>
+	public enum StarSlot
+	{
+		kOpen = 0,
+	}
+
+	/// <summary>
+	/// The hero the hero screens show.
+	/// </summary>
+	public HeroInfo ActiveHero;
+
+	/// <summary>
+	/// The heroes chosen to be sold at once, by uid.
+	/// </summary>
+	public Dictionary<int, Sell_Hero_Info> SellHeroUidList = new Dictionary<int, Sell_Hero_Info>();
+
 	void Awake()
 	{
 		Instance = this;
@@ -38,6 +69,15 @@ public class HeroInven : MonoBehaviour
 		HeroInfo hero;
 		_infoLists.TryGetValue(uid, out hero);
 		return hero;
+	}
+
+	/// <summary>
+	/// Takes the hero out of the inventory (sold or broken down).
+	/// </summary>
+	public void RemoveHero(int uid)
+	{
+		_heroInven.hero.RemoveAll(hero => hero.uid == uid);
+		_infoLists.Remove(uid);
 	}
 
 	/// <summary>
@@ -75,6 +115,78 @@ public class HeroInven : MonoBehaviour
 	public int GetActiveFetterMinStar(FetterTableData fetter)
 	{
 		return FetterMinStar(fetter, _heroInven.hero.Select(hero => hero.tableData));
+	}
+
+	/// <summary>
+	/// GetActiveFetterMinStar, naming in heroNames the player's heroes of the fetter's groups.
+	/// </summary>
+	public int GetActiveFetterMinStar(FetterTableData fetter, List<string> heroNames)
+	{
+		heroNames.AddRange(_heroInven.hero.Where(hero => hero.tableData != null && fetter.FetterHeroGroup.Contains(hero.tableData.HeroGroup)).Select(hero => hero.tableData.name).Distinct());
+		return GetActiveFetterMinStar(fetter);
+	}
+
+	/// <summary>
+	/// The heroes of the party chosen to play: they stand in the town.
+	/// </summary>
+	public List<HeroInfo> townHeroList
+	{
+		get
+		{
+			if (_heroInven.party == null)
+				return new List<HeroInfo>();
+			return _heroInven.party[_heroInven.selectPartyNumber].Where(uid => _infoLists.ContainsKey(uid)).Select(uid => _infoLists[uid]).ToList();
+		}
+	}
+
+	/// <summary>
+	/// Where the town building of that uid places its heroes.
+	/// </summary>
+	public PlacementEnum GetTypeFromBuildingUid(int buildingUid)
+	{
+		TownObjectInfo building = System.Array.Find(TownInfo.Instance.TownInfoData.town_objects, obj => obj.uid == buildingUid);
+		return building != null ? (PlacementEnum)building.tableData.TownObjectType : PlacementEnum.kCastle;
+	}
+
+	/// <summary>
+	/// The uid of the town building of that placement; 0 for none.
+	/// </summary>
+	public int GetBuildingUidFromType(PlacementEnum type)
+	{
+		TownObjectInfo building = System.Array.Find(TownInfo.Instance.TownInfoData.town_objects, obj => (PlacementEnum)obj.tableData.TownObjectType == type);
+		return building != null ? building.uid : 0;
+	}
+
+	/// <summary>
+	/// Whether a hero of that kind (HeroTableData.Category) is in the team the team screen shows.
+	/// </summary>
+	public bool IsTeamUseHeroTableId(int category)
+	{
+		return _heroInven.party[HeroTeamUI.Instance.GetSelectTeam() - 1].Any(uid => _infoLists.ContainsKey(uid) && _infoLists[uid].tableData.Category == category);
+	}
+
+	/// <summary>
+	/// Whether a hero of that kind is placed in a town building.
+	/// </summary>
+	public bool IsPlaceUseHeroTableId(int category)
+	{
+		return _heroInven.hero.Exists(hero => 0 < hero.town_object_seq && hero.tableData.Category == category);
+	}
+
+	/// <summary>
+	/// Whether a guild battle holds any of the heroes.
+	/// </summary>
+	public bool IsHeroGuildPVPLock()
+	{
+		return _heroInven.hero.Exists(hero => hero.IsGuildPVPLock);
+	}
+
+	/// <summary>
+	/// Whether the hero of that table id leads the party chosen to play.
+	/// </summary>
+	public bool IsMasterHero(int heroTableID)
+	{
+		return townHeroList.Count > 0 && townHeroList[0].hero_table_id == heroTableID;
 	}
 
 	/// <summary>

@@ -14,6 +14,12 @@ public class HeroSpecializeUI : MonoBehaviour
 		Instance = this;
 	}
 
+	public void Show(HeroInfo hero)
+	{
+		_heroInfo = hero;
+		gameObject.SetActive(true);
+	}
+
 	public void RefreshDetail()
 	{
 		if (_heroInfo != null)

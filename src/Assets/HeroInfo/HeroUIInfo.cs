@@ -1541,7 +1541,7 @@ public class HeroUIInfo : MonoBehaviour
                             {
                                 MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("BuildHeroNoResolve"));
                             }
-                            else if(!QuestManager.Instance.EnoughItemCntInBag((int)ItemType.kMaterial,(int)MaterialType.kHeroResolve))
+                            else if(!QuestManager.Instance.EnoughItemCntInBag((int)ItemTypeEnum.kMateriel,(int)MaterialType.kHeroResolve))
                             {
                                 MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("HeroResolveDefeat"));
                             }

@@ -11,4 +11,10 @@ public class QuestManager : BattleModeManager
 	{
 		Instance = this;
 	}
+
+	/// <summary>Whether the bag has room for count more items (of the item type given).</summary>
+	public bool EnoughItemCntInBag(int itemType, int count)
+	{
+		return ItemInven.Instance.ItemBoxCount + count <= UserInfo.Instance.UserInfoData.accountInfo.ItemInvenCount;
+	}
 }

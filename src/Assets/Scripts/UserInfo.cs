@@ -8,6 +8,7 @@ public class UserInfo : MonoBehaviour
 	public static UserInfo Instance;
 
 	S2C_UserInfo _userInfoData = new S2C_UserInfo();
+	EventID[] _activeEvents = new EventID[0];
 
 	public S2C_FriendList FriendList = new S2C_FriendList();
 	public S2C_RecommandFriendList RecommandFriendList = new S2C_RecommandFriendList();
@@ -65,9 +66,24 @@ public class UserInfo : MonoBehaviour
 
 	public void Send_C2S_Event_List()
 	{
+		PacketManager.Instance.AddPacket(PacketType.Event_List, new EventHandler(Recv_S2C_Event_List));
+
 		CPacket packet = new CPacket();
 		packet.AddBsonPacket(new C2S_Event_List(), PacketType.Event_List);
 		ClientSocket.Instance.SendPacket(packet);
+	}
+
+	void Recv_S2C_Event_List(CPacket packet)
+	{
+		_activeEvents = packet.GetBsonPacket<S2C_Event_List>().event_list ?? new EventID[0];
+	}
+
+	/// <summary>
+	/// Whether the event runs now, as the server's event list says.
+	/// </summary>
+	public bool IsActiveEvent(EventID id)
+	{
+		return System.Array.IndexOf(_activeEvents, id) >= 0;
 	}
 
 	public void Send_Event_Gather_List()

@@ -41,4 +41,10 @@ public class HeroAwakenTableData : BaseProperty
 
 	[XmlAttribute("MaxUpgrade")]
 	public int MaxUpgrade;
+
+	/// <summary>
+	/// The frame sprite of a hero card at this awaken level.
+	/// </summary>
+	[XmlAttribute("GradeFrameID")]
+	public string GradeFrameID = string.Empty;
 }

@@ -10,10 +10,26 @@ public class ShopUI : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+		gameObject.SetActive(false);
 	}
 
 	public void Show()
 	{
 		gameObject.SetActive(true);
+	}
+
+	public void BuyGem()
+	{
+		Show();
+	}
+
+	public void OnClickTopGoldButton()
+	{
+		Show();
+	}
+
+	public void OnClickTopJewelButton()
+	{
+		Show();
 	}
 }

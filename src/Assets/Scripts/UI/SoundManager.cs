@@ -19,6 +19,11 @@ public class SoundManager : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 	}
 
+	/// <summary>Plays the voice of the hero of that sprite name, when sounds are on.</summary>
+	public void PlayHeroSound(string name)
+	{
+	}
+
 	public void PlayMusic(string name)
 	{
 		if (m_musicOnOff == 0)

@@ -24,6 +24,7 @@ public class TopInfoUI : MonoBehaviour
 		kInvasionBossUI,
 		kInvasionBossDetailUI,
 		kWorldBossAward,
+		kHeroSellAllReady,
 	}
 
 	public TopInfoUIState _state = TopInfoUIState.kNone;
@@ -70,6 +71,9 @@ public class TopInfoUI : MonoBehaviour
 			case TopInfoUIState.kInvasionBossUI:
 				InvasionBossUI.Instance.Hide();
 				Hide();
+				break;
+			case TopInfoUIState.kHeroSellAllReady:
+				_state = TopInfoUIState.kNone;
 				break;
 		}
 	}

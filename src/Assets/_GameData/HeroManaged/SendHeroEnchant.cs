@@ -9,4 +9,5 @@ public class S2C_Hero_Enchant
 	public int hero_uid;
 	public int enchant;
 	public int enchantPoint;
+	public int gold;
 };

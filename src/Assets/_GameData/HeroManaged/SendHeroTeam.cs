@@ -6,7 +6,5 @@ public class C2S_Hero_Team
 
 public class S2C_Hero_Team
 {
-	public int result;
 	public int team_index;
-	public int[][] party;
 };

@@ -18,4 +18,9 @@ public class TownLobbyUI : MonoBehaviour
 	{
 		gameObject.SetActive(false);
 	}
+
+	public void OnClickHeroManagement()
+	{
+		HeroUIManager.Instance.Show();
+	}
 }

@@ -126,6 +126,8 @@ public class ItemInven : MonoBehaviour
         {
             PacketManager.Instance.AddPacket(PacketType.Item_Inven, new EventHandler(Recv_S2C_Item_Inven));
             PacketManager.Instance.AddPacket(PacketType.Item_Changed, new EventHandler(Recv_S2C_Item_Change));
+            PacketManager.Instance.AddPacket(PacketType.Item_Stone_Sell, new EventHandler(Recv_S2C_Item_Stone_Sell));
+            PacketManager.Instance.AddPacket(PacketType.Item_Stone_Compose, new EventHandler(Recv_S2C_Item_Stone_Compose));
         }
 
         public void Send_C2S_Item_Inven(bool bWait = true)
@@ -1085,6 +1087,19 @@ public class ItemInven : MonoBehaviour
 		C2S_Item_Stone_Inven query = new C2S_Item_Stone_Inven();
 		packet.AddBsonPacket<C2S_Item_Stone_Inven>(query, PacketType.Item_Stone_Inven);
 		ClientSocket.Instance.SendPacketWaitRequest(packet);
+	}
+
+	/// <summary>
+	/// The answers to a gem's sale and mix: the gems left, and the gold or jewels after it.
+	/// </summary>
+	void Recv_S2C_Item_Stone_Sell(CPacket packet){
+		UserInfo.Instance.UserInfoData.gold = packet.GetBsonPacket<S2C_Item_Stone_Sell>().gold;
+		Recv_S2C_Item_Stone_Inven(packet);
+	}
+
+	void Recv_S2C_Item_Stone_Compose(CPacket packet){
+		UserInfo.Instance.UserInfoData.gem = packet.GetBsonPacket<S2C_Item_Stone_Compose>().gem;
+		Recv_S2C_Item_Stone_Inven(packet);
 	}
 
 	/// <summary>

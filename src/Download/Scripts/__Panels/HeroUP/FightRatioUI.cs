@@ -12,6 +12,10 @@ public class FightRatioUI : MonoBehaviour
 	public int _itemUID;
 	public bool _isEquip;
 
+	/// <summary>The fight power of the team's heroes, and of the hero before its growth.</summary>
+	public System.Collections.Generic.List<int> herosFightRatio = new System.Collections.Generic.List<int>();
+	public int heroFightRatio;
+
 	void Awake()
 	{
 		Instance = this;
@@ -26,6 +30,13 @@ public class FightRatioUI : MonoBehaviour
 	public void SetUnEquip(HeroInfo hero, ItemTypeEnum type, int itemUID, int heroUID)
 	{
 		Show(hero, type, itemUID, false);
+	}
+
+	/// <summary>Shows the hero's fight power after its growth beside the one it had.</summary>
+	public void SetHeroEnchantFightRatio(HeroInfo hero)
+	{
+		_heroInfo = hero;
+		gameObject.SetActive(true);
 	}
 
 	void Show(HeroInfo hero, ItemTypeEnum type, int itemUID, bool isEquip)

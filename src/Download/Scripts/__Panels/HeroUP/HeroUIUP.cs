@@ -1335,7 +1335,9 @@ public class HeroUIUP : MonoBehaviour
                     ItemInfo _item = ItemInven.Instance.GetItem(_materialID);
 
                     HeroInfo _hero = HeroInven.Instance.GetHeroInfo(_s2cHeroLevelup.hero_uid);
-                    SetupHeroUpgrade(_s2cHeroLevelup.level - _hero.level);
+                    _hero.level = _s2cHeroLevelup.level;
+                    _isLevelupUpdata = false;
+                    SetupHeroUpgrade();
 
                     FightRatioUI.Instance.SetHeroEnchantFightRatio(_hero);
 

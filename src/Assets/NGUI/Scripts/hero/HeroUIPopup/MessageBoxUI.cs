@@ -94,6 +94,11 @@ public class MessageBoxUI : MonoBehaviour
 		}
 	}
 
+	public void PushMessageBoxForHeroInfoCheck(string message)
+	{
+		PushMessageBox(message);
+	}
+
 	void ShowNext()
 	{
 		if (_messages.Count == 0)

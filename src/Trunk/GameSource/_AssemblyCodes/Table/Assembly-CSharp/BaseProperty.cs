@@ -10,4 +10,11 @@ public class BaseProperty
 
 	[XmlAttribute("Name")]
 	public string name = string.Empty;
+
+	/// <summary>The row's name, as some screens spell it.</summary>
+	[XmlIgnore]
+	public string Name
+	{
+		get { return name; }
+	}
 }

@@ -6,10 +6,23 @@ using System.Xml.Serialization;
 [XmlRoot("SkillTable")]
 public class SkillTable : Table<SkillTableData>
 {
+	/// <summary>The table as it was read.</summary>
+	public static SkillTable Instance;
+
 	[XmlArray("Skills"), XmlArrayItem("Skill")]
 	public SkillTableData[] SkillList
 	{
 		get { return DataList; }
-		set { DataList = value; }
+		set
+		{
+			DataList = value;
+			Instance = this;
+		}
+	}
+
+	[XmlIgnore]
+	public SkillTableData[] Table
+	{
+		get { return DataList; }
 	}
 }

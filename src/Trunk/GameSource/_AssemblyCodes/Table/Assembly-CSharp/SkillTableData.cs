@@ -27,6 +27,14 @@ public class SkillTableData : BaseProperty
 	[XmlAttribute("UpSkillID_2")]
 	public int UpSkillID_2;
 
+	/// <summary>The skill's level (its grade), the hearts that learning the next level costs, and its description.</summary>
+	[XmlAttribute("Grade")]
+	public int Grade;
+	[XmlAttribute("UseHeart_1")]
+	public int UseHeart_1;
+	[XmlAttribute("ToolTip")]
+	public string ToolTip = string.Empty;
+
 	[XmlIgnore]
 	public OptionTypeEnum[] OptionType = new OptionTypeEnum[2];
 	[XmlAttribute("OptionType_1")]

@@ -94,7 +94,7 @@ public class HeroEquipCard : MonoBehaviour
 		int grade = hero.tableData.Grade;
 		
 		// 최대 레벨 입니다.
-		int maxLevel = Table.GlobalTable.GetProperty("MaxHeroLevel").Note;
+		int maxLevel = GlobalTable.GetProperty("MaxHeroLevel").Note;
 		if (maxLevel <= hero.level)
 		{
 			_expImage.fillAmount = 1.0f;
@@ -102,14 +102,14 @@ public class HeroEquipCard : MonoBehaviour
 			return;
 		}
 		
-		LevelTableData tableData = System.Array.Find(Table.LevelTable.DataList, delegate(LevelTableData levelData)
+		LevelTableData tableData = System.Array.Find(LevelTable.DataList, delegate(LevelTableData levelData)
 		{
 			return levelData.Level == hero.level + 1;
 		});
 		
 		if (tableData != null)
 		{
-			int maxGrade = Table.GlobalTable.GetProperty("MaxGrade").Note;
+			int maxGrade = GlobalTable.GetProperty("MaxGrade").Note;
 			if (grade > 0 && grade <= maxGrade)
 			{
 				if (grade <= tableData.LevelUpExp.Length)
@@ -391,10 +391,10 @@ public class HeroEquipCard : MonoBehaviour
 			{
 				int attributeId = info.attribute_id;
 				
-				if (!string.IsNullOrEmpty(_strBackElemental) && null != Table.GlobalTable.TableList)
+				if (!string.IsNullOrEmpty(_strBackElemental) && null != GlobalTable.TableList)
 				{
 					// 기본 카드 이미지를 넣어줍니다.
-					GlobalTableData globalTableData = Table.GlobalTable.TableList.Find(delegate(GlobalTableData data)
+					GlobalTableData globalTableData = GlobalTable.TableList.Find(delegate(GlobalTableData data)
 					{
 						return data.Name == "AttributeDefaultBackImg";
 					});

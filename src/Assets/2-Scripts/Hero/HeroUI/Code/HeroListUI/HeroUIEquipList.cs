@@ -11,9 +11,80 @@ public class HeroUIEquipList : MonoBehaviour
 	public List<ItemInfo> _cardList = new List<ItemInfo>();
 	public List<StoneInfo> _gemList = new List<StoneInfo>();
 
+	/// <summary>The list's tabs: all, weapons, armours, accessories.</summary>
+	public UIToggle[] _toggles;
+
+	/// <summary>The item popup that the list's cards open.</summary>
+	public HeroUIEquipListPopup _popup;
+
+	/// <summary>How the hero card chosen shows its items (-1: as the list was left).</summary>
+	public int _equipListState = -1;
+
+	/// <summary>The gems chosen in the list, by table id.</summary>
+	public List<int> _selectGems = new List<int>();
+
+	int _selectItemUid;
+
+	public int GetEquipListState
+	{
+		get { return _equipListState; }
+	}
+
+	/// <summary>The item whose popup the list opened last.</summary>
+	public int getSelectItemUid
+	{
+		get { return _selectItemUid; }
+	}
+
+	/// <summary>Whether the bag has room for one more item.</summary>
+	public bool IsEnoughSpace
+	{
+		get { return ItemInven.Instance.ItemBoxCount < UserInfo.Instance.UserInfoData.accountInfo.ItemInvenCount; }
+	}
+
 	void Awake()
 	{
 		Instance = this;
+	}
+
+	public void Show()
+	{
+		gameObject.SetActive(true);
+		RefreshCard();
+		ItemInven.Instance.Send_C2S_Item_Stone_Inven();
+	}
+
+	/// <summary>A card of the list tapped (named "Item" and its item's uid): opens the item's popup, to put it on the hero chosen.</summary>
+	public void OnClickItem(GameObject card)
+	{
+		_selectItemUid = int.Parse(card.name.Substring(4));
+		_popup.Show(_selectItemUid, HeroUIEquipListPopup.BUTTON_EQUIP);
+	}
+
+	/// <summary>Opens the popup of a worn item, with its take-off button.</summary>
+	public void OnPopup(int itemUID, HeroUIConst.ListStateType state)
+	{
+		_selectItemUid = itemUID;
+		_popup.Show(itemUID, HeroUIEquipListPopup.BUTTON_UNEQUIP);
+	}
+
+	/// <summary>Opens the popup of an item of the table (a gem in a slot), with that popup button type.</summary>
+	public void OnPopupTable(int itemTableID, int buttonType)
+	{
+		_popup.ShowItemTable(itemTableID, buttonType);
+	}
+
+	public void OnSelectItemSingle(int gemTableID, bool isSelect)
+	{
+		_selectGems.Remove(gemTableID);
+		if (isSelect)
+			_selectGems.Add(gemTableID);
+	}
+
+	/// <summary>Chooses the gems that the item's slots hold.</summary>
+	public void OnSelectItemInlayDefault(int[] slots)
+	{
+		_selectGems = new List<int>(System.Array.FindAll(slots, id => id > 0));
 	}
 
 	/// <summary>
@@ -24,9 +95,15 @@ public class HeroUIEquipList : MonoBehaviour
 		TopInfoUI.Instance._state = TopInfoUI.TopInfoUIState.kNone;
 	}
 
+	/// <summary>The list's items, each with its card.</summary>
 	public void RefreshCard()
 	{
 		_cardList = new List<ItemInfo>(ItemInven.Instance.InfoLilsts.Values);
+		foreach (ItemInfo item in _cardList)
+		{
+			if (transform.Find("Item" + item.uid) == null)
+				NGUITools.AddChild(gameObject).name = "Item" + item.uid;
+		}
 	}
 
 	public void RefreshCardGem()

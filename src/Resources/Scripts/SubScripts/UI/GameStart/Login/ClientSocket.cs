@@ -16,6 +16,7 @@ public class ClientSocket : MonoBehaviour
 	}
 
 	public ClientLogin clientLoginInfo;
+
 	public S2C_Login _loginResult;
 
 	public bool IsChangeLoginState;

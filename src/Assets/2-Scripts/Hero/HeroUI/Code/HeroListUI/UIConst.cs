@@ -1,0 +1,4 @@
+// HeroEquipCard imports this namespace; its constants live in the global namespace.
+namespace UIConst
+{
+}

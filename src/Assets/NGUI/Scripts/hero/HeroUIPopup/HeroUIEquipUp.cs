@@ -1,0 +1,12 @@
+/// <summary>
+/// The equipment screen's item enchant panel.
+/// </summary>
+public class HeroUIEquipUp : HeroUIEquipGrowth
+{
+	public static HeroUIEquipUp Instance;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// The hero screen's evolution state (HeroUIConst.StateType.kStateEvolution): its panel, where hero cards are chosen as materials.
+/// </summary>
+public class HeroUIStateEvolution : HeroUIStateBase
+{
+	public static HeroUIStateEvolution Instance;
+
+	public GameObject _ui;
+
+	void Awake()
+	{
+		Instance = this;
+		Hide();
+	}
+
+	public void NewOnClickCard(HeroCard card)
+	{
+		card.SelectedCard();
+	}
+}
