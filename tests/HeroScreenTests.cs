@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+// The hero screens from the start, on the example's heroes: 11 Arin and 12 Celia in the first party,
+// 13 Darius (level 4), 14 Arin and 15 Celia out of it; three EXP books, gems 2006 (x6) and 2007.
+public class HeroScreenTests : ExampleRun
+{
+	static readonly string[] kLogin = { "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick", "HeroUIManager.Show" };
+
+	bool Hero(params string[] actions)
+	{
+		return Run(4000, kLogin.Concat(actions).ToArray());
+	}
+
+	int Count(PacketType type)
+	{
+		SpinWait.SpinUntil(() => false, 300);
+		return Sent().Count(t => t == type);
+	}
+
+	string Message()
+	{
+		return MessageBoxUI.Instance.gameObject.activeSelf ? MessageBoxUI.Instance._label_Message.text : null;
+	}
+
+	[Fact]
+	public void HeroListAndInfoShowTheFoldersHeroes()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard"), _output.ToString());
+
+		Assert.Contains("HeroCard13/_nameLabel: [b05cf0]Darius[-]", _output.ToString());
+		Assert.Contains("HeroCard15/_levelLabel: LV 1", _output.ToString());
+		HeroUIConst.HeroStatus status = HeroUIDataManager.Instance.HeroStatus(HeroInven.Instance.GetHeroInfo(11));
+		Assert.Equal(new[] { "3", "3", "+2", status.attack.ToString("N0"), status.hp.ToString("N0") },
+			new[] { HeroUIInfo.Instance._heroLevel.text, HeroUIInfo.Instance._lblGrade.text, HeroUIInfo.Instance.SkillLevelLabel[0].text, HeroUIInfo.Instance._heroAttack.text, HeroUIInfo.Instance._heroHP.text });
+	}
+
+	[Fact]
+	public void LevelUpAndEnchantShowTheAnswersLevelAndStatus()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Level", "HeroUIUP.OnClickUpLevel",
+			"HeroUIUP.OnClickReturnBtn", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_UP", "HeroUIUP.OnClickEnchantBtn", "HeroUIUP.OnClickReturnBtn"), _output.ToString());
+
+		HeroInfo arin = HeroInven.Instance.GetHeroInfo(11);
+		Assert.Equal(new[] { 4, 2 }, new[] { arin.level, arin.enchant });
+		Assert.Equal(new[] { 1, 1 }, new[] { Count(PacketType.Hero_Levelup), Count(PacketType.Hero_Enchant) });
+		Assert.Equal(new[] { "4", "+2", HeroUIDataManager.Instance.HeroStatus(arin).attack.ToString("N0") },
+			new[] { HeroUIInfo.Instance._heroLevel.text, HeroUIInfo.Instance._heroUP.text, HeroUIInfo.Instance._heroAttack.text });
+		Assert.Equal(1300, UserInfo.Instance.UserInfoData.gold);
+	}
+
+	[Fact]
+	public void LevelUpWithTooFewExpBooksIsRefused()
+	{
+		Assert.True(Hero("HeroCard[2].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Level", "HeroUIUP.OnClickUpLevel"), _output.ToString());
+
+		Assert.Equal("NotEnoughMateriels", Message());
+		Assert.Equal(0, Count(PacketType.Hero_Levelup));
+	}
+
+	[Fact]
+	public void LevelAndEnchantStopAtTheirLimits()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard"), _output.ToString());
+		HeroInfo arin = HeroInven.Instance.GetHeroInfo(11);
+		arin.level = 40 + arin.enchant;
+		HeroUIUP.Instance.OnClickUpLevel();
+		Assert.Equal("HeroMaxLevel", Message());
+
+		MessageBoxUI.Instance.OnOkClick();
+		arin.enchant = arin.tableData.MaxUpgrade;
+		HeroUIUP.Instance.OnClickEnchantBtn();
+		Assert.Equal("limitEnchant", Message());
+	}
+
+	[Fact]
+	public void TeamMembersAreAddedChangedAndRemovedAndTheTeamIsSent()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_TeamAdd", "MessageBoxUI.OnOkClick", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Exit",
+			"HeroCard[2].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_TeamAdd", "HeroCard[2].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_TeamChange",
+			"HeroCard[1].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_TeamRemove"), _output.ToString());
+
+		Assert.Contains("MessageBoxUI/_label_Message: RejectPlaceSameID", _output.ToString());
+		Assert.Equal(new[] { 13, 11, 0, 0, 0 }, HeroInven.Instance.HeroInvenData.party[0]);
+		Assert.Equal(3, Count(PacketType.Hero_Team));
+	}
+
+	[Fact]
+	public void FullTeamTakesNoMoreMembers()
+	{
+		Assert.True(Hero(), _output.ToString());
+		HeroInven.Instance.HeroInvenData.party[0] = new[] { 11, 12, 14, 15, 16 };
+
+		HeroTeamUI.Instance.MemberAdd(HeroInven.Instance.GetHeroInfo(13));
+
+		Assert.Equal("TeamMemberFull", Message());
+		Assert.Equal(new[] { 11, 12, 14, 15, 16 }, HeroInven.Instance.HeroInvenData.party[0]);
+	}
+
+	[Fact]
+	public void ChosenHeroesAreSoldTogetherButNotTeamMembers()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Sell", "MessageBoxUI.OnOkClick", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Exit",
+			"TopInfoUI._state=kHeroSellAllReady", "HeroSellUI.Show", "HeroCard[5].OnClickCard", "HeroCard[8].OnClickCard", "HeroCard[9].OnClickCard", "HeroSellUI.OnClickOk"), _output.ToString());
+
+		Assert.Contains("MessageBoxUI/_label_Message: Label_MsgBox_HeroUI_Sell_NoParty", _output.ToString());
+		Assert.Contains("HeroSellUI/Lbl_ChooseCnt: 2", _output.ToString());
+		Assert.Equal(new[] { 11, 12, 13 }, HeroInven.Instance.InfoLists.Keys.OrderBy(uid => uid));
+		Assert.Empty(HeroInven.Instance.SellHeroUidList);
+		Assert.Equal(2100, UserInfo.Instance.UserInfoData.gold);
+	}
+
+	[Fact]
+	public void GemPopupSellsAndComposesButNotWithoutJewels()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Equip", "HeroUIEquipList.OnClickItem:Item106", "HeroUIEquipListPopup.OnClickPopupGemSell",
+			"MessageBoxUI.OnOkClick", "HeroUIEquipList.OnClickItem:Item106", "HeroUIEquipListPopup.OnClickPopupGemCompose", "MessageBoxUI.OnOkClick",
+			"HeroUIEquipList.OnClickItem:Item108", "HeroUIEquipListPopup.OnClickPopupGemCompose"), _output.ToString());
+
+		Assert.Equal(new[] { 1, 1 }, new[] { Count(PacketType.Item_Stone_Sell), Count(PacketType.Item_Stone_Compose) });
+		Assert.Equal(new[] { 2, 2 }, ItemInven.Instance.StoneList.Select(stone => stone.count));
+		Assert.Equal(new[] { 1600, 25 }, new[] { UserInfo.Instance.UserInfoData.gold, UserInfo.Instance.UserInfoData.gem });
+		Assert.Equal("ShardWarring02", Message());
+	}
+
+	[Fact]
+	public void EquippingAndUnequippingChangeTheStatus()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Equip", "HeroUIEquipList.OnClickItem:Item107", "HeroUIEquipListPopup.OnClickPopupEquip"), _output.ToString());
+		HeroInfo arin = HeroInven.Instance.GetHeroInfo(11);
+		string worn = HeroUIEquipInfo.Instance._heroStatus.text;
+		Assert.Equal(107, arin.armor_id);
+
+		HeroUIEquipInfo.Instance._heroCard.OnClickArmor();
+		CommonUI.Instance._s4ItemInfoPopup.OnClickPopupUnEquip();
+		Assert.True(SpinWait.SpinUntil(() => { UnityEngine.Engine.Frame(0.03f); return arin.armor_id == 0; }, 3000));
+		Assert.NotEqual(worn, HeroUIEquipInfo.Instance._heroStatus.text);
+		Assert.True(HeroUIDataManager.Instance.HeroStatus(arin).defense < float.Parse(worn.Split('/')[1]));
+
+		HeroUIEquipInfo.Instance._heroCard.OnClickWeapon();
+		CommonUI.Instance._s4ItemInfoPopup.OnClickPopupUnEquip();
+		Assert.Equal("HeroUIEquipRequireItem_BuyGold", Message());
+		Assert.Equal(101, arin.weapon_id);
+	}
+}
