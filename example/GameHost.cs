@@ -112,8 +112,6 @@ namespace Example
 					int length;
 					Type[] kinds;
 					Type parent;
-					if (Scenes.Unset.Contains(key))
-						continue;
 					Scenes.WidgetParents.TryGetValue(key, out parent);
 					if (Scenes.Prefabs.TryGetValue(key, out prefab) && type.IsArray)
 					{

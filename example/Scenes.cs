@@ -19,8 +19,8 @@ namespace Example
 				kLogin, new[]
 				{
 					typeof(Main), typeof(ResourceManager), typeof(SoundManager), typeof(DataTable), typeof(PacketManager),
-					typeof(ClientSocket), typeof(ArenaSocket), typeof(PlatformContext), typeof(UserInfo), typeof(HeroInven), typeof(ItemInven),
-					typeof(TownInfo), typeof(AchieveStorage), typeof(PvpArenaManager), typeof(PvpTeamManager),
+					typeof(ClientSocket), typeof(ArenaSocket), typeof(PlatformContext), typeof(UserInfo), typeof(HeroInven),
+					typeof(ItemInven), typeof(TownInfo), typeof(AchieveStorage), typeof(PvpArenaManager), typeof(PvpTeamManager),
 					typeof(MessageBoxUI), typeof(ConnectUI), typeof(ExitMessageBoxUI), typeof(AnnouncementUI), typeof(HTMLView),
 					typeof(LoginLoadingUI), typeof(LoginUI), typeof(PrologueUI), typeof(JapanLoginUI), typeof(LoginMain),
 				}
@@ -34,9 +34,8 @@ namespace Example
 					typeof(InvasionBossUI), typeof(InvasionBossDetailUI), typeof(InvasionRank), typeof(InvasionReward),
 					typeof(InvasionInviteFriend), typeof(InvasionInviteNotice), typeof(InvasionBossRewardList),
 					typeof(TownBattleDefenceListUI), typeof(TownBattleRankUI), typeof(KnightDuelUI), typeof(KnightDuelsInfoUI),
-					typeof(ScenarioTutorialManager), typeof(BattleManager),
-					typeof(HeroUIDataManager), typeof(GuildAtlarUIManager), typeof(HeroUIValidation), typeof(CommonUI),
-					typeof(TownLobbyUI), typeof(PvpArenaUI), typeof(PvpTeamUI),
+					typeof(ScenarioTutorialManager), typeof(BattleManager), typeof(HeroUIDataManager), typeof(GuildAtlarUIManager),
+					typeof(HeroUIValidation), typeof(CommonUI), typeof(TownLobbyUI), typeof(PvpArenaUI), typeof(PvpTeamUI),
 					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
 					typeof(HeroUIManager),
 					typeof(HeroTeamUI), typeof(HeroListUI), typeof(HeroBG), typeof(HeroUIStateInfo),
@@ -99,12 +98,6 @@ namespace Example
 			{ "HeroUIEquipListPopup._btnStacksPos", 5 },
 			{ "HeroUIEquipListPopup._objStackable", 4 },
 			{ "HeroUIEquipListPopup._lblGemInsetExtend", 4 },
-		};
-
-		/// <summary>"Script.field": a widget field that the scene leaves empty, for its script to fill.</summary>
-		public static readonly HashSet<string> Unset = new HashSet<string>
-		{
-			"PvpArenaBattleUI._battleBuffToolTipUI",
 		};
 
 		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
@@ -188,7 +181,6 @@ namespace Example
 			{ "InvasionBossRewardList.tempObj", typeof(WorldBossRewardSlotUI) },
 			{ "HeroUIStatePvpArena._portionPrefab", typeof(HeroPortionCard) },
 			{ "HeroUIStatePvpTeam._portionPrefab", typeof(HeroPortionCard) },
-			{ "PvpArenaBattleUI._prefabBuffToolTip", typeof(BattleBuffToolTip) },
 		};
 	}
 }

@@ -4,8 +4,28 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class LoginTests : ExampleRun
+public class LoginTests : IDisposable
 {
+	readonly ExampleFolder _example = new ExampleFolder();
+
+	string _folder { get { return _example.Folder; } }
+	StringWriter _output { get { return _example.Output; } }
+
+	public void Dispose()
+	{
+		_example.Dispose();
+	}
+
+	bool Run(int maxFrames, params string[] actions)
+	{
+		return _example.Run(maxFrames, actions);
+	}
+
+	List<PacketType> Sent()
+	{
+		return _example.Sent();
+	}
+
 	[Fact]
 	public void TypedAccountSignsInAndTheRunGoesOnToLobbyBridge()
 	{

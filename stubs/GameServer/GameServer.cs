@@ -3,8 +3,8 @@
 // (<folder>/<PacketType>.json, turned into the BSON body), or with nothing where the folder holds none.
 // Packets the game did not ask for: after its answer to a packet, the server also sends each packet
 // that <folder>/<PacketType>.push names, one PacketType a line, with the body of <that type>.json.
-// It is the arena server too: the first arena Join it answers with an address opens the arena server there,
-// served the same way.
+// It is the arena server too: the first arena Join that it answers with an address opens the arena
+// server there, served the same way.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -67,13 +67,6 @@ public class GameServer : IDisposable
 			while ((request = CPacket.Read(stream)) != null)
 			{
 				Received.Enqueue(request.Type);
-				string file = Path.Combine(_folder, request.Type + ".json");
-				if (request.Type == PacketType.Pvp_Arena_Battle_Join && File.Exists(file))
-				{
-					JObject body = JObject.Parse(File.ReadAllText(file));
-					if (body["pvp_server"] != null)
-						OpenArena((string)body["pvp_server"], (int)body["pvp_port"]);
-				}
 				Send(stream, request.Type);
 				string push = Path.Combine(_folder, request.Type + ".push");
 				if (File.Exists(push))
@@ -90,8 +83,11 @@ public class GameServer : IDisposable
 		string file = Path.Combine(_folder, type + ".json");
 		if (!File.Exists(file))
 			return;
+		JObject body = JObject.Parse(File.ReadAllText(file));
+		if (type == PacketType.Pvp_Arena_Battle_Join && body["pvp_server"] != null)
+			OpenArena((string)body["pvp_server"], (int)body["pvp_port"]);
 		CPacket packet = new CPacket();
-		packet.AddBsonPacket(JObject.Parse(File.ReadAllText(file)), type);
+		packet.AddBsonPacket(body, type);
 		packet.Write(stream);
 	}
 

@@ -12,6 +12,10 @@ public class TopInfoUI : MonoBehaviour
 		kNone = 0,
 		kEquipSellAllReady,
 		kSpecialize,
+		kInvasionBossUI,
+		kInvasionBossDetailUI,
+		kWorldBossAward,
+		kHeroSellAllReady,
 		kPvpArena,
 		kPvpTeam,
 		kPvpTeamResOccupy,
@@ -21,10 +25,6 @@ public class TopInfoUI : MonoBehaviour
 		kHeroUIPvpArenaToShop,
 		kHeroUIPvpTeam,
 		kHeroUIPvpTeamToShop,
-		kInvasionBossUI,
-		kInvasionBossDetailUI,
-		kWorldBossAward,
-		kHeroSellAllReady,
 	}
 
 	public TopInfoUIState _state = TopInfoUIState.kNone;
