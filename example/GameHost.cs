@@ -32,7 +32,9 @@ namespace Example
 		// The scripts being filled: a widget of one of them gets no widgets of its own.
 		readonly HashSet<Type> _filling = new HashSet<Type>();
 		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
+		readonly HashSet<GameObject> _hidden = new HashSet<GameObject>();
 		public readonly GameServer Server;
+		readonly AccountServer _accounts;
 
 		/// <summary>
 		/// Starts the game server stand-in where the folder's server list says, and points the
@@ -46,6 +48,9 @@ namespace Example
 			xmlDoc.Load(serverList);
 			XmlElement entry = (XmlElement)xmlDoc.SelectSingleNode("IpAndPortTable/TableInfo/GameMessage");
 			Server = new GameServer(folder, entry.GetAttribute("Address"), int.Parse(entry.GetAttribute("Port")));
+			string[] login = entry.GetAttribute("LoginServer").Split(':');
+			if (login.Length == 2)
+				_accounts = new AccountServer(login[0], int.Parse(login[1]));
 			com.tellanor.wormhole.PlatformContext.IpAndPortURL = new Uri(serverList).AbsoluteUri;
 		}
 
@@ -92,7 +97,7 @@ namespace Example
 						script.transform.SetParent(under);
 			}
 			foreach (MonoBehaviour script in scripts)
-				script.gameObject.SetActive(true);
+				script.gameObject.SetActive(!_hidden.Contains(script.gameObject));
 		}
 
 		// Each public widget field gets a blank widget of its own, under the script's object (a script
@@ -132,6 +137,12 @@ namespace Example
 					{
 						Component child = (Component)Widget(script, prefab, field.Name);
 						field.SetValue(script, type == typeof(GameObject) ? (object)child.gameObject : child);
+					}
+					else if (Scenes.Screens.TryGetValue(key, out prefab))
+					{
+						Component screen = SceneScript(prefab);
+						_hidden.Add(screen.gameObject);
+						field.SetValue(script, screen.gameObject);
 					}
 					else if (Scenes.ScriptArrays.TryGetValue(key, out kinds))
 					{
@@ -386,6 +397,8 @@ namespace Example
 		{
 			Engine.Reset();
 			Server.Dispose();
+			if (_accounts != null)
+				_accounts.Dispose();
 		}
 	}
 }
