@@ -29,6 +29,8 @@ namespace Example
 		readonly TextWriter _output;
 		readonly Dictionary<string, string> _shown = new Dictionary<string, string>();
 		readonly Dictionary<string, int> _changedAt = new Dictionary<string, int>();
+		// The scripts being filled: a widget of one of them gets no widgets of its own.
+		readonly HashSet<Type> _filling = new HashSet<Type>();
 		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
 		readonly HashSet<GameObject> _hidden = new HashSet<GameObject>();
 		public readonly GameServer Server;
@@ -65,13 +67,20 @@ namespace Example
 		void Build(string scene)
 		{
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+			List<MonoBehaviour> companions = new List<MonoBehaviour>();
 			foreach (Type type in Scenes.Lists[scene])
 			{
 				GameObject go = new GameObject(type.Name);
 				go.SetActive(false);
 				scripts.Add((MonoBehaviour)Add(go, type, null));
+				Type[] others;
+				if (Scenes.Companions.TryGetValue(type, out others))
+					foreach (Type other in others)
+						companions.Add((MonoBehaviour)go.AddComponent(other));
 			}
 			foreach (MonoBehaviour script in scripts)
+				Fill(script);
+			foreach (MonoBehaviour script in companions)
 				Fill(script);
 			string root;
 			if (Scenes.Roots.TryGetValue(scene, out root))
@@ -89,9 +98,11 @@ namespace Example
 
 		// Each public widget field gets a blank widget of its own, under the script's object (a script
 		// of the game's, such as a list's first slot, with its own fields filled); a field of a script
-		// that the scene holds points at it, and a prefab field at its prefab.
+		// that the scene holds points at it, an array that the scene lists at those scripts, and a prefab
+		// field at its prefab (an array field at objects of its own, each carrying the prefab's script).
 		void Fill(MonoBehaviour script)
 		{
+			_filling.Add(script.GetType());
 			string[] paths;
 			if (Scenes.Paths.TryGetValue(script.GetType().Name, out paths))
 				foreach (string path in paths)
@@ -107,7 +118,17 @@ namespace Example
 					Type parent;
 					int length;
 					Scenes.WidgetParents.TryGetValue(key, out parent);
-					if (Scenes.Prefabs.TryGetValue(key, out prefab))
+					if (Scenes.Prefabs.TryGetValue(key, out prefab) && type.IsArray)
+					{
+						Array copies = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
+						for (int i = 0; i < copies.Length; ++i)
+						{
+							Component c = (Component)Widget(script, prefab, field.Name + i, key, null);
+							copies.SetValue(type.GetElementType() == typeof(GameObject) ? (object)c.gameObject : c, i);
+						}
+						field.SetValue(script, copies);
+					}
+					else if (Scenes.Prefabs.TryGetValue(key, out prefab))
 					{
 						GameObject go = Prefab(prefab);
 						field.SetValue(script, type == typeof(GameObject) ? (object)go : go.GetComponent(type));
@@ -127,7 +148,7 @@ namespace Example
 					{
 						Array scripts = Array.CreateInstance(type.GetElementType(), kinds.Length);
 						for (int i = 0; i < kinds.Length; ++i)
-							scripts.SetValue(SceneScript(kinds[i]), i);
+							scripts.SetValue(kinds[i] != null ? SceneScript(kinds[i]) : null, i);
 						field.SetValue(script, scripts);
 					}
 					else if (type.IsArray && IsWidget(type.GetElementType()))
@@ -148,6 +169,7 @@ namespace Example
 					}
 				}
 			}
+			_filling.Remove(script.GetType());
 		}
 
 		static bool IsWidget(Type type)
@@ -156,7 +178,7 @@ namespace Example
 		}
 
 		// A widget under the script's object; where the scene says so, under an object of its own that
-		// carries the parent's script (a button's label).
+		// carries the parent's script (a button's label), with a child under it.
 		object Widget(MonoBehaviour script, Type type, string name, string key, Type parent)
 		{
 			Transform under = script.transform;
@@ -169,13 +191,20 @@ namespace Example
 			}
 			GameObject go = new GameObject(name);
 			go.transform.SetParent(under);
+			(string, Type) child;
+			if (key != null && Scenes.WidgetChildren.TryGetValue(key, out child))
+			{
+				GameObject below = new GameObject(child.Item1);
+				below.transform.SetParent(go.transform);
+				below.AddComponent(child.Item2);
+			}
 			if (type == typeof(GameObject))
 			{
 				Carry(go, key);
 				return go;
 			}
 			Component c = Add(go, type, key);
-			if (c is MonoBehaviour mb)
+			if (c is MonoBehaviour mb && !_filling.Contains(type))
 				Fill(mb);
 			return c;
 		}

@@ -41,6 +41,13 @@ namespace Example
 					typeof(ActivityInfo), typeof(ActivityUIManager), typeof(FirstRechargeUI), typeof(FightRatioItems),
 					typeof(JapanDrawUI), typeof(JapanDrawItemCardUI), typeof(JapanDrawStars), typeof(JapanDrawResult),
 					typeof(VipUI), typeof(CommonInfoUI), typeof(QuestLobbyUI), typeof(QuestStagePanel), typeof(ShardUI),
+					typeof(HeroTeamUI), typeof(HeroListUI), typeof(HeroBG), typeof(HeroUIStateInfo),
+					typeof(HeroUIInfo), typeof(HeroSkillUpgradeUI), typeof(HeroUIStateUP), typeof(HeroUITeam),
+					typeof(HeroUIShareList), typeof(HeroUIShare), typeof(HeroUIStateMix), typeof(HeroUIStateHerit),
+					typeof(HeroUIStateEvolution), typeof(HeroUIEquip), typeof(HeroUIEquipInfo), typeof(HeroUIEquipList),
+					typeof(HeroUIEquipUp), typeof(HeroUIEquipMix), typeof(HeroUIEquipInlay),
+					typeof(HeroUIEquipListPopup), typeof(HeroSellUI), typeof(HeroUIModelManager),
+					typeof(FightRatioUI), typeof(DrawUI), typeof(HeroSpecializeUI),
 				}
 			},
 			{
@@ -78,6 +85,23 @@ namespace Example
 			{ "BattleBuffToolTip._potionIcons", 4 },
 			{ "BattleBuffToolTip._potionToolTips", 4 },
 			{ "PvpArenaBattleUI.SummonHeroSlot", 10 },
+			{ "HeroUIStateUP._stages", 6 },
+			{ "HeroUIUP._statusBefore", 4 },
+			{ "HeroUIUP._statusCurrent", 4 },
+			{ "HeroUIUP._statusGap", 4 },
+			{ "HeroUIUP.Lbl_BeforeUpgrade", 4 },
+			{ "HeroUIUP.Lbl_AfterUpgrade", 4 },
+			{ "HeroUIUP.StaticLbl_AfterUpgrade", 4 },
+			{ "HeroUIInfo._skillSlots", 4 },
+			{ "HeroUIInfo._skillPositions", 4 },
+			{ "HeroUIInfo.SkillLevelLabel", 4 },
+			{ "HeroUITeam._heroCards", 5 },
+			{ "HeroUITeam._selectIcons", 5 },
+			{ "HeroUIEquipList._toggles", 4 },
+			{ "HeroUIEquipListPopup.EquipEnchantBtn", 12 },
+			{ "HeroUIEquipListPopup._btnStacksPos", 5 },
+			{ "HeroUIEquipListPopup._objStackable", 4 },
+			{ "HeroUIEquipListPopup._lblGemInsetExtend", 4 },
 			{ "ShardUI._TabArea", 8 },
 			{ "ShardUI._tabAreaName", 8 },
 		};
@@ -94,9 +118,17 @@ namespace Example
 			{ "ShardUI._tabAreaName", "_TabArea" },
 		};
 
-		/// <summary>"Script": the labelled objects that the script finds under its own by path.</summary>
+		/// <summary>"Script": the labelled objects that the script finds under its own by path (or reads the name of).</summary>
 		public static readonly Dictionary<string, string[]> Paths = new Dictionary<string, string[]>
 		{
+			{
+				"HeroUIInfo", new[]
+				{
+					"Button_HeroUI_Info_Equip", "Button_HeroUI_Info_UP", "Button_HeroUI_Info_Level", "Button_HeroUI_Info_TeamAdd",
+					"Button_HeroUI_Info_TeamRemove", "Button_HeroUI_Info_TeamChange", "Button_HeroUI_Info_Sell", "Button_HeroUI_Info_Exit",
+				}
+			},
+			{ "HeroSellUI", new[] { "ScrollWindow" } },
 			{
 				"ShardUI", new[]
 				{
@@ -118,6 +150,8 @@ namespace Example
 			{ "JapanDrawItemCardUI._bgImage", new[] { typeof(UnityEngine.Animation) } },
 			{ "QuestLobbyUI", new[] { typeof(UIStretch) } },
 			{ "ShardUI._TabArea", new[] { typeof(UIToggle), typeof(UILabel) } },
+			{ "HeroUIInfo._equipItems", new[] { typeof(UISprite) } },
+			{ "HeroUIInfo._heroUIInfoSkillResetButton", new[] { typeof(UnityEngine.BoxCollider), typeof(UISprite) } },
 		};
 
 		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
@@ -132,7 +166,10 @@ namespace Example
 			{
 				"HeroUIManager._states", new[]
 				{
-					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
+					// By HeroUIConst.StateType.
+					typeof(HeroTeamUI), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena), null, null, null,
+					typeof(HeroUIStateInfo), typeof(HeroUIStateTeam), typeof(HeroUIStateUP), typeof(HeroUIStateMix), typeof(HeroUIEquip),
+					typeof(HeroUIStateHerit), typeof(HeroUIStateEvolution), null, null, null,
 				}
 			},
 		};
@@ -144,6 +181,19 @@ namespace Example
 		public static readonly Dictionary<string, Type> Children = new Dictionary<string, Type>
 		{
 			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
+			{ "HeroSellUI.Obj_Root", typeof(UITable) },
+		};
+
+		/// <summary>Scripts that sit beside a scene's script on its object, with their widgets.</summary>
+		public static readonly Dictionary<Type, Type[]> Companions = new Dictionary<Type, Type[]>
+		{
+			{ typeof(HeroUIStateUP), new[] { typeof(HeroUIUP) } },
+		};
+
+		/// <summary>"Script.field": a named child, with its script, under each widget of that field.</summary>
+		public static readonly Dictionary<string, (string, Type)> WidgetChildren = new Dictionary<string, (string, Type)>
+		{
+			{ "HeroUIEquipListPopup._lblGemInsetExtend", ("icon", typeof(UISprite)) },
 		};
 
 		/// <summary>
@@ -155,9 +205,15 @@ namespace Example
 			{ "JapanLoginUI.AccountLogingObj", typeof(AccountLoginUI) },
 		};
 
-		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
+		/// <summary>"Script.field": the script that the prefab in that field carries (an array: each of its own objects).</summary>
 		public static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type>
 		{
+			{ "HeroListUI._cardPrefab", typeof(HeroCard) },
+			{ "HeroUIShare._slot", typeof(HeroUISlotHero) },
+			{ "HeroSellUI.Obj_Slot", typeof(HeroCard) },
+			{ "HeroUIUP._heroSlotTitlePrefab", typeof(HeroBG_Slot) },
+			{ "HeroUIEquipListPopup.BagItemPrefab", typeof(ActivityUIItem) },
+			{ "HeroUIInfo.HeroFriendList", typeof(HeroUi_Heroicon) },
 			{ "LinkObjects.ApplyEffect", typeof(ApplyEffect) },
 			{ "LinkObjects.CriticalText", typeof(CriticalTextPanel) },
 			{ "LinkObjects.CriticalTextPvpTeam", typeof(CriticalTextPanel) },

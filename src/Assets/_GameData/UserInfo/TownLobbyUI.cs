@@ -44,4 +44,9 @@ public class TownLobbyUI : MonoBehaviour
 	{
 		_firstPayButton.SetActive(false);
 	}
+
+	public void OnClickHeroManagement()
+	{
+		HeroUIManager.Instance.Show();
+	}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 public class CommonInfoUI : MonoBehaviour
@@ -5,6 +6,7 @@ public class CommonInfoUI : MonoBehaviour
 	public enum StageTypeEnum
 	{
 		kCharInfo,
+		kSetItemInfo,
 	}
 
 	public enum CharTypeEnum
@@ -26,6 +28,14 @@ public class CommonInfoUI : MonoBehaviour
 	public void Show(StageTypeEnum stage, CharTypeEnum charType, HeroTableData data, HeroInfo info, bool isMine, SomeoneInfo someone)
 	{
 		_label.text = data.Name;
+		gameObject.SetActive(true);
+	}
+
+	/// <summary>Shows the info of that kind (the set of that id) at position.</summary>
+	public void Show(StageTypeEnum stage, int id, Vector3 position)
+	{
+		_label.text = ItemTable.Instance.Table.Where(item => item.SetID == id).Select(item => item.Name).Aggregate(string.Empty, (all, name) => all + name + "\n");
+		transform.position = position;
 		gameObject.SetActive(true);
 	}
 
