@@ -106,7 +106,11 @@ namespace Example
 			string[] paths;
 			if (Scenes.Paths.TryGetValue(script.GetType().Name, out paths))
 				foreach (string path in paths)
-					ChildAt(script.transform, path).gameObject.AddComponent<UILabel>();
+				{
+					GameObject child = ChildAt(script.transform, path).gameObject;
+					Carry(child, script.GetType().Name + "/" + path);
+					child.AddComponent<UILabel>();
+				}
 			for (Type t = script.GetType(); t.Namespace != "UnityEngine"; t = t.BaseType)
 			{
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))

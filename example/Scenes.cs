@@ -13,6 +13,9 @@ namespace Example
 	{
 		public const string kLogin = "LoginScene";
 
+		// A battle's scene on the adventure HUD: the characters and who plays them.
+		static readonly Type[] kBattleScene = { typeof(PlayerManager), typeof(CharacterManager) };
+
 		public static readonly Dictionary<string, Type[]> Lists = new Dictionary<string, Type[]>
 		{
 			{
@@ -30,7 +33,7 @@ namespace Example
 				{
 					typeof(UIManager), typeof(LinkObjects), typeof(TopInfoUI), typeof(MessageBoxUI), typeof(ConnectUI),
 					typeof(ExitMessageBoxUI), typeof(GameOptionsUI), typeof(ShopUI),
-					typeof(WorldBossManager), typeof(WorldBossBattleManager), typeof(TownObject),
+					typeof(WorldBossManager), typeof(WorldBossBattleManager),
 					typeof(InvasionBossUI), typeof(InvasionBossDetailUI), typeof(InvasionRank), typeof(InvasionReward),
 					typeof(InvasionInviteFriend), typeof(InvasionInviteNotice), typeof(InvasionBossRewardList),
 					typeof(TownBattleDefenceListUI), typeof(TownBattleRankUI), typeof(KnightDuelUI), typeof(KnightDuelsInfoUI),
@@ -48,8 +51,19 @@ namespace Example
 					typeof(HeroUIEquipUp), typeof(HeroUIEquipMix), typeof(HeroUIEquipInlay),
 					typeof(HeroUIEquipListPopup), typeof(HeroSellUI), typeof(HeroUIModelManager),
 					typeof(FightRatioUI), typeof(DrawUI), typeof(HeroSpecializeUI),
+					typeof(LoadingUI), typeof(QuestManager), typeof(LobbyUI), typeof(PvpModeUI), typeof(AdvFriendListUI),
+					typeof(AdvQuestClear), typeof(AdvQuestResultUI), typeof(AdvQuestFail), typeof(AdvQuestClearPanel),
+					typeof(QuestClearRewardUI), typeof(AdvShardPanelUI), typeof(ChallengeDataInfo), typeof(ChallengeUI),
+					typeof(AttributeBattleUI), typeof(MagicTrialUI), typeof(TownBattleModeUI), typeof(TownBattleLobbyUI),
+					typeof(FriendUI), typeof(BattleStartUI), typeof(AccountUI),
 				}
 			},
+			{ LoadingUI.kTOWN_MAIN, new[] { typeof(TownPositionInfo), typeof(TownObject) } },
+			{ LoadingUI.kHERO_BG_SCENE, new Type[0] },
+			{ LoadingUI.kLOBBY_SCENE, new[] { typeof(LobbyBG) } },
+			{ "Quest_Forest_01", kBattleScene },
+			{ "Quest_Forest_02", kBattleScene },
+			{ WorldBossBattleManager.kWorldBossScene, kBattleScene },
 			{
 				PvpArenaManager.kPvpArenaScene, new[]
 				{
@@ -73,6 +87,10 @@ namespace Example
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
 			{ "IDBindingUI.StaticLabels", 6 },
+			{ "AdvQuestUI._stepPosObj", 4 },
+			{ "AdvQuestClear._rewardLabels", 5 },
+			{ "PvpModeUI.lbl_Locks", 7 },
+			{ "PvpModeUI.icon_Managers", 6 },
 			{ "InvasionRewardSlot.rewardItems", 5 },
 			{ "HeroUIStatePvpArena._staticLabels", 7 },
 			{ "HeroUIStatePvpArena._selectArrows", 4 },
@@ -118,9 +136,22 @@ namespace Example
 			{ "ShardUI._tabAreaName", "_TabArea" },
 		};
 
-		/// <summary>"Script": the labelled objects that the script finds under its own by path (or reads the name of).</summary>
+		/// <summary>
+		/// "Script": the labelled objects that the script finds under its own by path; "Script/path" in
+		/// Carries names what else such an object carries.
+		/// </summary>
 		public static readonly Dictionary<string, string[]> Paths = new Dictionary<string, string[]>
 		{
+			{
+				"AdvQuestUI", new[]
+				{
+					"Quest/showPotintLabel", "Quest/showCountDownLabel", "Quest/showTimeLabel", "Label_Challenge_step",
+					"Quest/Adv_place_info/Adv_place_info_sprite01", "Quest/Adv_place_info/Adv_place_info_sprite02",
+					"Quest/Adv_place_info/Adv_place_info_sprite03", "Quest/Adv_place_info/Adv_place_info_sprite04",
+					"Quest/Adv_place_info/Adv_place_infoback", "Quest/PlayerPos/Player_Pos", "ButtonPanel/Button_Back",
+					"ButtonPanel/Button_Chat", "QuestResultPanel/Panel_Success/AdvReward/DragPanel",
+				}
+			},
 			{
 				"HeroUIInfo", new[]
 				{
@@ -140,7 +171,8 @@ namespace Example
 
 		/// <summary>
 		/// The components that scripts take from an object, which it carries too: "Script" for every object
-		/// with that script, "Script.field" for the widget in that field.
+		/// with that script, "Script.field" for the widget in that field, "Script/path" for the object at
+		/// the path (Paths).
 		/// </summary>
 		public static readonly Dictionary<string, Type[]> Carries = new Dictionary<string, Type[]>
 		{
@@ -149,6 +181,14 @@ namespace Example
 			{ "JapanDrawItemCardUI._itemImage", new[] { typeof(UnityEngine.Animation) } },
 			{ "JapanDrawItemCardUI._bgImage", new[] { typeof(UnityEngine.Animation) } },
 			{ "QuestLobbyUI", new[] { typeof(UIStretch) } },
+			{ "AdvQuestUI._autoButtonAniSkill", new[] { typeof(UILabel) } },
+			{ "AdvQuestUI/ButtonPanel/Button_Chat", new[] { typeof(UIButton) } },
+			{ "PvpModeUI.Obj_Knight", new[] { typeof(UIButton) } },
+			{ "PvpModeUI.Obj_Arena", new[] { typeof(UIButton) } },
+			{ "PvpModeUI.Obj_Resource", new[] { typeof(UIButton) } },
+			{ "PvpModeUI.Obj_Challange", new[] { typeof(UIButton) } },
+			{ "PvpModeUI.Obj_Boss", new[] { typeof(UIButton) } },
+			{ "PvpModeUI.Obj_TownBattle", new[] { typeof(UIButton) } },
 			{ "ShardUI._TabArea", new[] { typeof(UIToggle), typeof(UILabel) } },
 			{ "HeroUIInfo._equipItems", new[] { typeof(UISprite) } },
 			{ "HeroUIInfo._heroUIInfoSkillResetButton", new[] { typeof(UnityEngine.BoxCollider), typeof(UISprite) } },
@@ -194,6 +234,7 @@ namespace Example
 		public static readonly Dictionary<string, (string, Type)> WidgetChildren = new Dictionary<string, (string, Type)>
 		{
 			{ "HeroUIEquipListPopup._lblGemInsetExtend", ("icon", typeof(UISprite)) },
+			{ "AdvQuestUI._callFriendHeroButton", ("StaticLabel_CallFriend", typeof(UILabel)) },
 		};
 
 		/// <summary>
@@ -224,6 +265,9 @@ namespace Example
 			{ "HeroUIStatePvpArena._portionPrefab", typeof(HeroPortionCard) },
 			{ "HeroUIStatePvpTeam._portionPrefab", typeof(HeroPortionCard) },
 			{ "JapanDrawUI._slotPrefab", typeof(JapanDrawSlot) },
+			{ "LinkObjects.AdvQuestUIRes", typeof(AdvQuestUI) },
+			{ "LinkObjects.advQuestWithNoJoyStick", typeof(AdvQuestUI) },
+			{ "LinkObjects.TownObjectIcon_InvasionBoss", typeof(InvasionBossTownIcon) },
 			{ "JapanDrawResult._slotPrefab", typeof(ResultCard) },
 		};
 	}

@@ -16,7 +16,8 @@ public class BattleTests : IDisposable
 	static readonly string[] kToArenaStart =
 	{
 		"AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
-		"PvpArenaUI.OnClickReady", "HeroPortionCard.OnClick", "HeroUIStatePvpArena.OnClickStart",
+		"TownLobbyUI.OnPvpModeClick", "PvpModeUI.OnPvpArenaClick", "PvpArenaUI.OnClickReady", "HeroPortionCard.OnClick",
+		"HeroUIStatePvpArena.OnClickStart",
 	};
 
 	static string[] Then(params string[] actions)
@@ -40,12 +41,13 @@ public class BattleTests : IDisposable
 		List<PacketType> sent = _example.Sent();
 		Assert.Equal(new[] { PacketType.Pvp_Arena_Battle_Ready, PacketType.Pvp_Arena_Battle_User_Other, PacketType.Pvp_Arena_Battle_Start },
 			sent.GetRange(sent.IndexOf(PacketType.Pvp_Arena_Battle_Join) + 1, 3));
-		Assert.True(Reaches(PacketType.Pvp_Arena_Info, 2));
+		Assert.True(Reaches(PacketType.Pvp_Arena_Info, 3));
 		Assert.Equal(new[] { 201, 0, 0, 0 }, HeroUIStatePvpArena.Instance.GetSelectPortion());
 		Assert.Contains("[scene] Scuffle", _example.Output.ToString());
 		Assert.Contains("PvpArenaBattleUI/_label_Join_Other_User_Id: Robo has joined the arena.", _example.Output.ToString());
 		Assert.Contains("PvpArenaBattleUI/_label_CountDownTime: 0:01", _example.Output.ToString());
-		Assert.Equal("town_main", Engine.RequestedLevel);
+		Assert.Equal("town_main", Application.loadedLevelName);
+		Assert.True(PvpArenaUI.Instance.gameObject.activeSelf);
 
 		// The robot's heroes were made from the answer and hit; the HUD showed their HP going down.
 		HeroCharacter[] robot = PvpArenaManager.Instance._pvpArenaUserInfo[2002].heroCharacter;
@@ -61,7 +63,7 @@ public class BattleTests : IDisposable
 		Assert.True(_example.Run(3000, Then("HeroUIStatePvpArena.OnClickStart", "PvpArenaBattleUI.OnClickBackButton", "MessageBoxUI.OnOkClick")), _example.Output.ToString());
 
 		Assert.True(Reaches(PacketType.Pvp_Arena_Battle_Out, 1));
-		Assert.Equal("town_main", Engine.RequestedLevel);
+		Assert.Equal("town_main", Application.loadedLevelName);
 		Assert.Empty(PlayerManager.Instance.Hero);
 	}
 
@@ -81,7 +83,8 @@ public class BattleTests : IDisposable
 	public void TeamBattleStartSendsTheChosenPotions()
 	{
 		Assert.True(_example.Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
-			"PvpTeamUI.OnClickReady", "HeroPortionCard.OnClick", "HeroUIStatePvpTeam.OnClickStart"), _example.Output.ToString());
+			"TownLobbyUI.OnPvpModeClick", "PvpModeUI.OnPvpTeamClick", "PvpTeamUI.OnClickReady", "HeroPortionCard.OnClick",
+			"HeroUIStatePvpTeam.OnClickStart"), _example.Output.ToString());
 
 		Assert.Equal(PacketType.Pvp_Team_Battle_Start, _example.Sent()[_example.Sent().Count - 1]);
 		Assert.Equal(new[] { 201, 0, 0, 0 }, HeroUIStatePvpTeam.Instance.GetSelectPortion());

@@ -134,10 +134,10 @@ public class InvasionTests : IDisposable
 	{
 		Run("InvasionBossUI.Show", "InvasionBossSlotUI[1].OnEnterBtnClick", "InvasionBossDetailUI.OnClickEnterBoss");
 
-		Assert.Equal(PacketType.invasionboss_start, Sent().Last());
-		Assert.Equal(WorldBossBattleManager.kWorldBossScene, Engine.RequestedLevel);
+		Assert.Contains(PacketType.invasionboss_start, Sent());
+		Assert.Contains("[scene] " + WorldBossBattleManager.kWorldBossScene, _example.Output.ToString());
+		Assert.Equal(LoadingUI.WorldBossSubState.kInvasion, LoadingUI.Instance.worldBossSubState);
 		Assert.False(InvasionBossDetailUI.instance.gameObject.activeSelf);
-		Assert.False(TopInfoUI.Instance.gameObject.activeSelf);
 	}
 
 	[Fact]

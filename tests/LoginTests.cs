@@ -27,13 +27,18 @@ public class LoginTests : IDisposable
 	}
 
 	[Fact]
-	public void TypedAccountSignsInAndTheRunGoesOnToLobbyBridge()
+	public void TypedAccountSignsInAndTheRunGoesOnToTheTownLobby()
 	{
 		Assert.True(Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick"), _output.ToString());
 
 		Assert.Contains("[scene] UIScene", _output.ToString());
-		Assert.Equal("LobbyBridge", Application.loadedLevelName);
-		Assert.Equal(PacketType.Town_Info, Sent()[Sent().Count - 1]);
+		Assert.Contains("[scene] LobbyBridge", _output.ToString());
+		// The town's answer loads the town through the loading screen; the lobby shows the player.
+		Assert.Equal("town_main", Application.loadedLevelName);
+		Assert.Contains(PacketType.Town_Info, Sent());
+		Assert.Contains("TownLobbyUI/_nickNameLabel: Tester", _output.ToString());
+		Assert.Contains("TownLobbyUI/_levelLabel: Lv.5", _output.ToString());
+		Assert.False(LoadingUI.Instance.gameObject.activeSelf);
 		Assert.Equal(new[] { 101, 102 }, Array.ConvertAll(TownInfo.Instance.TownInfoData.town_objects, o => o.uid));
 		// The login scene is gone; what lives on, and the UI scene's shell under its kept root, stay.
 		Assert.Null(GameObject.Find("LoginUI"));

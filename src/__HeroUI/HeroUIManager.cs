@@ -29,6 +29,12 @@ public class HeroUIManager : MonoBehaviour
 		Show();
 	}
 
+	/// <summary>Back from a sweep's result: the hero screen is up again, on the state it had.</summary>
+	public void ShowWipeOut()
+	{
+		gameObject.SetActive(true);
+	}
+
 	public void Hide()
 	{
 		_states[(int)_state].Hide();

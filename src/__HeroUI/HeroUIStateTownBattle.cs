@@ -7,6 +7,9 @@ public class HeroUIStateTownBattle : MonoBehaviour
 {
 	public static HeroUIStateTownBattle Instance;
 
+	/// <summary>The town battle that the setup is for.</summary>
+	public HeroUIConst.ContentType TownBattleType;
+
 	void Awake()
 	{
 		Instance = this;

@@ -9,6 +9,8 @@ public class HeroUIValidation : MonoBehaviour
 	{
 		kStartPvpArena,
 		kStartPvpTeam,
+		kStartAdv,
+		KStartAdvElite,
 	}
 
 	public static HeroUIValidation Instance;
@@ -21,9 +23,12 @@ public class HeroUIValidation : MonoBehaviour
 		Instance = this;
 	}
 
-	/// <summary>Whether the player holds the keys that the battle costs.</summary>
+	/// <summary>Whether the player holds the keys that the battle costs (an adventure costs adventure points).</summary>
 	public bool CheckPayment(Type type)
 	{
+		if (type == Type.kStartAdv || type == Type.KStartAdvElite)
+			return UserInfo.Instance.UserInfoData.adv_play_point >= GlobalTable.GetNote("AdvNeedKeyNum");
+
 		string needKey = type == Type.kStartPvpArena ? "FreeBattleNeedKeyNum" : "KnightNeedKeyNum";
 		return ItemInven.Instance.GetItemCountByTableID(kKeyItemID) >= GlobalTable.GetNote(needKey);
 	}

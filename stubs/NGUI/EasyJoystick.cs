@@ -8,4 +8,22 @@ public class EasyJoystick : MonoBehaviour
 
 	public static event JoystickMoveHandler On_JoystickMove;
 	public static event JoystickMoveHandler On_JoystickMoveEnd;
+
+	public enum PropertiesInfluenced
+	{
+		TranslateLocal,
+	}
+
+	public enum AxisInfluenced
+	{
+		Z,
+	}
+
+	// The transforms that the joystick's axes move, and how.
+	public Transform XAxisTransform;
+	public Transform YAxisTransform;
+	public PropertiesInfluenced XTI;
+	public PropertiesInfluenced YTI;
+	public AxisInfluenced xAI;
+	public AxisInfluenced yAI;
 }

@@ -32,6 +32,12 @@ public static class NGUITools
 		return go;
 	}
 
+	/// <summary>The first enabled camera on an object of that layer, or null.</summary>
+	public static Camera FindCameraForLayer(int layer)
+	{
+		return System.Array.Find(Camera.allCameras, c => c.gameObject.layer == layer);
+	}
+
 	/// <summary>Switches go on or off; its children follow it, keeping their own switches.</summary>
 	public static void SetActive(GameObject go, bool state)
 	{

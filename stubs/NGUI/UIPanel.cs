@@ -5,6 +5,9 @@ public class UIPanel : MonoBehaviour
 {
 	int _depth;
 
+	/// <summary>How far the panel's clipped view is scrolled.</summary>
+	public Vector2 clipOffset = Vector2.zero;
+
 	/// <summary>The drawing order: a panel of greater depth is drawn over one of lesser depth.</summary>
 	public int depth
 	{

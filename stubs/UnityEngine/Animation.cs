@@ -9,6 +9,15 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, AnimationState> _states = new Dictionary<string, AnimationState>();
 		string _playing;
+		int _playFrame;
+
+		public bool playAutomatically = true;
+
+		// Clips have no length here: a clip that is played ends with the frame.
+		public bool isPlaying
+		{
+			get { return _playing != null && Time.frameCount == _playFrame; }
+		}
 
 		/// <summary>The state of the clip of that name, or null.</summary>
 		public AnimationState this[string name]
@@ -19,6 +28,12 @@ namespace UnityEngine
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			_states[newName] = new AnimationState();
+			_states[newName].clip = clip;
+		}
+
+		public AnimationClip GetClip(string name)
+		{
+			return _states.ContainsKey(name) ? _states[name].clip : null;
 		}
 
 		/// <summary>Plays the clip of that name; false if the component has none.</summary>
@@ -27,6 +42,7 @@ namespace UnityEngine
 			if (!_states.ContainsKey(animation))
 				return false;
 			_playing = animation;
+			_playFrame = Time.frameCount;
 			return true;
 		}
 
@@ -44,6 +60,7 @@ namespace UnityEngine
 	public class AnimationState
 	{
 		public float speed = 1f;
+		internal AnimationClip clip;
 	}
 
 	public class AnimationClip : Object

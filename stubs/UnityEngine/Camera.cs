@@ -31,5 +31,15 @@ namespace UnityEngine
 		{
 			return position;
 		}
+
+		public Vector3 WorldToViewportPoint(Vector3 position)
+		{
+			return position;
+		}
+
+		public Vector3 ViewportToWorldPoint(Vector3 position)
+		{
+			return position;
+		}
 	}
 }

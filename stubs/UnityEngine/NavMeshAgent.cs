@@ -4,5 +4,7 @@ namespace UnityEngine
 {
 	public class NavMeshAgent : Behaviour
 	{
+		public float radius = 0.5f;
+		public float height = 2f;
 	}
 }

@@ -211,6 +211,14 @@ namespace UnityEngine
 		public Vector3 size = Vector3.one;
 	}
 
+	public class CapsuleCollider : Collider
+	{
+		public float radius = 0.5f;
+		public float height = 2f;
+		public Vector3 center = Vector3.zero;
+		public bool isTrigger;
+	}
+
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class AddComponentMenu : Attribute
 	{

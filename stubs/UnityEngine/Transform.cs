@@ -93,6 +93,12 @@ namespace UnityEngine
 				rotation = Quaternion.LookRotation(dir);
 		}
 
+		// Turns the object by the angles (degrees), about its own axes.
+		public void Rotate(Vector3 eulers)
+		{
+			localRotation = localRotation * Quaternion.Euler(eulers);
+		}
+
 		// The old name of Find.
 		public Transform FindChild(string name)
 		{

@@ -2347,7 +2347,7 @@ public class AdvQuestUI : MonoBehaviour
                 , Main.Instance.gameObject
                 , "OnExitGame"
                 , InGameMessageTable.GetPropertyFromLanguage("_staticButtonLabel_Ok")
-                , QuestManager.Instance.gameObject, "StopAdvCancelTutorial"
+                , gameObject, "StopAdvCancelTutorial"
                 , InGameMessageTable.GetPropertyFromLanguage("AdvQuestStopCancel")
             );
         }
@@ -2364,7 +2364,7 @@ public class AdvQuestUI : MonoBehaviour
                 , Main.Instance.gameObject
                 , "OnExitGame"
                 , InGameMessageTable.GetPropertyFromLanguage("_staticButtonLabel_Ok")
-                , QuestManager.Instance.gameObject, "StopAdvCancelTutorial"
+                , gameObject, "StopAdvCancelTutorial"
                 , InGameMessageTable.GetPropertyFromLanguage("AdvQuestStopCancel")
             );
 		}

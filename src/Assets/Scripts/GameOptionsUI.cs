@@ -11,6 +11,9 @@ public class GameOptionsUI : MonoBehaviour
 	public UILabel _label_MycardAccount;
 	public UILabel _label_MycardPassword;
 
+	/// <summary>The battles are played with the on-screen joystick (off: by tapping the field).</summary>
+	public bool IsJoystick;
+
 	void Awake()
 	{
 		Instance = this;

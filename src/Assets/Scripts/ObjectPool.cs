@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +7,9 @@ using UnityEngine;
 public class ObjectPool : MonoBehaviour
 {
 	public static ObjectPool Intance;
+
+	// The objects that wait to be used again; a new scene starts with none.
+	public static readonly List<GameObject> pool = new List<GameObject>();
 
 	void Awake()
 	{
@@ -16,5 +20,6 @@ public class ObjectPool : MonoBehaviour
 	{
 		go.SetActive(false);
 		go.transform.SetParent(transform);
+		pool.Add(go);
 	}
 }

@@ -14,6 +14,9 @@ public class TownInfo : MonoBehaviour
 	public S2C_InvasionBossInfo _InvasionBossInfo = new S2C_InvasionBossInfo();
 	public BaseCallBack InvasionInfoCallBack = new BaseCallBack();
 
+	/// <summary>The adventure lobby opens on the area before the one played (its Prev button).</summary>
+	public bool isChoosePrevButton;
+
 	void Awake()
 	{
 		Instance = this;
@@ -62,10 +65,17 @@ public class TownInfo : MonoBehaviour
 		}
 	}
 
-	// Going on to the town lobby comes with LoadingUI.
+	// The town is known: the player goes on to the town lobby.
 	void Recv_S2C_TownInfo(CPacket packet)
 	{
 		TownInfoData = packet.GetBsonPacket<S2C_Town_Info>();
+		LoadTownLobby();
+	}
+
+	/// <summary>The town's object of this uid, or null.</summary>
+	public TownObjectInfo GetTownObjectInfo(int uid)
+	{
+		return System.Array.Find(TownInfoData.town_objects, obj => obj.uid == uid);
 	}
 
 	public void Send_C2S_Town_Battle_Info()
@@ -131,16 +141,70 @@ public class TownInfo : MonoBehaviour
 		InvasionInfoCallBack.ExecuteCallBack();
 	}
 
-	/// <summary>Back to the town lobby: the town scene loads.</summary>
+	/// <summary>The town lobby: the town scene loads.</summary>
 	public void LoadTownLobby()
 	{
-		Application.LoadLevel("town_main");
+		LoadTown(LoadingUI.LoadingUIState.kTownLobby);
 	}
 
-	/// <summary>Back to the town from the arena, on the arena's lobby.</summary>
+	// The town scene loads, and then the screen that the state names opens (LoadingUI.WaitStart).
+	void LoadTown(LoadingUI.LoadingUIState state)
+	{
+		LoadingUI.Instance.LoadSecene(LoadingUI.kTOWN_MAIN, state);
+	}
+
+	/// <summary>Back to the town from the arena, on the arena's lobby (up again while the town loads).</summary>
 	public void LoadTownWithPvpArenaPlay()
 	{
-		LoadTownLobby();
-		TopInfoUI.Instance.ChangeState(TopInfoUI.TopInfoUIState.kPvpArena);
+		PvpArenaUI.Instance.Show();
+		LoadTown(LoadingUI.LoadingUIState.kPvpArenaLobby);
+	}
+
+	/// <summary>Back to the town from an adventure, on the adventure lobby.</summary>
+	public void LoadTownWithAdvLobby()
+	{
+		LoadTown(LoadingUI.LoadingUIState.kAdvLobby);
+	}
+
+	/// <summary>Back to the town from an adventure, to play the same quest again.</summary>
+	public void LoadTownWithAdvReplay()
+	{
+		LoadTown(LoadingUI.LoadingUIState.kAdvReplay);
+	}
+
+	/// <summary>Back to the town from an adventure, to play the next area.</summary>
+	public void LoadTownWithAdvNextPlay()
+	{
+		LoadTown(LoadingUI.LoadingUIState.kAdvNextPlay);
+	}
+
+	/// <summary>Back to the town from a challenge or trial, on the trial's screen.</summary>
+	public void LoadTownWithTrialUI()
+	{
+		LoadTown(LoadingUI.LoadingUIState.kTrialLobby);
+	}
+
+	/// <summary>Back to the town from a guild quest, on its lobby.</summary>
+	public void LoadTownWithGuildQuestUI()
+	{
+		LoadTown(LoadingUI.LoadingUIState.kGuildQuestLobby);
+	}
+
+	/// <summary>Back to the town from a world or invasion boss battle, on the boss list.</summary>
+	public void LoadTownWithWorldBossUI()
+	{
+		LoadTown(LoadingUI.LoadingUIState.kWorldBossLobby);
+	}
+
+	/// <summary>Back to the town from a guild trial, on its lobby.</summary>
+	public void LoadTownWithGuildTrialLobby()
+	{
+		LoadTown(LoadingUI.LoadingUIState.kGuildTrialLobby);
+	}
+
+	/// <summary>Back to the town from an attribute battle, on the attribute battle's screen.</summary>
+	public void LoadTownWithAttributeBattlePlay()
+	{
+		LoadTown(LoadingUI.LoadingUIState.kAttributeBattle);
 	}
 }

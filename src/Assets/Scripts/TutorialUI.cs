@@ -10,6 +10,8 @@ public class TutorialUI : MonoBehaviour
 	{
 		kStateInfo,
 		kTopinfor,
+		kAdvPlayUI,
+		kPvpModeUI,
 	}
 
 	public static TutorialUI Instance;
@@ -22,6 +24,12 @@ public class TutorialUI : MonoBehaviour
 	public bool IsTutorial()
 	{
 		return gameObject.activeSelf;
+	}
+
+	/// <summary>A tutorial step is being played.</summary>
+	public bool IsPlaying
+	{
+		get { return IsTutorial(); }
 	}
 
 	/// <summary>Shows the tutorial's step for that screen over target.</summary>

@@ -24,6 +24,18 @@ public class UserInfo : MonoBehaviour
 		return _userInfoData.vip;
 	}
 
+	/// <summary>The VIP grade's benefits.</summary>
+	public VipTableData GetVipTableData()
+	{
+		return VipTable.GetPropertyFromGrade(GetVipGrade());
+	}
+
+	/// <summary>The adventure points that charge by themselves, at most.</summary>
+	public int GetAutoChargeMaxKey()
+	{
+		return GlobalTable.GetNote("AutoChargeMaxKey");
+	}
+
 	void Awake()
 	{
 		Instance = this;

@@ -16,6 +16,12 @@ public class KnightDuelUI : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
+	/// <summary>The knight duel's screen is up, on its lobby.</summary>
+	public void ChangeState(PvpTeamUI.PvpTeamUIState state)
+	{
+		gameObject.SetActive(true);
+	}
+
 	// The info panel's buttons: the player's battle record, and the rewards by rank.
 	public void OnClickRecord()
 	{

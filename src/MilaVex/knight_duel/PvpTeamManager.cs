@@ -7,7 +7,12 @@ public class PvpTeamManager : MonoBehaviour
 {
 	public static PvpTeamManager Instance;
 
-	public S2C_KnightDuel_Info KnightDuel_Info;
+	public S2C_KnightDuel_Info KnightDuel_Info = new S2C_KnightDuel_Info();
+
+	/// <summary>The kakao id of the player fought in the last team battle (empty: none).</summary>
+	public string _enemy_uid = string.Empty;
+	/// <summary>How the last team battle ended (PvpTeamIsWin; 0: won).</summary>
+	public int _isWin;
 
 	void Awake()
 	{
@@ -57,6 +62,41 @@ public class PvpTeamManager : MonoBehaviour
 	{
 		KnightDuelsInfoUI.Instance.Show();
 		Send_C2S_KnightDuel_Info(true);
+	}
+
+	/// <summary>The team battle's lobby.</summary>
+	public void ShowPvpTeamUI()
+	{
+		PvpTeamUI.Instance.ChangeState(PvpTeamUI.PvpTeamUIState.kPvpTeamLobby);
+		TopInfoUI.Instance.ChangeState(TopInfoUI.TopInfoUIState.kPvpTeam);
+	}
+
+	/// <summary>The resource battle's lobby, after the resources are asked for.</summary>
+	public void Send_C2S_PvpTeamResourcesQuery()
+	{
+		Send_C2S_PvpInfo();
+		PvpTeamUI.Instance.ChangeState(PvpTeamUI.PvpTeamUIState.kPvpResLobby);
+	}
+
+	// The team battles' scene is up: the battle begins.
+	public void PvpTeamStart()
+	{
+		BattleManager.Instance.StartBattle(BattleTypeEnum.kPvpTeam);
+	}
+
+	public void PvpResStart()
+	{
+		PvpTeamStart();
+	}
+
+	public void KnightStart()
+	{
+		PvpTeamStart();
+	}
+
+	public void GuildWarStart()
+	{
+		PvpTeamStart();
 	}
 
 	/// <summary>Starts a team battle against the enemy (0: the server picks one), with the chosen potions.</summary>

@@ -13,6 +13,11 @@ public class PlayerManager : MonoBehaviour
 	public int CurPlayCharacterIdx;
 	public bool _bBattleStart;
 
+	/// <summary>The friend's hero called into an adventure, or null.</summary>
+	public HeroCharacter FriendHero { get; private set; }
+	/// <summary>The heroes that fight beside the party (a guild quest's), as objects.</summary>
+	public List<GameObject> heroePartners = new List<GameObject>();
+
 	void Awake()
 	{
 		Instance = this;
@@ -72,6 +77,78 @@ public class PlayerManager : MonoBehaviour
 		skillState.SetSkillAni("skill" + skillState._skill.AnimationNumber, skillIndex);
 	}
 
+	/// <summary>A guild quest's played hero uses its skill.</summary>
+	public void SingleUseSkill(int skillNumber)
+	{
+		UseSkill(skillNumber);
+	}
+
+	/// <summary>The party's heroes use their skills on their own, or not.</summary>
+	public void SetAdvAutoSkill(bool isAutoSkill)
+	{
+		foreach (HeroCharacter hero in Hero)
+			hero._isAutoSkill = isAutoSkill;
+	}
+
+	/// <summary>
+	/// The partners always fight on their own; the played hero too when the battle's auto button is on.
+	/// </summary>
+	public void ResetPlayAuto()
+	{
+		bool isAuto;
+		switch (BattleManager.Instance.GetCurrentBattleType())
+		{
+			case BattleTypeEnum.kBattleChallenge:
+				isAuto = ChallengeBattleManager.Instance.IsAuto;
+				break;
+			case BattleTypeEnum.kBatttleTrial:
+				isAuto = TrialBattleManager.Instance.IsAuto;
+				break;
+			case BattleTypeEnum.kGuildQuest:
+				isAuto = GuildQuestBattleManager.Instance.IsAuto;
+				break;
+			case BattleTypeEnum.kGuildPvp:
+				isAuto = GuildPVPBattleManager.Instance.IsAuto;
+				break;
+			case BattleTypeEnum.kWorldBoss:
+				isAuto = WorldBossBattleManager.Instance.IsAuto;
+				break;
+			default:
+				isAuto = QuestManager.Instance.IsAuto;
+				break;
+		}
+		for (int i = 0; i < Hero.Count; i++)
+			Hero[i]._bAuto = isAuto || i != CurPlayCharacterIdx;
+	}
+
+	/// <summary>
+	/// The friend's hero that the adventure took along joins the fight beside the played hero, once;
+	/// whether it came.
+	/// </summary>
+	public bool CallFriendHero()
+	{
+		AdvFriendHeroInfo friend = AdvFriendListUI.Instance._friendHeroInfo;
+		if (friend == null || FriendHero != null || GetPlayCharacter() == null)
+			return false;
+
+		HeroInfo heroInfo = new HeroInfo();
+		heroInfo.uid = friend.uid;
+		heroInfo.hero_table_id = friend.hero_table_id;
+		heroInfo.level = friend.level;
+		FriendHero = CreateHeroObject(heroInfo.tableData, GetPlayCharacter().transform.localPosition);
+		FriendHero._isFriendHero = true;
+		FriendHero._bAuto = true;
+		FriendHero.SetHeroData(heroInfo.tableData, heroInfo, Hero.Count);
+		return true;
+	}
+
+	public void RemoveFriendHero()
+	{
+		if (FriendHero != null)
+			Destroy(FriendHero.gameObject);
+		FriendHero = null;
+	}
+
 	public void UseSkillAccessorySkill()
 	{
 		GetPlayCharacter().UseAccessorySkill();
@@ -92,6 +169,12 @@ public class PlayerManager : MonoBehaviour
 			Destroy(hero.gameObject);
 		Hero.Clear();
 		CurPlayCharacterIdx = 0;
+	}
+
+	/// <summary>A guild quest's hero of this index becomes the played one.</summary>
+	public void GuildQuestChangeCharacter(int heroIdx)
+	{
+		ChangeCharacter(heroIdx);
 	}
 
 	/// <summary>The hero of this index becomes the played one: the joystick moves it alone.</summary>

@@ -26,9 +26,26 @@ public class TopInfoUI : MonoBehaviour
 		kHeroUIPvpTeam,
 		kHeroUIPvpTeamToShop,
 		kHeroUITownBattleToShop,
+		kTownLobby,
+		kQuestLobby,
+		kFriendUI,
+		kHeroUIAdv,
+		kPvpMode,
+		kTownBattleLobby,
+		kTownBattlePve,
+		kTownBattleMode,
+		kHeroUIChallengeTeam,
+		kHeroMagicTrialTeam,
+		kHeroUITownBattleMapEnemyInfo,
+		kAttributeBattleUI,
 	}
 
 	public TopInfoUIState _state = TopInfoUIState.kNone;
+	// The state before the last change.
+	public TopInfoUIState _preState = TopInfoUIState.kNone;
+
+	public UILabel _titleLabel;
+	public UILabel _goldLabel;
 
 	void Awake()
 	{
@@ -47,7 +64,20 @@ public class TopInfoUI : MonoBehaviour
 
 	public void ChangeState(TopInfoUIState state)
 	{
+		_preState = _state;
 		_state = state;
+	}
+
+	/// <summary>The title of the screen that is up.</summary>
+	public void SetTitleLabel(string title)
+	{
+		_titleLabel.text = title;
+	}
+
+	/// <summary>Shows the player's gold as it is now.</summary>
+	public void UpdateTopInfo()
+	{
+		_goldLabel.text = UserInfo.Instance.UserInfoData.gold.ToString("#,##0");
 	}
 
 	/// <summary>

@@ -7,6 +7,12 @@ public class BattleBuffToolTip : MonoBehaviour
 {
 	public enum BattleType
 	{
+		kAdv,
+		kChallenge,
+		kTrial,
+		kGuildQuest,
+		kGuildPVP,
+		kWorldBoss,
 		kArena,
 	}
 

@@ -22,6 +22,12 @@ public class PartyHeroSlot : MonoBehaviour
 		_effect.SetActive(false);
 	}
 
+	/// <summary>The played hero's slot: full size.</summary>
+	public void ScaleUp()
+	{
+		ScaleNomal();
+	}
+
 	public void ScaleNomal()
 	{
 		transform.localScale = Vector3.one;

@@ -178,7 +178,7 @@ public class PvpArenaManager : MonoBehaviour
 	{
 		_pvpArenaReady = packet.GetBsonPacket<S2C_Pvp_Arena_Battle_Ready>();
 		if (_pvpArenaReady.result == 0)
-			StartCoroutine(LoadPvpArenaScene());
+			LoadPvpArenaScene();
 	}
 
 	/// <summary>The other side is a robot already: the battle starts without waiting for the room.</summary>
@@ -186,14 +186,14 @@ public class PvpArenaManager : MonoBehaviour
 	{
 		_pvpArenaReady = new S2C_Pvp_Arena_Battle_Ready();
 		_pvpArenaReady.is_start = true;
-		StartCoroutine(LoadPvpArenaScene());
+		LoadPvpArenaScene();
 	}
 
-	IEnumerator LoadPvpArenaScene()
+	// The arena scene loads; then LoadingUI (kPvpArena) completes it.
+	void LoadPvpArenaScene()
 	{
 		HeroUIStatePvpArena.Instance.HideAfterPacket();
-		yield return Application.LoadLevelAsync(kPvpArenaScene);
-		PvpArenaSceneLoadComplete();
+		LoadingUI.Instance.LoadSecene(kPvpArenaScene, LoadingUI.LoadingUIState.kPvpArena);
 	}
 
 	/// <summary>

@@ -16,6 +16,7 @@ public class PvpArenaUI : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+		gameObject.SetActive(false);
 	}
 
 	public void Show()

@@ -11,4 +11,25 @@ public class PvpTeamBattleUI : MonoBehaviour
 	{
 		Instance = this;
 	}
+
+	// The screen, for the team battle and for each battle played on its field.
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
+	public void ShowRes()
+	{
+		Show();
+	}
+
+	public void ShowKnight()
+	{
+		Show();
+	}
+
+	public void ShowGuildWar()
+	{
+		Show();
+	}
 }

@@ -5,16 +5,29 @@ using UnityEngine;
 /// </summary>
 public class PvpTeamUI : MonoBehaviour
 {
+	public enum PvpTeamUIState
+	{
+		kPvpTeamLobby,
+		kPvpResLobby,
+	}
+
 	public static PvpTeamUI Instance;
 
 	void Awake()
 	{
 		Instance = this;
+		gameObject.SetActive(false);
 	}
 
 	public void Show()
 	{
 		gameObject.SetActive(true);
+	}
+
+	/// <summary>The lobby of the team battle, or of the resource battle, is up.</summary>
+	public void ChangeState(PvpTeamUIState state)
+	{
+		Show();
 	}
 
 	public void Hide()

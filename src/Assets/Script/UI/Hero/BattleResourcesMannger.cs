@@ -12,4 +12,9 @@ public class BattleResourcesMannger : MonoBehaviour
 		Instance = this;
 		gameObject.SetActive(false);
 	}
+
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
 }

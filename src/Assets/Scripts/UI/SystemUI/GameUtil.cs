@@ -10,6 +10,12 @@ public class GameUtil
 		return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 	}
 
+	/// <summary>The day of the week today, as the server counts it (UTC).</summary>
+	public static DayOfWeek GetDayOfWeek()
+	{
+		return DateTime.UtcNow.DayOfWeek;
+	}
+
 	/// <summary>
 	/// A count of seconds as hours, minutes and seconds: "01:02:03".
 	/// </summary>

@@ -10,6 +10,9 @@ public class Main : MonoBehaviour
 	/// <summary>The player pressed on the battle field.</summary>
 	public bool onLeftButtonDown;
 
+	/// <summary>The portal where the player appears in the town after a battle.</summary>
+	public string responePosition;
+
 	// The login's atlases, unloaded once the login is behind (LobbyBridge).
 	public UIAtlas LoginAtlas;
 	public UIAtlas PrologueAtlas;
@@ -31,6 +34,12 @@ public class Main : MonoBehaviour
 		{
 			LoginLoadingObj = LoginLoadingUI.Instance._root.gameObject;
 		}
+	}
+
+	/// <summary>The player pressed on the battle field.</summary>
+	public void OnMouseDown()
+	{
+		onLeftButtonDown = true;
 	}
 
 	public void OnExitGame()

@@ -22,4 +22,15 @@ public class ScenarioTutorialManager : MonoBehaviour
 	{
 		_isScenarioTutorialPlay = true;
 	}
+
+	// The tutorial's battles: their scene is up.
+	public void OnLoadSceneTownBattle()
+	{
+		TownBattleManager.Instance.TownBattleSceneLoadComplete();
+	}
+
+	public void OnLoadSceneQuestBattle()
+	{
+		QuestManager.Instance.LoadQuestDate();
+	}
 }

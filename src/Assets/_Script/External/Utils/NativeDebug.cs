@@ -10,7 +10,7 @@ namespace SimpleDebug
 			UnityEngine.Debug.Log(message);
 		}
 
-		public static void LogError(string message)
+		public static void LogError(object message)
 		{
 			UnityEngine.Debug.LogError(message);
 		}

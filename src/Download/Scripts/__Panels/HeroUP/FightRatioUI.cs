@@ -39,6 +39,12 @@ public class FightRatioUI : MonoBehaviour
 		gameObject.SetActive(true);
 	}
 
+	/// <summary>The auto skill's button, not open to the player yet: the panel says what opens it.</summary>
+	public void SetAutoSkill()
+	{
+		gameObject.SetActive(true);
+	}
+
 	void Show(HeroInfo hero, ItemTypeEnum type, int itemUID, bool isEquip)
 	{
 		_heroInfo = hero;

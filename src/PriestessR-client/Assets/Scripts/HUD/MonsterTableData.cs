@@ -7,6 +7,7 @@ public class MonsterTableData : TableInfo
 	public string Name = "";
 	public string DataCode = "";
 	public int HP;
+	public int Attack;
 	public string IconID = "";
 
 	public override void ReadInfo(TextDataTable table, int index)
@@ -15,6 +16,7 @@ public class MonsterTableData : TableInfo
 		Name = table.GetString(index, "Name");
 		DataCode = table.GetString(index, "DataCode");
 		HP = table.GetInt(index, "HP");
+		Attack = table.GetInt(index, "Attack");
 		IconID = table.GetString(index, "IconID");
 	}
 }

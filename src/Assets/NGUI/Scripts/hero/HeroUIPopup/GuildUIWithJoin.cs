@@ -18,10 +18,18 @@ public class GuildUIWithJoin : MonoBehaviour
 
 	public UILabel GuildName;
 	public MemberData OwnMember = new MemberData();
+	public GameObject _guildPvpPanel;
 
 	void Awake()
 	{
 		Instance = this;
+	}
+
+	/// <summary>The guild PvP's panel.</summary>
+	public void OnClickGuildPvpButton()
+	{
+		gameObject.SetActive(true);
+		_guildPvpPanel.SetActive(true);
 	}
 
 	/// <summary>Reads the player's own member row.</summary>

@@ -16,6 +16,9 @@ public class MessageBoxUI : MonoBehaviour
 	public UISprite[] _sprite_Items;
 	public UILabel[] _label_ItemNums;
 
+	/// <summary>A mode's lock-open animation waits to play on the PvP mode screen.</summary>
+	public bool _isLockAniPlayPvp;
+
 	class Message
 	{
 		public string text;

@@ -18,6 +18,8 @@ public class LoadingTable : Table<LoadingTableData>
 
 public class LoadingTableData : BaseProperty
 {
+	public string Name { get { return name; } }
+
 	[XmlAttribute("ViewCheck")]
     public bool ViewCheck;
 	[XmlAttribute("Grade")]

@@ -263,6 +263,12 @@ public class Character : MonoBehaviour
         return point;
     }
 
+    /// <summary>Whether the character is in the fight: alive, and shown.</summary>
+    public bool IsActive()
+    {
+        return !IsDead && gameObject.activeSelf;
+    }
+
     public float GetHpRatio()
     {
         return _maxHp > 0 ? (float)_hp / _maxHp : 0f;

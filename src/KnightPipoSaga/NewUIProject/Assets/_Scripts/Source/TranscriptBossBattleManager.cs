@@ -14,6 +14,12 @@ public class TranscriptBossBattleManager : MonoBehaviour
 		Instance = this;
 	}
 
+	/// <summary>The raid's arena is up.</summary>
+	public void LoadSceneComplete()
+	{
+		IsArenaLoadComplete = true;
+	}
+
 	public void Send_Transcript_Battle_UseSkill(short skillNumber, bool isMonster, bool isSummonHero, int summonHeroID, int userID, int targetUserID, bool targetIsMonster)
 	{
 		C2S_Transcript_Battle_UseSkill sendData = new C2S_Transcript_Battle_UseSkill();

@@ -168,7 +168,7 @@ public class ClientSocket : MonoBehaviour
 		CPacket packet;
 		while (_connection.TryReceive(out packet))
 		{
-			if (_waitStartTime >= 0f)
+			if (_waitStartTime >= 0f && PacketManager.Instance._recvWaitPacketSeq.Contains(packet.Type))
 			{
 				_waitStartTime = -1f;
 				ConnectUI.Instance.Hide();

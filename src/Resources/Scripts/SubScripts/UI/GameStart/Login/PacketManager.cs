@@ -11,6 +11,8 @@ public class PacketManager : MonoBehaviour
 	public Dictionary<PacketType, EventHandler> _packetEvent = new Dictionary<PacketType, EventHandler>();
 	// The requests that wait for their answer (ClientSocket.SendPacketWaitRequest).
 	public List<PacketType> _recvWaitPacketSeq = new List<PacketType>();
+	// The packets that came with no handler, while the scene that handles them was loading.
+	readonly List<CPacket> _loadingPackets = new List<CPacket>();
 
 	void Awake()
 	{
@@ -38,6 +40,22 @@ public class PacketManager : MonoBehaviour
 		else
 		{
 			NativeDebug.LogError(string.Format("no handler for packet {0}", packet.Type));
+			_loadingPackets.Add(packet);
+		}
+	}
+
+	/// <summary>
+	/// A scene has loaded: the packets that came without a handler go to the handlers that its scripts
+	/// have registered; the rest are dropped.
+	/// </summary>
+	public void PushLoadingPacket()
+	{
+		List<CPacket> packets = new List<CPacket>(_loadingPackets);
+		_loadingPackets.Clear();
+		foreach (CPacket packet in packets)
+		{
+			if (_packetEvent.ContainsKey(packet.Type))
+				RecvPacket(packet);
 		}
 	}
 }

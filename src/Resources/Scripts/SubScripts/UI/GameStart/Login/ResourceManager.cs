@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -19,6 +20,9 @@ public class ResourceManager : MonoBehaviour
 	public int _downloadEndCount;
 	public int _nTXTDownloadedNum;
 	public int _nXMLDownloadedNum;
+
+	// The resources handed out since the last clearing, by path.
+	public Dictionary<string, Object> m_resourceMap = new Dictionary<string, Object>();
 
 	void Awake()
 	{
@@ -46,11 +50,14 @@ public class ResourceManager : MonoBehaviour
 		{
 			path = path.Substring("Resources/".Length);
 		}
-		return Resources.Load<T>(path);
+		T resource = Resources.Load<T>(path);
+		m_resourceMap[path] = resource;
+		return resource;
 	}
 
 	public void ClearRes()
 	{
+		m_resourceMap.Clear();
 		Resources.UnloadUnusedAssets();
 	}
 

@@ -18,4 +18,16 @@ public class SomeoneUI : MonoBehaviour
     {
         Instance = this;
     }
+
+    /// <summary>The player's heroes show (the hero background is up).</summary>
+    public void StatusShowHeros()
+    {
+        gameObject.SetActive(true);
+    }
+
+    /// <summary>Back in the town: the heroes shown go.</summary>
+    public void StatusRecoveryMemorise()
+    {
+        gameObject.SetActive(false);
+    }
 }

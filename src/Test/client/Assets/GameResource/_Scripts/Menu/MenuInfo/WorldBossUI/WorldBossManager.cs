@@ -12,6 +12,12 @@ public class WorldBossManager : MonoBehaviour
 	/// </summary>
 	public WorldBossTableData CurBossTable;
 
+	/// <summary>The seconds a boss battle lasts.</summary>
+	public int TotalTime
+	{
+		get { return GlobalTable.GetNote("WorldBossTime"); }
+	}
+
 	void Awake()
 	{
 		Instance = this;

@@ -1,0 +1,20 @@
+// AdvQuestUI imports these namespaces; nothing of them is used.
+namespace Bson
+{
+}
+
+namespace SimpleJson
+{
+}
+
+namespace PacketBuf
+{
+}
+
+namespace PacketEnum
+{
+}
+
+namespace ResourceLibrary
+{
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// The castle's info, with the heroes placed there.
+/// </summary>
+public class TownCastleInfoUI : MonoBehaviour
+{
+	public static TownCastleInfoUI Instance;
+
+	void Awake()
+	{
+		Instance = this;
+		gameObject.SetActive(false);
+	}
+
+	public TownObjectInfo _info;
+
+	public void Show(TownObjectInfo info)
+	{
+		_info = info;
+		gameObject.SetActive(true);
+	}
+}

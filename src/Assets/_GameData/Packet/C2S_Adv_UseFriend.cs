@@ -1,0 +1,4 @@
+public class C2S_Adv_UseFriend
+{
+	public int uid;
+};

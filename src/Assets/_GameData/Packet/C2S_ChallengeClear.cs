@@ -1,0 +1,5 @@
+public class C2S_ChallengeClear
+{
+	public int ChallengeClearResult;
+	public int integral;
+};

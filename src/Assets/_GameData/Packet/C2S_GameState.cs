@@ -1,0 +1,4 @@
+public class C2S_GameState
+{
+	public bool isPause;
+};

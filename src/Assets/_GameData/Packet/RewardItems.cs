@@ -1,0 +1,7 @@
+public class RewardItems
+{
+	public string itemType;
+	public int itemID;
+	public int itemCount;
+	public int uid;
+};

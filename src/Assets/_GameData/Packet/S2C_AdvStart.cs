@@ -1,0 +1,5 @@
+public class S2C_AdvStart
+{
+	public int result;
+	public int shardDropCount;
+};

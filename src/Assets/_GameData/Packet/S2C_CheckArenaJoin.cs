@@ -1,0 +1,5 @@
+public class S2C_CheckArenaJoin
+{
+	public int result;
+	public int limitLevel;
+};

@@ -1,0 +1,5 @@
+public class S2C_CheckTownBattleJoin
+{
+	public int result;
+	public int limitLevel;
+};

@@ -1,0 +1,5 @@
+public enum ChallengeClearResult
+{
+	kChallengeClearSuccess = 0,
+	kChallengeClearFail = 1,
+}

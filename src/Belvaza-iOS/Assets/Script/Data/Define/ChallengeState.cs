@@ -1,0 +1,5 @@
+public enum ChallengeState
+{
+	kPlaying,
+	kEnd,
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// The friend list screen.
+/// </summary>
+public class FriendUI : MonoBehaviour
+{
+	public static FriendUI Instance;
+
+	void Awake()
+	{
+		Instance = this;
+		gameObject.SetActive(false);
+	}
+
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+}
