@@ -29,6 +29,7 @@ namespace Example
 		readonly TextWriter _output;
 		readonly Dictionary<string, string> _shown = new Dictionary<string, string>();
 		readonly Dictionary<string, int> _changedAt = new Dictionary<string, int>();
+		readonly HashSet<Type> _filling = new HashSet<Type>();
 		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
 		readonly HashSet<GameObject> _hidden = new HashSet<GameObject>();
 		public readonly GameServer Server;
@@ -65,13 +66,16 @@ namespace Example
 		void Build(string scene)
 		{
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+			List<MonoBehaviour> carried = new List<MonoBehaviour>();
 			foreach (Type type in Scenes.Lists[scene])
 			{
 				GameObject go = new GameObject(type.Name);
 				go.SetActive(false);
-				scripts.Add((MonoBehaviour)Add(go, type, null));
+				scripts.Add((MonoBehaviour)Add(go, type, null, carried));
 			}
 			foreach (MonoBehaviour script in scripts)
+				Fill(script);
+			foreach (MonoBehaviour script in carried)
 				Fill(script);
 			string root;
 			if (Scenes.Roots.TryGetValue(scene, out root))
@@ -89,13 +93,11 @@ namespace Example
 
 		// Each public widget field gets a blank widget of its own, under the script's object (a script
 		// of the game's, such as a list's first slot, with its own fields filled); a field of a script
-		// that the scene holds points at it, and a prefab field at its prefab.
+		// that the scene holds points at it, an array that the scene lists at those scripts, and a prefab
+		// field at its prefab (an array field at objects of its own, each carrying the prefab's script).
 		void Fill(MonoBehaviour script)
 		{
-			string[] paths;
-			if (Scenes.Paths.TryGetValue(script.GetType().Name, out paths))
-				foreach (string path in paths)
-					ChildAt(script.transform, path).gameObject.AddComponent<UILabel>();
+			_filling.Add(script.GetType());
 			for (Type t = script.GetType(); t.Namespace != "UnityEngine"; t = t.BaseType)
 			{
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
@@ -107,7 +109,17 @@ namespace Example
 					Type parent;
 					int length;
 					Scenes.WidgetParents.TryGetValue(key, out parent);
-					if (Scenes.Prefabs.TryGetValue(key, out prefab))
+					if (Scenes.Prefabs.TryGetValue(key, out prefab) && type.IsArray)
+					{
+						Array copies = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
+						for (int i = 0; i < copies.Length; ++i)
+						{
+							Component c = (Component)Widget(script, prefab, field.Name + i, null, null);
+							copies.SetValue(type.GetElementType() == typeof(GameObject) ? (object)c.gameObject : c, i);
+						}
+						field.SetValue(script, copies);
+					}
+					else if (Scenes.Prefabs.TryGetValue(key, out prefab))
 					{
 						GameObject go = Prefab(prefab);
 						field.SetValue(script, type == typeof(GameObject) ? (object)go : go.GetComponent(type));
@@ -127,7 +139,7 @@ namespace Example
 					{
 						Array scripts = Array.CreateInstance(type.GetElementType(), kinds.Length);
 						for (int i = 0; i < kinds.Length; ++i)
-							scripts.SetValue(SceneScript(kinds[i]), i);
+							scripts.SetValue(kinds[i] != null ? SceneScript(kinds[i]) : null, i);
 						field.SetValue(script, scripts);
 					}
 					else if (type.IsArray && IsWidget(type.GetElementType()))
@@ -148,6 +160,7 @@ namespace Example
 					}
 				}
 			}
+			_filling.Remove(script.GetType());
 		}
 
 		static bool IsWidget(Type type)
@@ -169,32 +182,48 @@ namespace Example
 			}
 			GameObject go = new GameObject(name);
 			go.transform.SetParent(under);
+			List<MonoBehaviour> carried = new List<MonoBehaviour>();
+			object widget = go;
 			if (type == typeof(GameObject))
+				Dress(go, key, carried);
+			else
 			{
-				Carry(go, key);
-				return go;
+				Component c = Add(go, type, key, carried);
+				if (c is MonoBehaviour mb && !_filling.Contains(type))
+					carried.Add(mb);
+				widget = c;
 			}
-			Component c = Add(go, type, key);
-			if (c is MonoBehaviour mb)
+			foreach (MonoBehaviour mb in carried)
 				Fill(mb);
-			return c;
+			return widget;
 		}
 
-		// The script or widget, and the components that the scripts take from its object: those of every
-		// object with the script, and those of the field ("Script.field") that it fills.
-		static Component Add(GameObject go, Type type, string key)
+		// The script or widget, with what the scene gives the objects of that script ("Script") and the
+		// widget of that field ("Script.field"); the scripts carried beside it are to be filled.
+		static Component Add(GameObject go, Type type, string key, List<MonoBehaviour> toFill)
 		{
-			Carry(go, type.Name);
-			Carry(go, key);
+			Dress(go, type.Name, toFill);
+			Dress(go, key, toFill);
 			return go.AddComponent(type);
 		}
 
-		static void Carry(GameObject go, string name)
+		// The components that the scripts take from the object, and the children that they find under it
+		// by name or path ("a/b/c"), each with its own component.
+		static void Dress(GameObject go, string name, List<MonoBehaviour> toFill)
 		{
 			Type[] carried;
 			if (name != null && Scenes.Carries.TryGetValue(name, out carried))
 				foreach (Type other in carried)
-					go.AddComponent(other);
+					if (go.AddComponent(other) is MonoBehaviour mb)
+						toFill.Add(mb);
+			(string, Type)[] paths;
+			if (name != null && Scenes.Paths.TryGetValue(name, out paths))
+				foreach ((string path, Type component) in paths)
+				{
+					Transform child = ChildAt(go.transform, path);
+					if (component != null)
+						child.gameObject.AddComponent(component);
+				}
 		}
 
 		// The object at the path under parent ("a/b/c"), made where it is missing.
@@ -236,7 +265,10 @@ namespace Example
 			go = new GameObject(script.Name);
 			go.SetActive(false);
 			_prefabs[script] = go;
-			Fill((MonoBehaviour)Add(go, script, null));
+			List<MonoBehaviour> carried = new List<MonoBehaviour>();
+			carried.Insert(0, (MonoBehaviour)Add(go, script, null, carried));
+			foreach (MonoBehaviour mb in carried)
+				Fill(mb);
 			Engine.MakePrefab(go);
 			return go;
 		}

@@ -41,6 +41,13 @@ namespace Example
 					typeof(ActivityInfo), typeof(ActivityUIManager), typeof(FirstRechargeUI), typeof(FightRatioItems),
 					typeof(JapanDrawUI), typeof(JapanDrawItemCardUI), typeof(JapanDrawStars), typeof(JapanDrawResult),
 					typeof(VipUI), typeof(CommonInfoUI), typeof(QuestLobbyUI), typeof(QuestStagePanel), typeof(ShardUI),
+					typeof(HeroTeamUI), typeof(HeroListUI), typeof(HeroBG), typeof(HeroUIStateInfo),
+					typeof(HeroUIInfo), typeof(HeroSkillUpgradeUI), typeof(HeroUIStateUP), typeof(HeroUITeam),
+					typeof(HeroUIShareList), typeof(HeroUIShare), typeof(HeroUIStateMix), typeof(HeroUIStateHerit),
+					typeof(HeroUIStateEvolution), typeof(HeroUIEquip), typeof(HeroUIEquipInfo), typeof(HeroUIEquipList),
+					typeof(HeroUIEquipUp), typeof(HeroUIEquipMix), typeof(HeroUIEquipInlay),
+					typeof(HeroUIEquipListPopup), typeof(CommonInfoUI), typeof(HeroSellUI), typeof(HeroUIModelManager),
+					typeof(FightRatioUI), typeof(DrawUI), typeof(QuestLobbyUI), typeof(HeroSpecializeUI),
 				}
 			},
 			{
@@ -80,6 +87,23 @@ namespace Example
 			{ "PvpArenaBattleUI.SummonHeroSlot", 10 },
 			{ "ShardUI._TabArea", 8 },
 			{ "ShardUI._tabAreaName", 8 },
+			{ "HeroUIStateUP._stages", 6 },
+			{ "HeroUIUP._statusBefore", 4 },
+			{ "HeroUIUP._statusCurrent", 4 },
+			{ "HeroUIUP._statusGap", 4 },
+			{ "HeroUIUP.Lbl_BeforeUpgrade", 4 },
+			{ "HeroUIUP.Lbl_AfterUpgrade", 4 },
+			{ "HeroUIUP.StaticLbl_AfterUpgrade", 4 },
+			{ "HeroUIInfo._skillSlots", 4 },
+			{ "HeroUIInfo._skillPositions", 4 },
+			{ "HeroUIInfo.SkillLevelLabel", 4 },
+			{ "HeroUITeam._heroCards", 5 },
+			{ "HeroUITeam._selectIcons", 5 },
+			{ "HeroUIEquipList._toggles", 4 },
+			{ "HeroUIEquipListPopup.EquipEnchantBtn", 12 },
+			{ "HeroUIEquipListPopup._btnStacksPos", 5 },
+			{ "HeroUIEquipListPopup._objStackable", 4 },
+			{ "HeroUIEquipListPopup._lblGemInsetExtend", 4 },
 		};
 
 		/// <summary>"Script.field": the name of a widget array's objects, by which its script tells them apart (with their index).</summary>
@@ -94,21 +118,34 @@ namespace Example
 			{ "ShardUI._tabAreaName", "_TabArea" },
 		};
 
-		/// <summary>"Script": the labelled objects that the script finds under its own by path.</summary>
-		public static readonly Dictionary<string, string[]> Paths = new Dictionary<string, string[]>
+		/// <summary>
+		/// "Script", or "Script.field" for each widget of the field: the children that the script finds under
+		/// the object by name or path, each with the component it reads there (none for a bare object).
+		/// </summary>
+		public static readonly Dictionary<string, (string, Type)[]> Paths = new Dictionary<string, (string, Type)[]>
 		{
 			{
 				"ShardUI", new[]
 				{
-					"Panel/ContentView/BossMonster/TextUI04", "Panel/ContentView/BossMonster/TextUI05", "Panel/ContentView/BossMonster/GetBossButton",
-					"Panel/ContentView/NormalMonster/TextUI04", "Panel/ContentView/NormalMonster/TextUI05", "Panel/ContentView/NormalMonster/GetNormalButton",
+					("Panel/ContentView/BossMonster/TextUI04", typeof(UILabel)), ("Panel/ContentView/BossMonster/TextUI05", typeof(UILabel)),
+					("Panel/ContentView/BossMonster/GetBossButton", typeof(UILabel)), ("Panel/ContentView/NormalMonster/TextUI04", typeof(UILabel)),
+					("Panel/ContentView/NormalMonster/TextUI05", typeof(UILabel)), ("Panel/ContentView/NormalMonster/GetNormalButton", typeof(UILabel)),
 				}
 			},
+			{
+				"HeroUIInfo", new (string, Type)[]
+				{
+					("Button_HeroUI_Info_Equip", null), ("Button_HeroUI_Info_UP", null), ("Button_HeroUI_Info_Level", null),
+					("Button_HeroUI_Info_TeamAdd", null), ("Button_HeroUI_Info_TeamRemove", null), ("Button_HeroUI_Info_TeamChange", null),
+					("Button_HeroUI_Info_Sell", null), ("Button_HeroUI_Info_Exit", null),
+				}
+			},
+			{ "HeroSellUI", new (string, Type)[] { ("ScrollWindow", null) } },
+			{ "HeroUIEquipListPopup._lblGemInsetExtend", new[] { ("icon", typeof(UISprite)) } },
 		};
-
 		/// <summary>
 		/// The components that scripts take from an object, which it carries too: "Script" for every object
-		/// with that script, "Script.field" for the widget in that field.
+		/// with that script, "Script.field" for the widget in that field. A script carried so is filled too.
 		/// </summary>
 		public static readonly Dictionary<string, Type[]> Carries = new Dictionary<string, Type[]>
 		{
@@ -118,8 +155,10 @@ namespace Example
 			{ "JapanDrawItemCardUI._bgImage", new[] { typeof(UnityEngine.Animation) } },
 			{ "QuestLobbyUI", new[] { typeof(UIStretch) } },
 			{ "ShardUI._TabArea", new[] { typeof(UIToggle), typeof(UILabel) } },
+			{ "HeroUIStateUP", new[] { typeof(HeroUIUP) } },
+			{ "HeroUIInfo._equipItems", new[] { typeof(UISprite) } },
+			{ "HeroUIInfo._heroUIInfoSkillResetButton", new[] { typeof(UnityEngine.BoxCollider), typeof(UISprite) } },
 		};
-
 		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
 		public static readonly Dictionary<string, Type> WidgetParents = new Dictionary<string, Type>
 		{
@@ -132,7 +171,10 @@ namespace Example
 			{
 				"HeroUIManager._states", new[]
 				{
-					typeof(HeroUIStateTeam), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena),
+					// By HeroUIConst.StateType.
+					typeof(HeroTeamUI), typeof(HeroUIStateAdv), typeof(HeroUIStatePvpTeam), typeof(HeroUIStatePvpArena), null, null, null,
+					typeof(HeroUIStateInfo), typeof(HeroUIStateTeam), typeof(HeroUIStateUP), typeof(HeroUIStateMix), typeof(HeroUIEquip),
+					typeof(HeroUIStateHerit), typeof(HeroUIStateEvolution), null, null, null,
 				}
 			},
 		};
@@ -144,6 +186,7 @@ namespace Example
 		public static readonly Dictionary<string, Type> Children = new Dictionary<string, Type>
 		{
 			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
+			{ "HeroSellUI.Obj_Root", typeof(UITable) },
 		};
 
 		/// <summary>
@@ -155,9 +198,15 @@ namespace Example
 			{ "JapanLoginUI.AccountLogingObj", typeof(AccountLoginUI) },
 		};
 
-		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
+		/// <summary>"Script.field": the script that the prefab in that field carries (an array: each of its own objects).</summary>
 		public static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type>
 		{
+			{ "HeroListUI._cardPrefab", typeof(HeroCard) },
+			{ "HeroUIShare._slot", typeof(HeroUISlotHero) },
+			{ "HeroSellUI.Obj_Slot", typeof(HeroCard) },
+			{ "HeroUIUP._heroSlotTitlePrefab", typeof(HeroBG_Slot) },
+			{ "HeroUIEquipListPopup.BagItemPrefab", typeof(ActivityUIItem) },
+			{ "HeroUIInfo.HeroFriendList", typeof(HeroUi_Heroicon) },
 			{ "LinkObjects.ApplyEffect", typeof(ApplyEffect) },
 			{ "LinkObjects.CriticalText", typeof(CriticalTextPanel) },
 			{ "LinkObjects.CriticalTextPvpTeam", typeof(CriticalTextPanel) },

@@ -15,6 +15,7 @@ public class TopInfoUI : MonoBehaviour
 		kInvasionBossUI,
 		kInvasionBossDetailUI,
 		kWorldBossAward,
+		kHeroSellAllReady,
 		kPvpArena,
 		kPvpTeam,
 		kPvpTeamResOccupy,
@@ -79,6 +80,9 @@ public class TopInfoUI : MonoBehaviour
 			case TopInfoUIState.kInvasionBossUI:
 				InvasionBossUI.Instance.Hide();
 				Hide();
+				break;
+			case TopInfoUIState.kHeroSellAllReady:
+				_state = TopInfoUIState.kNone;
 				break;
 		}
 	}
