@@ -29,7 +29,6 @@ namespace Example
 		readonly TextWriter _output;
 		readonly Dictionary<string, string> _shown = new Dictionary<string, string>();
 		readonly Dictionary<string, int> _changedAt = new Dictionary<string, int>();
-		// The scripts being filled: a widget of one of them gets no widgets of its own.
 		readonly HashSet<Type> _filling = new HashSet<Type>();
 		readonly Dictionary<Type, GameObject> _prefabs = new Dictionary<Type, GameObject>();
 		readonly HashSet<GameObject> _hidden = new HashSet<GameObject>();
@@ -67,20 +66,16 @@ namespace Example
 		void Build(string scene)
 		{
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			List<MonoBehaviour> companions = new List<MonoBehaviour>();
+			List<MonoBehaviour> carried = new List<MonoBehaviour>();
 			foreach (Type type in Scenes.Lists[scene])
 			{
 				GameObject go = new GameObject(type.Name);
 				go.SetActive(false);
-				scripts.Add((MonoBehaviour)Add(go, type, null));
-				Type[] others;
-				if (Scenes.Companions.TryGetValue(type, out others))
-					foreach (Type other in others)
-						companions.Add((MonoBehaviour)go.AddComponent(other));
+				scripts.Add((MonoBehaviour)Add(go, type, null, carried));
 			}
 			foreach (MonoBehaviour script in scripts)
 				Fill(script);
-			foreach (MonoBehaviour script in companions)
+			foreach (MonoBehaviour script in carried)
 				Fill(script);
 			string root;
 			if (Scenes.Roots.TryGetValue(scene, out root))
@@ -103,14 +98,6 @@ namespace Example
 		void Fill(MonoBehaviour script)
 		{
 			_filling.Add(script.GetType());
-			string[] paths;
-			if (Scenes.Paths.TryGetValue(script.GetType().Name, out paths))
-				foreach (string path in paths)
-				{
-					GameObject child = ChildAt(script.transform, path).gameObject;
-					Carry(child, script.GetType().Name + "/" + path);
-					child.AddComponent<UILabel>();
-				}
 			for (Type t = script.GetType(); t.Namespace != "UnityEngine"; t = t.BaseType)
 			{
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
@@ -127,7 +114,7 @@ namespace Example
 						Array copies = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
 						for (int i = 0; i < copies.Length; ++i)
 						{
-							Component c = (Component)Widget(script, prefab, field.Name + i, key, null);
+							Component c = (Component)Widget(script, prefab, field.Name + i, null, null);
 							copies.SetValue(type.GetElementType() == typeof(GameObject) ? (object)c.gameObject : c, i);
 						}
 						field.SetValue(script, copies);
@@ -182,7 +169,7 @@ namespace Example
 		}
 
 		// A widget under the script's object; where the scene says so, under an object of its own that
-		// carries the parent's script (a button's label), with a child under it.
+		// carries the parent's script (a button's label).
 		object Widget(MonoBehaviour script, Type type, string name, string key, Type parent)
 		{
 			Transform under = script.transform;
@@ -195,39 +182,48 @@ namespace Example
 			}
 			GameObject go = new GameObject(name);
 			go.transform.SetParent(under);
-			(string, Type) child;
-			if (key != null && Scenes.WidgetChildren.TryGetValue(key, out child))
-			{
-				GameObject below = new GameObject(child.Item1);
-				below.transform.SetParent(go.transform);
-				below.AddComponent(child.Item2);
-			}
+			List<MonoBehaviour> carried = new List<MonoBehaviour>();
+			object widget = go;
 			if (type == typeof(GameObject))
+				Dress(go, key, carried);
+			else
 			{
-				Carry(go, key);
-				return go;
+				Component c = Add(go, type, key, carried);
+				if (c is MonoBehaviour mb && !_filling.Contains(type))
+					carried.Add(mb);
+				widget = c;
 			}
-			Component c = Add(go, type, key);
-			if (c is MonoBehaviour mb && !_filling.Contains(type))
+			foreach (MonoBehaviour mb in carried)
 				Fill(mb);
-			return c;
+			return widget;
 		}
 
-		// The script or widget, and the components that the scripts take from its object: those of every
-		// object with the script, and those of the field ("Script.field") that it fills.
-		static Component Add(GameObject go, Type type, string key)
+		// The script or widget, with what the scene gives the objects of that script ("Script") and the
+		// widget of that field ("Script.field"); the scripts carried beside it are to be filled.
+		static Component Add(GameObject go, Type type, string key, List<MonoBehaviour> toFill)
 		{
-			Carry(go, type.Name);
-			Carry(go, key);
+			Dress(go, type.Name, toFill);
+			Dress(go, key, toFill);
 			return go.AddComponent(type);
 		}
 
-		static void Carry(GameObject go, string name)
+		// The components that the scripts take from the object, and the children that they find under it
+		// by name or path ("a/b/c"), each with its own component.
+		static void Dress(GameObject go, string name, List<MonoBehaviour> toFill)
 		{
 			Type[] carried;
 			if (name != null && Scenes.Carries.TryGetValue(name, out carried))
 				foreach (Type other in carried)
-					go.AddComponent(other);
+					if (go.AddComponent(other) is MonoBehaviour mb)
+						toFill.Add(mb);
+			(string, Type)[] paths;
+			if (name != null && Scenes.Paths.TryGetValue(name, out paths))
+				foreach ((string path, Type component) in paths)
+				{
+					Transform child = ChildAt(go.transform, path);
+					if (component != null)
+						child.gameObject.AddComponent(component);
+				}
 		}
 
 		// The object at the path under parent ("a/b/c"), made where it is missing.
@@ -269,7 +265,10 @@ namespace Example
 			go = new GameObject(script.Name);
 			go.SetActive(false);
 			_prefabs[script] = go;
-			Fill((MonoBehaviour)Add(go, script, null));
+			List<MonoBehaviour> carried = new List<MonoBehaviour>();
+			carried.Insert(0, (MonoBehaviour)Add(go, script, null, carried));
+			foreach (MonoBehaviour mb in carried)
+				Fill(mb);
 			Engine.MakePrefab(go);
 			return go;
 		}

@@ -49,8 +49,8 @@ namespace Example
 					typeof(HeroUIShareList), typeof(HeroUIShare), typeof(HeroUIStateMix), typeof(HeroUIStateHerit),
 					typeof(HeroUIStateEvolution), typeof(HeroUIEquip), typeof(HeroUIEquipInfo), typeof(HeroUIEquipList),
 					typeof(HeroUIEquipUp), typeof(HeroUIEquipMix), typeof(HeroUIEquipInlay),
-					typeof(HeroUIEquipListPopup), typeof(HeroSellUI), typeof(HeroUIModelManager),
-					typeof(FightRatioUI), typeof(DrawUI), typeof(HeroSpecializeUI),
+					typeof(HeroUIEquipListPopup), typeof(CommonInfoUI), typeof(HeroSellUI), typeof(HeroUIModelManager),
+					typeof(FightRatioUI), typeof(DrawUI), typeof(QuestLobbyUI), typeof(HeroSpecializeUI),
 					typeof(LoadingUI), typeof(QuestManager), typeof(LobbyUI), typeof(PvpModeUI), typeof(AdvFriendListUI),
 					typeof(AdvQuestClear), typeof(AdvQuestResultUI), typeof(AdvQuestFail), typeof(AdvQuestClearPanel),
 					typeof(QuestClearRewardUI), typeof(AdvShardPanelUI), typeof(ChallengeDataInfo), typeof(ChallengeUI),
@@ -103,6 +103,8 @@ namespace Example
 			{ "BattleBuffToolTip._potionIcons", 4 },
 			{ "BattleBuffToolTip._potionToolTips", 4 },
 			{ "PvpArenaBattleUI.SummonHeroSlot", 10 },
+			{ "ShardUI._TabArea", 8 },
+			{ "ShardUI._tabAreaName", 8 },
 			{ "HeroUIStateUP._stages", 6 },
 			{ "HeroUIUP._statusBefore", 4 },
 			{ "HeroUIUP._statusCurrent", 4 },
@@ -120,8 +122,6 @@ namespace Example
 			{ "HeroUIEquipListPopup._btnStacksPos", 5 },
 			{ "HeroUIEquipListPopup._objStackable", 4 },
 			{ "HeroUIEquipListPopup._lblGemInsetExtend", 4 },
-			{ "ShardUI._TabArea", 8 },
-			{ "ShardUI._tabAreaName", 8 },
 		};
 
 		/// <summary>"Script.field": the name of a widget array's objects, by which its script tells them apart (with their index).</summary>
@@ -137,42 +137,45 @@ namespace Example
 		};
 
 		/// <summary>
-		/// "Script": the labelled objects that the script finds under its own by path; "Script/path" in
-		/// Carries names what else such an object carries.
+		/// "Script", or "Script.field" for each widget of the field: the children that the script finds under
+		/// the object by name or path, each with the component it reads there (none for a bare object).
 		/// </summary>
-		public static readonly Dictionary<string, string[]> Paths = new Dictionary<string, string[]>
+		public static readonly Dictionary<string, (string, Type)[]> Paths = new Dictionary<string, (string, Type)[]>
 		{
 			{
 				"AdvQuestUI", new[]
 				{
-					"Quest/showPotintLabel", "Quest/showCountDownLabel", "Quest/showTimeLabel", "Label_Challenge_step",
-					"Quest/Adv_place_info/Adv_place_info_sprite01", "Quest/Adv_place_info/Adv_place_info_sprite02",
-					"Quest/Adv_place_info/Adv_place_info_sprite03", "Quest/Adv_place_info/Adv_place_info_sprite04",
-					"Quest/Adv_place_info/Adv_place_infoback", "Quest/PlayerPos/Player_Pos", "ButtonPanel/Button_Back",
-					"ButtonPanel/Button_Chat", "QuestResultPanel/Panel_Success/AdvReward/DragPanel",
+					("Quest/showPotintLabel", typeof(UILabel)), ("Quest/showCountDownLabel", typeof(UILabel)), ("Quest/showTimeLabel", typeof(UILabel)),
+					("Label_Challenge_step", typeof(UILabel)), ("Quest/Adv_place_info/Adv_place_info_sprite01", null),
+					("Quest/Adv_place_info/Adv_place_info_sprite02", null), ("Quest/Adv_place_info/Adv_place_info_sprite03", null),
+					("Quest/Adv_place_info/Adv_place_info_sprite04", null), ("Quest/Adv_place_info/Adv_place_infoback", null),
+					("Quest/PlayerPos/Player_Pos", null), ("ButtonPanel/Button_Back", null), ("ButtonPanel/Button_Chat", typeof(UIButton)),
+					("QuestResultPanel/Panel_Success/AdvReward/DragPanel", typeof(UIPanel)),
 				}
 			},
-			{
-				"HeroUIInfo", new[]
-				{
-					"Button_HeroUI_Info_Equip", "Button_HeroUI_Info_UP", "Button_HeroUI_Info_Level", "Button_HeroUI_Info_TeamAdd",
-					"Button_HeroUI_Info_TeamRemove", "Button_HeroUI_Info_TeamChange", "Button_HeroUI_Info_Sell", "Button_HeroUI_Info_Exit",
-				}
-			},
-			{ "HeroSellUI", new[] { "ScrollWindow" } },
+			{ "AdvQuestUI._callFriendHeroButton", new[] { ("StaticLabel_CallFriend", typeof(UILabel)) } },
 			{
 				"ShardUI", new[]
 				{
-					"Panel/ContentView/BossMonster/TextUI04", "Panel/ContentView/BossMonster/TextUI05", "Panel/ContentView/BossMonster/GetBossButton",
-					"Panel/ContentView/NormalMonster/TextUI04", "Panel/ContentView/NormalMonster/TextUI05", "Panel/ContentView/NormalMonster/GetNormalButton",
+					("Panel/ContentView/BossMonster/TextUI04", typeof(UILabel)), ("Panel/ContentView/BossMonster/TextUI05", typeof(UILabel)),
+					("Panel/ContentView/BossMonster/GetBossButton", typeof(UILabel)), ("Panel/ContentView/NormalMonster/TextUI04", typeof(UILabel)),
+					("Panel/ContentView/NormalMonster/TextUI05", typeof(UILabel)), ("Panel/ContentView/NormalMonster/GetNormalButton", typeof(UILabel)),
 				}
 			},
+			{
+				"HeroUIInfo", new (string, Type)[]
+				{
+					("Button_HeroUI_Info_Equip", null), ("Button_HeroUI_Info_UP", null), ("Button_HeroUI_Info_Level", null),
+					("Button_HeroUI_Info_TeamAdd", null), ("Button_HeroUI_Info_TeamRemove", null), ("Button_HeroUI_Info_TeamChange", null),
+					("Button_HeroUI_Info_Sell", null), ("Button_HeroUI_Info_Exit", null),
+				}
+			},
+			{ "HeroSellUI", new (string, Type)[] { ("ScrollWindow", null) } },
+			{ "HeroUIEquipListPopup._lblGemInsetExtend", new[] { ("icon", typeof(UISprite)) } },
 		};
-
 		/// <summary>
 		/// The components that scripts take from an object, which it carries too: "Script" for every object
-		/// with that script, "Script.field" for the widget in that field, "Script/path" for the object at
-		/// the path (Paths).
+		/// with that script, "Script.field" for the widget in that field. A script carried so is filled too.
 		/// </summary>
 		public static readonly Dictionary<string, Type[]> Carries = new Dictionary<string, Type[]>
 		{
@@ -181,19 +184,18 @@ namespace Example
 			{ "JapanDrawItemCardUI._itemImage", new[] { typeof(UnityEngine.Animation) } },
 			{ "JapanDrawItemCardUI._bgImage", new[] { typeof(UnityEngine.Animation) } },
 			{ "QuestLobbyUI", new[] { typeof(UIStretch) } },
+			{ "ShardUI._TabArea", new[] { typeof(UIToggle), typeof(UILabel) } },
+			{ "HeroUIStateUP", new[] { typeof(HeroUIUP) } },
 			{ "AdvQuestUI._autoButtonAniSkill", new[] { typeof(UILabel) } },
-			{ "AdvQuestUI/ButtonPanel/Button_Chat", new[] { typeof(UIButton) } },
 			{ "PvpModeUI.Obj_Knight", new[] { typeof(UIButton) } },
 			{ "PvpModeUI.Obj_Arena", new[] { typeof(UIButton) } },
 			{ "PvpModeUI.Obj_Resource", new[] { typeof(UIButton) } },
 			{ "PvpModeUI.Obj_Challange", new[] { typeof(UIButton) } },
 			{ "PvpModeUI.Obj_Boss", new[] { typeof(UIButton) } },
 			{ "PvpModeUI.Obj_TownBattle", new[] { typeof(UIButton) } },
-			{ "ShardUI._TabArea", new[] { typeof(UIToggle), typeof(UILabel) } },
 			{ "HeroUIInfo._equipItems", new[] { typeof(UISprite) } },
 			{ "HeroUIInfo._heroUIInfoSkillResetButton", new[] { typeof(UnityEngine.BoxCollider), typeof(UISprite) } },
 		};
-
 		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
 		public static readonly Dictionary<string, Type> WidgetParents = new Dictionary<string, Type>
 		{
@@ -222,19 +224,6 @@ namespace Example
 		{
 			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
 			{ "HeroSellUI.Obj_Root", typeof(UITable) },
-		};
-
-		/// <summary>Scripts that sit beside a scene's script on its object, with their widgets.</summary>
-		public static readonly Dictionary<Type, Type[]> Companions = new Dictionary<Type, Type[]>
-		{
-			{ typeof(HeroUIStateUP), new[] { typeof(HeroUIUP) } },
-		};
-
-		/// <summary>"Script.field": a named child, with its script, under each widget of that field.</summary>
-		public static readonly Dictionary<string, (string, Type)> WidgetChildren = new Dictionary<string, (string, Type)>
-		{
-			{ "HeroUIEquipListPopup._lblGemInsetExtend", ("icon", typeof(UISprite)) },
-			{ "AdvQuestUI._callFriendHeroButton", ("StaticLabel_CallFriend", typeof(UILabel)) },
 		};
 
 		/// <summary>
