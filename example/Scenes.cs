@@ -55,7 +55,7 @@ namespace Example
 					typeof(AdvQuestClear), typeof(AdvQuestResultUI), typeof(AdvQuestFail), typeof(AdvQuestClearPanel),
 					typeof(QuestClearRewardUI), typeof(AdvShardPanelUI), typeof(ChallengeDataInfo), typeof(ChallengeUI),
 					typeof(AttributeBattleUI), typeof(MagicTrialUI), typeof(TownBattleModeUI), typeof(TownBattleLobbyUI),
-					typeof(FriendUI), typeof(BattleStartUI), typeof(AccountUI),
+					typeof(FriendUI), typeof(BattleStartUI), typeof(AccountUI), typeof(Get_Information), typeof(UpStar_FromList),
 				}
 			},
 			{ LoadingUI.kTOWN_MAIN, new[] { typeof(TownPositionInfo), typeof(TownObject) } },
@@ -171,6 +171,7 @@ namespace Example
 				}
 			},
 			{ "HeroSellUI", new (string, Type)[] { ("ScrollWindow", null) } },
+			{ "UpStar_FromList", new (string, Type)[] { ("From_1", null), ("From_2", null), ("From_3", null), ("From_4", null) } },
 			{ "HeroUIEquipListPopup._lblGemInsetExtend", new[] { ("icon", typeof(UISprite)) } },
 		};
 		/// <summary>

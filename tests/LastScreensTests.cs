@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// The VIP screen, the activities, the shard exchange and the Japan draw, from the start.
+// The VIP screen, the activities, the shard exchange, the Japan draw and the star-up material's sources, from the start.
 public class LastScreensTests : IDisposable
 {
 	readonly ExampleFolder _example = new ExampleFolder();
@@ -159,5 +159,33 @@ public class LastScreensTests : IDisposable
 
 		Assert.Equal("The hero or item inventory is full.", MessageBoxUI.Instance._label_Message.text);
 		Assert.Empty(SentAfter(PacketType.draw_list));
+	}
+
+	// The evolution state shows the Star Stone, whose sources are the attribute battle, the shop, the hero screen and the shard panel.
+	static readonly string[] kStarStone = { "HeroUIStateEvolution.Show", "HeroUIStateEvolution.MaterialId=2008" };
+
+	[Fact]
+	public void MaterialSourcesOpenTheShopTheHeroScreenAndTheShardPanel()
+	{
+		Run(kStarStone.Append("UpStar_FromList.OnClickItemFrom:From_2").ToArray());
+		Assert.True(ShopUI.Instance.gameObject.activeSelf);
+		Assert.False(TownLobbyUI.Instance.gameObject.activeSelf);
+
+		Then("UpStar_FromList.OnClickItemFrom:From_3");
+		Assert.True(HeroTeamUI.Instance.gameObject.activeInHierarchy);
+
+		Then("UpStar_FromList.OnClickItemFrom:From_4");
+		Assert.True(ShardUI.Instance._shardPanel.activeSelf);
+		Assert.True(QuestLobbyUI.Instance.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void AttributeBattleSourceIsLockedUpToLevel12()
+	{
+		Run(kStarStone.Append("UpStar_FromList.OnClickItemFrom:From_1").ToArray());
+
+		Assert.Equal("The attribute battle opens above account level 12.", MessageBoxUI.Instance._label_Message.text);
+		Assert.False(PvpModeUI.Instance.gameObject.activeSelf);
+		Assert.True(HeroUIStateEvolution.Instance.gameObject.activeSelf);
 	}
 }

@@ -8,6 +8,8 @@ public class HeroUIStateEvolution : HeroUIStateBase
 	public static HeroUIStateEvolution Instance;
 
 	public GameObject _ui;
+	// The evolution material that the state shows (set on the screen); its sources are listed by UpStar_FromList.
+	public int MaterialId;
 
 	void Awake()
 	{

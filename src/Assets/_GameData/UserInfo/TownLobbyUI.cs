@@ -63,6 +63,13 @@ public class TownLobbyUI : MonoBehaviour
 		Hide();
 	}
 
+	/// <summary>The shop, as a material's source.</summary>
+	public void On_DynamicStore()
+	{
+		ShopUI.Instance.Show();
+		Hide();
+	}
+
 	/// <summary>The PvP mode screen.</summary>
 	public void OnPvpModeClick()
 	{
