@@ -146,7 +146,6 @@ public class JapanDrawUI : MonoBehaviour
 		UserInfo.Instance.SendUserInfo(false);
 		boxInfo = draw.boxInfo;
 		CurDrawIdx = 0;
-		isFirstSkip = false;
 		TopInfoUI.Instance.Hide();
 		_drawPanel.SetActive(false);
 		JapanDrawStars.Instance.ShowSkipBtn();

@@ -1,14 +1,11 @@
 /// <summary>
-/// A float kept masked in memory, as SecureInt keeps an int.
+/// A float kept masked in memory, as SecureInt keeps an int. Only set here (HeroCharacter's recover
+/// time) and never read back, so it keeps nothing.
 /// </summary>
 public class SecureFloat
 {
-	readonly SecureInt _bits = new SecureInt();
-
 	public static implicit operator SecureFloat(float value)
 	{
-		SecureFloat ret = new SecureFloat();
-		ret._bits.Set(System.BitConverter.SingleToInt32Bits(value));
-		return ret;
+		return new SecureFloat();
 	}
 }

@@ -236,7 +236,6 @@ public class Character : MonoBehaviour
 
     public virtual void UpdateMaxHp()
     {
-        _hp = _maxHp;
     }
 
     /// <summary>The points of this option that the character's buffs give.</summary>

@@ -9,7 +9,6 @@ public class CharacterSkillState : CharacterState
     public const float kSkillAniTime = 1.0f;
 
     public SkillTableData _skill;
-    public string _aniName;
 
     readonly Character _owner;
 
@@ -20,7 +19,6 @@ public class CharacterSkillState : CharacterState
 
     public void SetSkillAni(string aniName, int skillIndex)
     {
-        _aniName = _owner.DataCode + "_" + aniName;
         _owner._skillCoolTime[skillIndex].ResetCoolTime();
         _owner.UseSkillWithoutAnimation(_skill);
     }
