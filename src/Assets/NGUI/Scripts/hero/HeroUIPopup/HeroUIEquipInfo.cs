@@ -51,11 +51,16 @@ public class HeroUIEquipInfo : MonoBehaviour
 
 	void SendEquip(PacketType type, int itemUID, EventHandler recv)
 	{
-		PacketManager.Instance.AddPacket(type, recv);
-
 		C2S_Item_Equip_Hero data = new C2S_Item_Equip_Hero();
 		data.hero_uid = SelectHeroCard;
 		data.item_uid = itemUID;
+		Send(type, data, recv);
+	}
+
+	// A request to the game server, waited for; its answer goes to recv.
+	static void Send<T>(PacketType type, T data, EventHandler recv)
+	{
+		PacketManager.Instance.AddPacket(type, recv);
 
 		CPacket packet = new CPacket();
 		packet.AddBsonPacket(data, type);
@@ -98,16 +103,12 @@ public class HeroUIEquipInfo : MonoBehaviour
 	/// <summary>Sells count of the item.</summary>
 	public void OnEquipSell(int itemUID, int count)
 	{
-		PacketManager.Instance.AddPacket(PacketType.Item_Sell, new EventHandler(Recv_S2C_Item_Sell));
 		_itemUID = itemUID;
 
 		C2S_Item_Sell data = new C2S_Item_Sell();
 		data.uid = itemUID;
 		data.count = count;
-
-		CPacket packet = new CPacket();
-		packet.AddBsonPacket(data, PacketType.Item_Sell);
-		ClientSocket.Instance.SendPacketWaitRequest(packet);
+		Send(PacketType.Item_Sell, data, Recv_S2C_Item_Sell);
 	}
 
 	void Recv_S2C_Item_Sell(CPacket packet)
@@ -124,16 +125,11 @@ public class HeroUIEquipInfo : MonoBehaviour
 	/// <summary>Uses the item chosen in the list (all of its stack when all is set) on the hero chosen.</summary>
 	public void Send_C2S_Item_Consume_Use(bool all)
 	{
-		PacketManager.Instance.AddPacket(PacketType.Item_ConsumeUse, new EventHandler(Recv_S2C_Item_Consume_Use));
-
 		C2S_Item_Consume_Use data = new C2S_Item_Consume_Use();
 		data.uid = HeroUIEquipList.Instance.getSelectItemUid;
 		data.all = all;
 		data.hero_uid = SelectHeroCard;
-
-		CPacket packet = new CPacket();
-		packet.AddBsonPacket(data, PacketType.Item_ConsumeUse);
-		ClientSocket.Instance.SendPacketWaitRequest(packet);
+		Send(PacketType.Item_ConsumeUse, data, Recv_S2C_Item_Consume_Use);
 	}
 
 	void Recv_S2C_Item_Consume_Use(CPacket packet)
