@@ -3,8 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The manager of a battle mode played on the adventure HUD (adventure, challenge, trial, world boss):
 /// its auto play and pause, the start of its clock and how it shows, whether it was cleared; and the
-/// gold the battle has paid, raised by the money rate of the items the heroes carry, and their
-/// experience rate.
+/// gold the battle has paid, raised by the money rate of the items the heroes carry.
 /// </summary>
 public class BattleModeManager : MonoBehaviour
 {
@@ -19,7 +18,6 @@ public class BattleModeManager : MonoBehaviour
 
 	public int _gold;
 	float _goldRate;
-	float _expRate;
 
 	/// <summary>
 	/// The battle HUD, made once from its prefab under the UI root (as PvpModeUI makes it), with its
@@ -76,9 +74,9 @@ public class BattleModeManager : MonoBehaviour
 		_goldRate = goldRate;
 	}
 
+	// The server pays the experience; the battle keeps no rate of it.
 	public void SetExpRate(float expRate)
 	{
-		_expRate = expRate;
 	}
 
 	public void GetGold(int gold)

@@ -12,7 +12,6 @@ public class ChallengeBattleManager : BattleModeManager
 	/// <summary>The points won so far.</summary>
 	public int CurChallengeIntegral;
 
-	int _step = 1;
 	ChallengeState _state = ChallengeState.kPlaying;
 
 	void Awake()
@@ -23,7 +22,6 @@ public class ChallengeBattleManager : BattleModeManager
 	/// <summary>The challenge's scene is up: the fight begins on the HUD, at its first step.</summary>
 	public void ChallengeSceneLoadComplete()
 	{
-		_step = 1;
 		CurChallengeIntegral = 0;
 		_state = ChallengeState.kPlaying;
 		StartOnHud(BattleTypeEnum.kBattleChallenge, Vector3.zero);
@@ -45,9 +43,10 @@ public class ChallengeBattleManager : BattleModeManager
 		return InGameMessageTable.GetPropertyFromLanguage("Challenge_AdventureTitle");
 	}
 
+	// The challenge is fought at its first step: nothing here leads on to the next.
 	public string GetChallengeStepName()
 	{
-		return string.Format(InGameMessageTable.GetPropertyFromLanguage("Challenge_Step"), _step);
+		return string.Format(InGameMessageTable.GetPropertyFromLanguage("Challenge_Step"), 1);
 	}
 
 	/// <summary>The player gave up: the challenge ends with the points won.</summary>

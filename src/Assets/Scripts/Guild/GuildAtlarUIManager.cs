@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -8,24 +7,20 @@ public class GuildAtlarUIManager : MonoBehaviour
 {
     public static GuildAtlarUIManager Instance;
 
-    /// <summary>
-    /// The GuildBuffTable row the player's guild has learned, by GuildSkillTalbe.SkillType (the guild's altar info fills it).
-    /// </summary>
-    public Dictionary<int, int> GuildSkillIDs = new Dictionary<int, int>();
-
     void Awake()
     {
         Instance = this;
     }
 
+    // The player's guild has learned no guild skill of the kind (GuildSkillTalbe.SkillType): no guild's altar info comes here.
     public int GetGuildSkillPlus(int skillType)
     {
-        return GetGuildSkillPlusByID(GuildSkillID(skillType));
+        return 0;
     }
 
     public int GetGuildSkillRate(int skillType)
     {
-        return GetGuildSkillRateByID(GuildSkillID(skillType));
+        return 0;
     }
 
     public int GetGuildSkillPlusByID(int id)
@@ -38,13 +33,6 @@ public class GuildAtlarUIManager : MonoBehaviour
     {
         GuildBuffTableData data = GetGuildSkill(id);
         return data != null ? data.BuffRate : 0;
-    }
-
-    int GuildSkillID(int skillType)
-    {
-        int id;
-        GuildSkillIDs.TryGetValue(skillType, out id);
-        return id;
     }
 
     // 0 is no guild skill.

@@ -13,11 +13,8 @@ public class TownCastleInfoUI : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
-	public TownObjectInfo _info;
-
 	public void Show(TownObjectInfo info)
 	{
-		_info = info;
 		gameObject.SetActive(true);
 	}
 }

@@ -10,6 +10,5 @@ public class C2S_Hero_Sell
 
 public class S2C_Hero_Sell
 {
-	public int result;
 	public int gold;
 };
