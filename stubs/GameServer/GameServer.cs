@@ -36,11 +36,6 @@ public class GameServer : IDisposable
 		return listener;
 	}
 
-	public int Port
-	{
-		get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
-	}
-
 	async Task AcceptLoop(TcpListener listener)
 	{
 		while (true)

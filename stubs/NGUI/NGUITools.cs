@@ -1,4 +1,4 @@
-// Stand-in for NGUI (paid Unity plug-in, not served): NGUITools, helpers that add children and switch objects on and off.
+// Stand-in for NGUI (paid Unity plug-in, not served): NGUITools, helpers that add children, switch objects on and off and find a layer's camera.
 using UnityEngine;
 
 public static class NGUITools

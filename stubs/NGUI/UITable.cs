@@ -4,9 +4,6 @@ using System.Collections.Generic;
 
 public class UITable : MonoBehaviour
 {
-	/// <summary>The space between two children.</summary>
-	public Vector2 padding = Vector2.zero;
-
 	/// <summary>Set: lays the children out now.</summary>
 	public bool repositionNow
 	{
@@ -34,8 +31,8 @@ public class UITable : MonoBehaviour
 		{
 			UIWidget widget = child.GetComponent<UIWidget>();
 			float width = (widget != null ? widget.width : 0) * child.localScale.x;
-			child.localPosition = new Vector3(x + padding.x, child.localPosition.y, child.localPosition.z);
-			x += width + padding.x * 2f;
+			child.localPosition = new Vector3(x, child.localPosition.y, child.localPosition.z);
+			x += width;
 		}
 	}
 }

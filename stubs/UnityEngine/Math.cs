@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): vectors, quaternions, colours and Mathf, computed for real.
+// Stand-in for the Unity engine (UnityEngine): vectors, quaternions, colours, Random and Mathf, computed for real.
 using System;
 
 namespace UnityEngine
