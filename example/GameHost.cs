@@ -94,7 +94,7 @@ namespace Example
 		// Each public widget field gets a blank widget of its own, under the script's object (a script
 		// of the game's, such as a list's first slot, with its own fields filled); a field of a script
 		// that the scene holds points at it, an array that the scene lists at those scripts, and a prefab
-		// field at its prefab (an array field at objects of its own, each carrying the prefab's script).
+		// field at its prefab.
 		void Fill(MonoBehaviour script)
 		{
 			_filling.Add(script.GetType());
@@ -109,25 +109,10 @@ namespace Example
 					Type parent;
 					int length;
 					Scenes.WidgetParents.TryGetValue(key, out parent);
-					if (Scenes.Prefabs.TryGetValue(key, out prefab) && type.IsArray)
-					{
-						Array copies = Array.CreateInstance(type.GetElementType(), Scenes.ArrayLengths.TryGetValue(key, out length) ? length : 3);
-						for (int i = 0; i < copies.Length; ++i)
-						{
-							Component c = (Component)Widget(script, prefab, field.Name + i, null, null);
-							copies.SetValue(type.GetElementType() == typeof(GameObject) ? (object)c.gameObject : c, i);
-						}
-						field.SetValue(script, copies);
-					}
-					else if (Scenes.Prefabs.TryGetValue(key, out prefab))
+					if (Scenes.Prefabs.TryGetValue(key, out prefab))
 					{
 						GameObject go = Prefab(prefab);
 						field.SetValue(script, type == typeof(GameObject) ? (object)go : go.GetComponent(type));
-					}
-					else if (Scenes.Children.TryGetValue(key, out prefab))
-					{
-						Component child = (Component)Widget(script, prefab, field.Name, key, null);
-						field.SetValue(script, type == typeof(GameObject) ? (object)child.gameObject : child);
 					}
 					else if (Scenes.Screens.TryGetValue(key, out prefab))
 					{

@@ -176,7 +176,8 @@ namespace Example
 		};
 		/// <summary>
 		/// The components that scripts take from an object, which it carries too: "Script" for every object
-		/// with that script, "Script.field" for the widget in that field. A script carried so is filled too.
+		/// with that script, "Script.field" for each widget in that field (a list's first slot, a bare object, carries its script so).
+		/// A script carried so is filled too.
 		/// </summary>
 		public static readonly Dictionary<string, Type[]> Carries = new Dictionary<string, Type[]>
 		{
@@ -196,6 +197,9 @@ namespace Example
 			{ "PvpModeUI.Obj_TownBattle", new[] { typeof(UIButton) } },
 			{ "HeroUIInfo._equipItems", new[] { typeof(UISprite) } },
 			{ "HeroUIInfo._heroUIInfoSkillResetButton", new[] { typeof(UnityEngine.BoxCollider), typeof(UISprite) } },
+			{ "HeroUIInfo.HeroFriendList", new[] { typeof(HeroUi_Heroicon) } },
+			{ "InvasionInviteFriend.slot", new[] { typeof(InvasionFriendSlot) } },
+			{ "HeroSellUI.Obj_Root", new[] { typeof(UITable) } },
 		};
 		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
 		public static readonly Dictionary<string, Type> WidgetParents = new Dictionary<string, Type>
@@ -218,16 +222,6 @@ namespace Example
 		};
 
 		/// <summary>
-		/// "Script.field": the script that the scene's child in that field carries, where the field is
-		/// a bare object (a list's first slot, which its script uses and copies).
-		/// </summary>
-		public static readonly Dictionary<string, Type> Children = new Dictionary<string, Type>
-		{
-			{ "InvasionInviteFriend.slot", typeof(InvasionFriendSlot) },
-			{ "HeroSellUI.Obj_Root", typeof(UITable) },
-		};
-
-		/// <summary>
 		/// "Script.field": the script of the scene's screen that the field's object is, hidden until the
 		/// script switches it on.
 		/// </summary>
@@ -236,7 +230,7 @@ namespace Example
 			{ "JapanLoginUI.AccountLogingObj", typeof(AccountLoginUI) },
 		};
 
-		/// <summary>"Script.field": the script that the prefab in that field carries (an array: each of its own objects).</summary>
+		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
 		public static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type>
 		{
 			{ "HeroListUI._cardPrefab", typeof(HeroCard) },
@@ -244,7 +238,6 @@ namespace Example
 			{ "HeroSellUI.Obj_Slot", typeof(HeroCard) },
 			{ "HeroUIUP._heroSlotTitlePrefab", typeof(HeroBG_Slot) },
 			{ "HeroUIEquipListPopup.BagItemPrefab", typeof(ActivityUIItem) },
-			{ "HeroUIInfo.HeroFriendList", typeof(HeroUi_Heroicon) },
 			{ "LinkObjects.ApplyEffect", typeof(ApplyEffect) },
 			{ "LinkObjects.CriticalText", typeof(CriticalTextPanel) },
 			{ "LinkObjects.CriticalTextPvpTeam", typeof(CriticalTextPanel) },
