@@ -92,7 +92,7 @@ namespace Example
 		}
 
 		// Each public widget field gets a blank widget of its own, under the script's object (a script
-		// of the game's, such as a list's first slot, with its own fields filled); a field of a script
+		// of the game's, or one that the scene has it carry, with its own fields filled); a field of a script
 		// that the scene holds points at it, an array that the scene lists at those scripts, and a prefab
 		// field at its prefab.
 		void Fill(MonoBehaviour script)
