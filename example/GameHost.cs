@@ -262,7 +262,7 @@ namespace Example
 		/// Runs frames, delivering each action once its screen is up and settled ("Script.field=value" types
 		/// into the script's input or label, or sets its inspector value or check box; "Script.Method"
 		/// clicks, and "Script.Method:Child" clicks the script's child of that name; "Script[n]" names the
-		/// n-th, from 0, of the script's objects that are up; "Script.Show" opens a hidden screen, as the
+		/// n-th, from 0, of the script's objects that are up; "Script.Show…" opens a hidden screen, as the
 		/// button that opens it sits on another screen), and builds each scene that is
 		/// asked for. It ends when a scene that the lists don't hold is asked for, or when every action
 		/// is delivered and nothing changes for a while; it says whether every action was delivered.
@@ -322,7 +322,7 @@ namespace Example
 			string target = eq < 0 ? action : action.Substring(0, eq);
 			int dot = target.IndexOf('.');
 			string member = target.Substring(dot + 1);
-			MonoBehaviour script = Target(target.Substring(0, dot), member == "Show");
+			MonoBehaviour script = Target(target.Substring(0, dot), member.StartsWith("Show"));
 			if (script == null)
 				return false;
 			GameObject go = script.gameObject;
