@@ -17,4 +17,9 @@ public class FriendUI : MonoBehaviour
 	{
 		gameObject.SetActive(true);
 	}
+
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
 }

@@ -22,6 +22,11 @@ public class KnightDuelUI : MonoBehaviour
 		gameObject.SetActive(true);
 	}
 
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
+
 	// The info panel's buttons: the player's battle record, and the rewards by rank.
 	public void OnClickRecord()
 	{

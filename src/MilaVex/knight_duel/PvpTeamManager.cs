@@ -56,10 +56,12 @@ public class PvpTeamManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the knight duel's panel, with the duel's state asked for again.
+	/// Shows the knight duel's screen on its panel, with the duel's state asked for again.
 	/// </summary>
 	public void ShowKnightDuelUI()
 	{
+		KnightDuelUI.Instance.ChangeState(PvpTeamUI.PvpTeamUIState.kPvpTeamLobby);
+		TopInfoUI.Instance.ChangeState(TopInfoUI.TopInfoUIState.kKnightDuelUI);
 		KnightDuelsInfoUI.Instance.Show();
 		Send_C2S_KnightDuel_Info(true);
 	}

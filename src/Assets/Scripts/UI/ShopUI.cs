@@ -22,6 +22,11 @@ public class ShopUI : MonoBehaviour
 		gameObject.SetActive(true);
 	}
 
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
+
 	public void BuyGem()
 	{
 		Show();

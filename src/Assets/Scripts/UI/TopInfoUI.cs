@@ -97,7 +97,7 @@ public class TopInfoUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The back button: leaves the screen that the state names for the one before it.
+	/// The back button: leaves the screen that the state names for the one that opened it, with that one's state.
 	/// </summary>
 	public void OnBackButtonClick()
 	{
@@ -109,11 +109,86 @@ public class TopInfoUI : MonoBehaviour
 				break;
 			case TopInfoUIState.kInvasionBossUI:
 				InvasionBossUI.Instance.Hide();
-				Hide();
+				ShowTownLobby();
+				break;
+			case TopInfoUIState.kWorldBossAward:
+				InvasionBossRewardList.Instance.CloseWindow();
+				ChangeState(_preState);
+				break;
+			case TopInfoUIState.kQuestLobby:
+				QuestLobbyUI.Instance.Hide();
+				ShowTownLobby();
+				break;
+			case TopInfoUIState.kFriendUI:
+				FriendUI.Instance.Hide();
+				ShowTownLobby();
+				break;
+			case TopInfoUIState.kPvpMode:
+				PvpModeUI.Instance.Hide();
+				ShowTownLobby();
+				break;
+			case TopInfoUIState.kPvpArena:
+				PvpArenaUI.Instance.Hide();
+				PvpModeUI.Instance.Show();
+				break;
+			case TopInfoUIState.kPvpTeam:
+				PvpTeamUI.Instance.Hide();
+				PvpModeUI.Instance.Show();
+				break;
+			case TopInfoUIState.kKnightDuelUI:
+				KnightDuelsInfoUI.Instance.Hide();
+				KnightDuelUI.Instance.Hide();
+				PvpModeUI.Instance.Show();
+				break;
+			case TopInfoUIState.kAttributeBattleUI:
+				AttributeBattleUI.Instance.Hide();
+				PvpModeUI.Instance.Show();
+				break;
+			case TopInfoUIState.kHeroUIAdv:
+				HeroUIStateAdv.Instance.HideAfterPacket();
+				QuestLobbyUI.Instance.Show();
+				ChangeState(TopInfoUIState.kQuestLobby);
+				break;
+			case TopInfoUIState.kHeroUIPvpArena:
+				HeroUIStatePvpArena.Instance.HideAfterPacket();
+				PvpArenaUI.Instance.Show();
+				ChangeState(TopInfoUIState.kPvpArena);
+				break;
+			case TopInfoUIState.kHeroUIPvpTeam:
+				HeroUIStatePvpTeam.Instance.HideAfterPacket();
+				PvpTeamUI.Instance.Show();
+				ChangeState(TopInfoUIState.kPvpTeam);
+				break;
+			case TopInfoUIState.kHeroUIPvpArenaToShop:
+				ShopUI.Instance.Hide();
+				HeroUIManager.Instance.ShowWipeOut();
+				ChangeState(TopInfoUIState.kHeroUIPvpArena);
+				break;
+			case TopInfoUIState.kHeroUIPvpTeamToShop:
+				ShopUI.Instance.Hide();
+				HeroUIManager.Instance.ShowWipeOut();
+				ChangeState(TopInfoUIState.kHeroUIPvpTeam);
+				break;
+			case TopInfoUIState.kHeroUIChallengeTeam:
+				HeroUIManager.Instance.Hide();
+				ChallengeUI.Instance.Show();
+				ChangeState(TopInfoUIState.kPvpMode);
+				break;
+			case TopInfoUIState.kHeroMagicTrialTeam:
+				HeroUIManager.Instance.Hide();
+				MagicTrialUI.Instance.Show();
+				ChangeState(TopInfoUIState.kTownLobby);
 				break;
 			case TopInfoUIState.kHeroSellAllReady:
 				_state = TopInfoUIState.kNone;
 				break;
 		}
+	}
+
+	// The town lobby shows again, and the bar is its.
+	void ShowTownLobby()
+	{
+		TownLobbyUI.Instance.Show();
+		ChangeState(TopInfoUIState.kTownLobby);
 	}
 }

@@ -80,6 +80,7 @@ public class PvpArenaManager : MonoBehaviour
 	{
 		Send_C2S_Pvp_Arena_Info();
 		PvpArenaUI.Instance.Show();
+		TopInfoUI.Instance.ChangeState(TopInfoUI.TopInfoUIState.kPvpArena);
 	}
 
 	// A request to the game server, waited for; its answer goes to recv.

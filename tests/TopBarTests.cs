@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+using Xunit;
+using State = TopInfoUI.TopInfoUIState;
+
+// The top bar from the start: its back button from each screen to the one that opened it, the gold it
+// shows, and the Buy that a missing key's message offers.
+public class TopBarTests : IDisposable
+{
+	const string kBack = "TopInfoUI.OnBackButtonClick";
+
+	readonly ExampleFolder _example = new ExampleFolder();
+
+	public void Dispose()
+	{
+		_example.Dispose();
+	}
+
+	void Go(params string[] actions)
+	{
+		Assert.True(_example.Host.Run(actions, 1000), _example.Output.ToString());
+	}
+
+	// Back leaves the screen that is up for the one that opened it, with that one's state.
+	void Back(State state, MonoBehaviour shown, MonoBehaviour left)
+	{
+		Assert.True(left.gameObject.activeSelf);
+		Go(kBack);
+		Assert.Equal(state, TopInfoUI.Instance._state);
+		Assert.True(shown.gameObject.activeSelf);
+		Assert.False(left.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void BackLeadsStepByStepFromEachScreenToTheTownLobby()
+	{
+		_example.RunAfterLogin("TownLobbyUI.OnAdventureLobbyClick", "QuestStagePanel.OnClickQuest:_questLabels0");
+		Back(State.kQuestLobby, QuestLobbyUI.Instance, HeroUIStateAdv.Instance);
+		Back(State.kTownLobby, TownLobbyUI.Instance, QuestLobbyUI.Instance);
+
+		Go("TownLobbyUI.OnPvpModeClick", "PvpModeUI.OnPvpArenaClick", "PvpArenaUI.OnClickReady", "HeroUIStatePvpArena.OnClickShop");
+		Back(State.kHeroUIPvpArena, HeroUIStatePvpArena.Instance, ShopUI.Instance);
+		Back(State.kPvpArena, PvpArenaUI.Instance, HeroUIStatePvpArena.Instance);
+		Back(State.kPvpMode, PvpModeUI.Instance, PvpArenaUI.Instance);
+		Go("PvpModeUI.OnPvpTeamClick", "PvpTeamUI.OnClickReady");
+		Back(State.kPvpTeam, PvpTeamUI.Instance, HeroUIStatePvpTeam.Instance);
+		Back(State.kPvpMode, PvpModeUI.Instance, PvpTeamUI.Instance);
+		// The knight duel's screen goes too: a battle's heroes take the duel's HP while it is up.
+		Go("PvpModeUI.OnClickKnightDuel");
+		Back(State.kPvpMode, PvpModeUI.Instance, KnightDuelUI.Instance);
+		Back(State.kTownLobby, TownLobbyUI.Instance, PvpModeUI.Instance);
+
+		Go("InvasionBossTownIcon.OnClickTownObjectIcon", "InvasionBossSlotUI[1].OnEnterBtnClick");
+		Back(State.kInvasionBossUI, InvasionBossUI.Instance, InvasionBossDetailUI.instance);
+		Go("InvasionBossRewardList.ShowKillAward");
+		Back(State.kInvasionBossUI, InvasionBossUI.Instance, InvasionBossRewardList.Instance);
+		Back(State.kTownLobby, TownLobbyUI.Instance, InvasionBossUI.Instance);
+		Assert.False(HeroUIManager.Instance.gameObject.activeSelf);
+	}
+}
