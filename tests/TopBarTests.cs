@@ -57,4 +57,15 @@ public class TopBarTests : IDisposable
 		Back(State.kTownLobby, TownLobbyUI.Instance, InvasionBossUI.Instance);
 		Assert.False(HeroUIManager.Instance.gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void BarShowsTheFoldersGold()
+	{
+		_example.Replace("User_Info.json", "\"gold\":1500", "\"gold\":23456");
+
+		_example.RunAfterLogin("TownLobbyUI.OnPvpModeClick");
+
+		Assert.True(TopInfoUI.Instance.gameObject.activeSelf);
+		Assert.Contains("TopInfoUI/_goldLabel: 23,456", _example.Output.ToString());
+	}
 }

@@ -52,6 +52,12 @@ public class TopInfoUI : MonoBehaviour
 		Instance = this;
 	}
 
+	// The bar shows the player's gold whenever it shows.
+	void OnEnable()
+	{
+		UpdateTopInfo();
+	}
+
 	public void Show()
 	{
 		gameObject.SetActive(true);
