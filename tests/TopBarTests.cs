@@ -68,4 +68,19 @@ public class TopBarTests : IDisposable
 		Assert.True(TopInfoUI.Instance.gameObject.activeSelf);
 		Assert.Contains("TopInfoUI/_goldLabel: 23,456", _example.Output.ToString());
 	}
+
+	// The arena's message sends Buy to the user info's object, the team battle's to its setup's own.
+	[Theory]
+	[InlineData("PvpModeUI.OnPvpArenaClick", "PvpArenaUI.OnClickReady", "HeroUIStatePvpArena.OnClickStart")]
+	[InlineData("PvpModeUI.OnPvpTeamClick", "PvpTeamUI.OnClickReady", "HeroUIStatePvpTeam.OnClickStart")]
+	public void BuyWithNoKeyOpensTheShop(string lobby, string ready, string start)
+	{
+		_example.Replace("Item_Inven.json", "\"item_table_id\":3004,\"stack_count\":3", "\"item_table_id\":3004,\"stack_count\":0");
+
+		_example.RunAfterLogin("TownLobbyUI.OnPvpModeClick", lobby, ready, start, "MessageBoxUI.OnOkClick");
+
+		Assert.True(ShopUI.Instance.gameObject.activeSelf);
+		Assert.DoesNotContain(PacketType.Pvp_Arena_Battle_Join, _example.Sent());
+		Assert.DoesNotContain(PacketType.Pvp_Team_Battle_Start, _example.Sent());
+	}
 }

@@ -204,6 +204,11 @@ public class HeroUIStatePvpTeam : HeroUIStateBase
 		}
 	}
 
+	public void BuyKey()
+	{
+		UserInfo.Instance.BuyKey();
+	}
+
 	public void OnClickTeamManage()
 	{
 		HeroUIManager.Instance.Show(HeroUIConst.ContentType.kPvpTeamTeam);

@@ -2031,6 +2031,11 @@ public class AdvQuestUI : MonoBehaviour
         }
     }
 
+    public void BuyKey()
+    {
+        UserInfo.Instance.BuyKey();
+    }
+
     public void OnReplayGameClick()
     {
         if (QuestStagePanel.Instance != null && AdvFriendListUI.Instance != null && AccountUI.Instance != null && HeroUIValidation.Instance != null)

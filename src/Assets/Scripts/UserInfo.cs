@@ -133,4 +133,12 @@ public class UserInfo : MonoBehaviour
 		RecommandFriendList = packet.GetBsonPacket<S2C_RecommandFriendList>();
 		RecommandFriendCallBack.ExecuteCallBack();
 	}
+
+	/// <summary>
+	/// A message's Buy, when the keys or points that a battle costs are too few: the shop, where they are bought.
+	/// </summary>
+	public void BuyKey()
+	{
+		ShopUI.Instance.Show();
+	}
 }
