@@ -95,10 +95,18 @@ namespace UnityEngine
 		{
 			string file = FindFile(path);
 			if (file == null)
-				return null;
+				return type == typeof(GameObject) ? Placeholder(path) : null;
 			if (type == typeof(GameObject))
 				return null;
 			return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileNameWithoutExtension(file) };
+		}
+
+		// Missing art (a model, an effect) loads as a blank prefab named after it.
+		static GameObject Placeholder(string path)
+		{
+			GameObject go = new GameObject(Path.GetFileName(path));
+			Engine.MakePrefab(go);
+			return go;
 		}
 
 		static string FindFile(string path)

@@ -33,6 +33,7 @@ public class BuffObject : MonoBehaviour {
                 if (Vector3.Distance(gameObject.transform.position, target.gameObject.transform.position) <= _radius)
                 {
                     PvpArenaManager.Instance.Send_C2S_Pvp_Arena_Battle_GetBuff(target._pvpUID, ((HeroCharacter)target)._heroInfo.uid);
+                    enabled = false;
                 }
             }
         }

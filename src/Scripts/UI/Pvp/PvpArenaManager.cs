@@ -219,6 +219,7 @@ public class PvpArenaManager : MonoBehaviour
 		for (int i = 0; i < PlayerManager.Instance.Hero.Count; i++)
 			PvpArenaBattleUI.Instance.SetPartyHeroSlot(PlayerManager.Instance.Hero[i], i);
 
+		PacketManager.Instance.AddPacket(PacketType.Pvp_Arena_Battle_CreateBuff, new EventHandler(Recv_S2C_Pvp_Arena_Battle_CreateBuff));
 		C2S_PAAllUserHeroInfo sendData = new C2S_PAAllUserHeroInfo();
 		SendToArena(sendData, PacketType.Pvp_Arena_Battle_User_Other, new EventHandler(Recv_S2C_Pvp_Arena_Battle_User_Other));
 	}
@@ -266,7 +267,7 @@ public class PvpArenaManager : MonoBehaviour
 		return hero;
 	}
 
-	// The fight begins, for the time the arena gives, with the buff it puts on the field.
+	// The fight begins, for the time the arena gives, with the buff it puts on the field (0: none).
 	void Recv_S2C_Pvp_Arena_Battle_Start(CPacket packet)
 	{
 		S2C_PAStart recvPacket = packet.GetBsonPacket<S2C_PAStart>();
@@ -274,8 +275,15 @@ public class PvpArenaManager : MonoBehaviour
 			return;
 
 		_endTime = Time.time + recvPacket.end_time_seconds;
-		PvpArenaBattleUI.Instance.SetCreateBuff(recvPacket.buffId);
+		if (recvPacket.buffId != 0)
+			PvpArenaBattleUI.Instance.SetCreateBuff(recvPacket.buffId);
 		PlayerManager.Instance._bBattleStart = true;
+	}
+
+	// The arena server puts a buff on the field, for the first hero that reaches it.
+	void Recv_S2C_Pvp_Arena_Battle_CreateBuff(CPacket packet)
+	{
+		PvpArenaBattleUI.Instance.SetCreateBuff(packet.GetBsonPacket<S2C_PvpArenaCreateBuff>().buffId);
 	}
 
 	/// <summary>Asks the arena server for the time left, after the game was paused.</summary>

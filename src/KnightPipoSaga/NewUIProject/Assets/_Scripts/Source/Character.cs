@@ -294,12 +294,21 @@ public class Character : MonoBehaviour
             _currentState = new CharacterState(stateType);
     }
 
-    /// <summary>The skill takes effect now: a healing skill heals the character, any other hits the target.</summary>
+    /// <summary>
+    /// The skill takes effect now: a healing skill heals the character, a buff is on it until the skill
+    /// can be used again, any other hits the target.
+    /// </summary>
     public void UseSkillWithoutAnimation(SkillTableData skill)
     {
         if (skill.SkillType == SkillType.kHeal || skill.SkillType == SkillType.kLowHPRecoverHp)
         {
             _hp = Mathf.Min(_maxHp, _hp + (int)GetAttackPoint(skill));
+        }
+        else if (skill.SkillType == SkillType.kBuff)
+        {
+            Buff buff = gameObject.AddComponent<Buff>();
+            buff.SetBuff(this, skill);
+            Destroy(buff, skill.CoolTime / 100f);
         }
         else if (_target != null)
         {
