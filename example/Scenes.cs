@@ -71,6 +71,7 @@ namespace Example
 					typeof(PvpArenaResultUI), typeof(PvpArenaResponUI),
 				}
 			},
+			{ LoadingUI.PVP_TEAM_SCENE, new[] { typeof(PlayerManager), typeof(CharacterManager), typeof(PvpTeamBattleUI) } },
 			{ "LobbyBridge", new[] { typeof(LobbyBridge) } },
 		};
 

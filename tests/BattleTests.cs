@@ -46,6 +46,9 @@ public class BattleTests : IDisposable
 		Assert.Contains("[scene] Scuffle", _example.Output.ToString());
 		Assert.Contains("PvpArenaBattleUI/_label_Join_Other_User_Id: Robo has joined the arena.", _example.Output.ToString());
 		Assert.Contains("PvpArenaBattleUI/_label_CountDownTime: 0:01", _example.Output.ToString());
+		// The arena server's pushed buff was taken once by the played hero, and showed over it.
+		Assert.True(Reaches(PacketType.Pvp_Arena_Battle_GetBuff, 1));
+		Assert.Contains("ApplyEffect/_effectNameLabel: Arena Buff Power", _example.Output.ToString());
 		Assert.Equal("town_main", Application.loadedLevelName);
 		Assert.True(PvpArenaUI.Instance.gameObject.activeSelf);
 
@@ -79,15 +82,41 @@ public class BattleTests : IDisposable
 		Assert.DoesNotContain(PacketType.Pvp_Arena_Battle_Ready, _example.Sent());
 	}
 
-	[Fact]
-	public void TeamBattleStartSendsTheChosenPotions()
+	static readonly string[] kToTeamStart =
 	{
-		Assert.True(_example.Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
-			"TownLobbyUI.OnPvpModeClick", "PvpModeUI.OnPvpTeamClick", "PvpTeamUI.OnClickReady", "HeroPortionCard.OnClick",
-			"HeroUIStatePvpTeam.OnClickStart"), _example.Output.ToString());
+		"AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
+		"TownLobbyUI.OnPvpModeClick", "PvpModeUI.OnPvpTeamClick", "PvpTeamUI.OnClickReady", "HeroPortionCard.OnClick",
+		"HeroUIStatePvpTeam.OnClickStart",
+	};
 
-		Assert.Equal(PacketType.Pvp_Team_Battle_Start, _example.Sent()[_example.Sent().Count - 1]);
+	[Fact]
+	public void TeamBattleIsFoughtToItsEndAndTheLobbyComesBack()
+	{
+		Assert.True(_example.Run(3000, kToTeamStart), _example.Output.ToString());
+
+		Assert.True(Reaches(PacketType.Pvp_Team_Battle_End, 1));
+		List<PacketType> sent = _example.Sent();
+		Assert.Equal(PacketType.Pvp_Team_Battle_End, sent[sent.IndexOf(PacketType.Pvp_Team_Battle_Start) + 1]);
 		Assert.Equal(new[] { 201, 0, 0, 0 }, HeroUIStatePvpTeam.Instance.GetSelectPortion());
+		Assert.Contains("[scene] " + LoadingUI.PVP_TEAM_SCENE, _example.Output.ToString());
+		Assert.Equal("rival", PvpTeamManager.Instance._enemy_uid);
+		// The enemy's two heroes fell to the stronger party.
+		Assert.Equal((int)PvpTeamIsWin.kWin, PvpTeamManager.Instance._isWin);
+		Assert.Equal("town_main", Application.loadedLevelName);
+		Assert.True(PvpTeamUI.Instance.gameObject.activeSelf);
+		Assert.Empty(PlayerManager.Instance.Hero);
+	}
+
+	[Fact]
+	public void RefusedTeamBattleStartShowsWhy()
+	{
+		_example.Replace(PacketType.Pvp_Team_Battle_Start + ".json", "\"result\":0", "\"result\":4");
+
+		Assert.True(_example.Run(3000, kToTeamStart), _example.Output.ToString());
+
+		Assert.Equal("No player to fight was found.", MessageBoxUI.Instance._label_Message.text);
+		Assert.DoesNotContain("[scene] " + LoadingUI.PVP_TEAM_SCENE, _example.Output.ToString());
+		Assert.DoesNotContain(PacketType.Pvp_Team_Battle_End, _example.Sent());
 	}
 
 	[Fact]

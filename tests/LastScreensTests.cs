@@ -138,6 +138,10 @@ public class LastScreensTests : IDisposable
 		Shows("JapanDrawStars/label_Name: [b05cf0]Celia[-]");
 		Assert.Equal(10, JapanDrawResult.Instance.resultCard.Count);
 		Assert.Equal("Borin", JapanDrawResult.Instance.resultCard[8]._name.text);
+		// Celia's card shone: its effect was made, and went when its life time ended.
+		UnityEngine.GameObject shine = Assert.Single(JapanDrawResult.Instance.resultCardEffect);
+		Assert.NotNull((object)shine);
+		Assert.True(shine == null);
 		Assert.False(JapanDrawStars.Instance.obj_Name.activeSelf);
 	}
 

@@ -160,6 +160,12 @@ public class TownInfo : MonoBehaviour
 		LoadTown(LoadingUI.LoadingUIState.kPvpArenaLobby);
 	}
 
+	/// <summary>Back to the town from a team battle, on the team battle's lobby.</summary>
+	public void LoadTownWithPvpTeamLobby()
+	{
+		LoadTown(LoadingUI.LoadingUIState.kPvpTeamLobby);
+	}
+
 	/// <summary>Back to the town from an adventure, on the adventure lobby.</summary>
 	public void LoadTownWithAdvLobby()
 	{
