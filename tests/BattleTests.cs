@@ -70,16 +70,20 @@ public class BattleTests : IDisposable
 		Assert.Empty(PlayerManager.Instance.Hero);
 	}
 
+	// The start's answer, with the refusal for its result, shows why, and the next packet is never sent.
+	void StartIsRefused(PacketType start, string result, int refusal, string[] actions, string why, PacketType next)
+	{
+		_example.Replace(start + ".json", result + "0", result + refusal);
+		Assert.True(_example.Run(3000, actions), _example.Output.ToString());
+		Assert.Equal(why, MessageBoxUI.Instance._label_Message.text);
+		Assert.DoesNotContain(next, _example.Sent());
+	}
+
 	[Fact]
 	public void RefusedArenaJoinShowsWhyAndStaysOutOfTheRoom()
 	{
-		_example.Replace(PacketType.Pvp_Arena_Battle_Join + ".json", "\"PAJoinResult\":0", "\"PAJoinResult\":1");
-
-		Assert.True(_example.Run(3000, kToArenaStart), _example.Output.ToString());
-
-		Assert.Equal("You have no arena plays left.", MessageBoxUI.Instance._label_Message.text);
+		StartIsRefused(PacketType.Pvp_Arena_Battle_Join, "\"PAJoinResult\":", 1, kToArenaStart, "You have no arena plays left.", PacketType.Pvp_Arena_Battle_Ready);
 		Assert.Equal(PvpCheckInfoState.Ready, PvpArenaManager.Instance.PvpCheckRoomState);
-		Assert.DoesNotContain(PacketType.Pvp_Arena_Battle_Ready, _example.Sent());
 	}
 
 	static readonly string[] kToTeamStart =
@@ -110,13 +114,8 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void RefusedTeamBattleStartShowsWhy()
 	{
-		_example.Replace(PacketType.Pvp_Team_Battle_Start + ".json", "\"result\":0", "\"result\":4");
-
-		Assert.True(_example.Run(3000, kToTeamStart), _example.Output.ToString());
-
-		Assert.Equal("No player to fight was found.", MessageBoxUI.Instance._label_Message.text);
+		StartIsRefused(PacketType.Pvp_Team_Battle_Start, "\"result\":", (int)PvpTeamStartResult.kNoMatchPlayer, kToTeamStart, "No player to fight was found.", PacketType.Pvp_Team_Battle_End);
 		Assert.DoesNotContain("[scene] " + LoadingUI.PVP_TEAM_SCENE, _example.Output.ToString());
-		Assert.DoesNotContain(PacketType.Pvp_Team_Battle_End, _example.Sent());
 	}
 
 	[Fact]
@@ -217,6 +216,30 @@ public class BattleTests : IDisposable
 
 		Assert.Equal(950, caster._target._hp);
 		Assert.False(caster.IsEnabledUseSkill(0));
+		Engine.Reset();
+	}
+
+	[Fact]
+	public void BuffSkillShowsOverItsCasterUntilTheSkillIsReadyAgain()
+	{
+		BattleScene();
+		GameObject prefab = new GameObject("ApplyEffect");
+		ApplyEffect applyEffect = prefab.AddComponent<ApplyEffect>();
+		applyEffect._effectNameLabel = NGUITools.AddChild(prefab).AddComponent<UILabel>();
+		applyEffect._upDownArrowSprite = NGUITools.AddChild(prefab).AddComponent<UISprite>();
+		new GameObject("LinkObjects").AddComponent<LinkObjects>().ApplyEffect = prefab;
+		Character caster = Fighter("Caster", 0, 100, 100);
+		SkillTableData ironWall = new SkillTableData { name = "Iron Wall", SkillType = SkillType.kBuff, CoolTime = 300, OptionType_1 = OptionTypeEnum.kDEFENCE_RATE, OptionPoint_1 = 3000 };
+
+		caster.UseSkillWithoutAnimation(ironWall);
+
+		Assert.Equal(130f, caster.GetDefencePoint());
+		ApplyEffect shown = caster.GetComponentInChildren<ApplyEffect>();
+		Assert.Equal("Iron Wall", shown._effectNameLabel.text);
+		Assert.Equal("ApplyEffectArrowUp", shown._upDownArrowSprite.spriteName);
+		Frames.RunUntil(() => shown == null, 100);
+		Assert.InRange(Time.time, 3f, 3.1f);
+		Assert.Equal(100f, caster.GetDefencePoint());
 		Engine.Reset();
 	}
 }
