@@ -46,6 +46,9 @@ public class BattleTests : IDisposable
 		Assert.Contains("[scene] Scuffle", _example.Output.ToString());
 		Assert.Contains("PvpArenaBattleUI/_label_Join_Other_User_Id: Robo has joined the arena.", _example.Output.ToString());
 		Assert.Contains("PvpArenaBattleUI/_label_CountDownTime: 0:01", _example.Output.ToString());
+		// The arena server's pushed buff was taken once by the played hero, and showed over it.
+		Assert.True(Reaches(PacketType.Pvp_Arena_Battle_GetBuff, 1));
+		Assert.Contains("ApplyEffect/_effectNameLabel: Arena Buff Power", _example.Output.ToString());
 		Assert.Equal("town_main", Application.loadedLevelName);
 		Assert.True(PvpArenaUI.Instance.gameObject.activeSelf);
 
@@ -67,27 +70,52 @@ public class BattleTests : IDisposable
 		Assert.Empty(PlayerManager.Instance.Hero);
 	}
 
-	[Fact]
-	public void RefusedArenaJoinShowsWhyAndStaysOutOfTheRoom()
+	// The start's answer, with the refusal for its result, shows why, and the next packet is never sent.
+	void StartIsRefused(PacketType start, string result, int refusal, string[] actions, string why, PacketType next)
 	{
-		_example.Replace(PacketType.Pvp_Arena_Battle_Join + ".json", "\"PAJoinResult\":0", "\"PAJoinResult\":1");
-
-		Assert.True(_example.Run(3000, kToArenaStart), _example.Output.ToString());
-
-		Assert.Equal("You have no arena plays left.", MessageBoxUI.Instance._label_Message.text);
-		Assert.Equal(PvpCheckInfoState.Ready, PvpArenaManager.Instance.PvpCheckRoomState);
-		Assert.DoesNotContain(PacketType.Pvp_Arena_Battle_Ready, _example.Sent());
+		_example.Replace(start + ".json", result + "0", result + refusal);
+		Assert.True(_example.Run(3000, actions), _example.Output.ToString());
+		Assert.Equal(why, MessageBoxUI.Instance._label_Message.text);
+		Assert.DoesNotContain(next, _example.Sent());
 	}
 
 	[Fact]
-	public void TeamBattleStartSendsTheChosenPotions()
+	public void RefusedArenaJoinShowsWhyAndStaysOutOfTheRoom()
 	{
-		Assert.True(_example.Run(3000, "AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
-			"TownLobbyUI.OnPvpModeClick", "PvpModeUI.OnPvpTeamClick", "PvpTeamUI.OnClickReady", "HeroPortionCard.OnClick",
-			"HeroUIStatePvpTeam.OnClickStart"), _example.Output.ToString());
+		StartIsRefused(PacketType.Pvp_Arena_Battle_Join, "\"PAJoinResult\":", 1, kToArenaStart, "You have no arena plays left.", PacketType.Pvp_Arena_Battle_Ready);
+		Assert.Equal(PvpCheckInfoState.Ready, PvpArenaManager.Instance.PvpCheckRoomState);
+	}
 
-		Assert.Equal(PacketType.Pvp_Team_Battle_Start, _example.Sent()[_example.Sent().Count - 1]);
+	static readonly string[] kToTeamStart =
+	{
+		"AnnouncementUI.OnCloseButtonClick", "LoginUI._idInput=tester", "LoginUI.OnLoginButtonClick",
+		"TownLobbyUI.OnPvpModeClick", "PvpModeUI.OnPvpTeamClick", "PvpTeamUI.OnClickReady", "HeroPortionCard.OnClick",
+		"HeroUIStatePvpTeam.OnClickStart",
+	};
+
+	[Fact]
+	public void TeamBattleIsFoughtToItsEndAndTheLobbyComesBack()
+	{
+		Assert.True(_example.Run(3000, kToTeamStart), _example.Output.ToString());
+
+		Assert.True(Reaches(PacketType.Pvp_Team_Battle_End, 1));
+		List<PacketType> sent = _example.Sent();
+		Assert.Equal(PacketType.Pvp_Team_Battle_End, sent[sent.IndexOf(PacketType.Pvp_Team_Battle_Start) + 1]);
 		Assert.Equal(new[] { 201, 0, 0, 0 }, HeroUIStatePvpTeam.Instance.GetSelectPortion());
+		Assert.Contains("[scene] " + LoadingUI.PVP_TEAM_SCENE, _example.Output.ToString());
+		Assert.Equal("rival", PvpTeamManager.Instance._enemy_uid);
+		// The enemy's two heroes fell to the stronger party.
+		Assert.Equal((int)PvpTeamIsWin.kWin, PvpTeamManager.Instance._isWin);
+		Assert.Equal("town_main", Application.loadedLevelName);
+		Assert.True(PvpTeamUI.Instance.gameObject.activeSelf);
+		Assert.Empty(PlayerManager.Instance.Hero);
+	}
+
+	[Fact]
+	public void RefusedTeamBattleStartShowsWhy()
+	{
+		StartIsRefused(PacketType.Pvp_Team_Battle_Start, "\"result\":", (int)PvpTeamStartResult.kNoMatchPlayer, kToTeamStart, "No player to fight was found.", PacketType.Pvp_Team_Battle_End);
+		Assert.DoesNotContain("[scene] " + LoadingUI.PVP_TEAM_SCENE, _example.Output.ToString());
 	}
 
 	[Fact]
@@ -188,6 +216,30 @@ public class BattleTests : IDisposable
 
 		Assert.Equal(950, caster._target._hp);
 		Assert.False(caster.IsEnabledUseSkill(0));
+		Engine.Reset();
+	}
+
+	[Fact]
+	public void BuffSkillShowsOverItsCasterUntilTheSkillIsReadyAgain()
+	{
+		BattleScene();
+		GameObject prefab = new GameObject("ApplyEffect");
+		ApplyEffect applyEffect = prefab.AddComponent<ApplyEffect>();
+		applyEffect._effectNameLabel = NGUITools.AddChild(prefab).AddComponent<UILabel>();
+		applyEffect._upDownArrowSprite = NGUITools.AddChild(prefab).AddComponent<UISprite>();
+		new GameObject("LinkObjects").AddComponent<LinkObjects>().ApplyEffect = prefab;
+		Character caster = Fighter("Caster", 0, 100, 100);
+		SkillTableData ironWall = new SkillTableData { name = "Iron Wall", SkillType = SkillType.kBuff, CoolTime = 300, OptionType_1 = OptionTypeEnum.kDEFENCE_RATE, OptionPoint_1 = 3000 };
+
+		caster.UseSkillWithoutAnimation(ironWall);
+
+		Assert.Equal(130f, caster.GetDefencePoint());
+		ApplyEffect shown = caster.GetComponentInChildren<ApplyEffect>();
+		Assert.Equal("Iron Wall", shown._effectNameLabel.text);
+		Assert.Equal("ApplyEffectArrowUp", shown._upDownArrowSprite.spriteName);
+		Frames.RunUntil(() => shown == null, 100);
+		Assert.InRange(Time.time, 3f, 3.1f);
+		Assert.Equal(100f, caster.GetDefencePoint());
 		Engine.Reset();
 	}
 }
