@@ -63,6 +63,8 @@ namespace Example
 			{ LoadingUI.kLOBBY_SCENE, new[] { typeof(LobbyBG) } },
 			{ "Quest_Forest_01", kBattleScene },
 			{ "Quest_Forest_02", kBattleScene },
+			{ "Quest_Mine_01", kBattleScene },
+			{ "Quest_Mine_02", kBattleScene },
 			{ WorldBossBattleManager.kWorldBossScene, kBattleScene },
 			{
 				PvpArenaManager.kPvpArenaScene, new[]

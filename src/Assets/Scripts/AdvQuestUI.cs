@@ -2265,7 +2265,7 @@ public class AdvQuestUI : MonoBehaviour
             }
 
 
-            MonsterTable.Instance.ReadFile("MonsterTable_" + QuestManager.Instance.CurCurQuestID);
+            MonsterTable.Instance.ReadFile("MonsterTable_" + QuestManager.Instance._curQuestTableData.QuestMonstTableID);
             if (CheckPayment() == false) { return; }
             ShowFriendList();
 

@@ -91,7 +91,7 @@ public class QuestManager : BattleModeManager
 		ObjTemp.Clear();
 		_monsters.Clear();
 		_monsterPlaces.Clear();
-		MonsterTable.Instance.ReadFile("MonsterTable_" + CurCurQuestID);
+		MonsterTable.Instance.ReadFile("MonsterTable_" + _curQuestTableData.QuestMonstTableID);
 
 		List<QuestMonsterTableData> places = Table<QuestMonsterTableData>.TableList.FindAll(
 			place => place.Step <= GetAllStep() && MonsterTable.GetProperty(place.MonsterTableDataCode) != null);

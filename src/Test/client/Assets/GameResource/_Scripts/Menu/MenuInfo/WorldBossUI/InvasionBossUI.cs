@@ -43,6 +43,7 @@ public class InvasionBossUI : MonoBehaviour
 
     public void Show()
     {
+        MonsterTable.Instance.ReadFile("MonsterTable_1");	// the invading bosses: a quest may have read its own table since
         TopInfoUI.Instance.Show();
         TopInfoUI.Instance.ChangeState(TopInfoUI.TopInfoUIState.kInvasionBossUI);
 
