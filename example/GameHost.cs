@@ -154,7 +154,7 @@ namespace Example
 		}
 
 		// A widget under the script's object; where the scene says so, under an object of its own that
-		// carries the parent's script (a button's label).
+		// carries the parent's script (a button's label), and an animation with the clips it holds.
 		object Widget(MonoBehaviour script, Type type, string name, string key, Type parent)
 		{
 			Transform under = script.transform;
@@ -174,6 +174,10 @@ namespace Example
 			else
 			{
 				Component c = Add(go, type, key, carried);
+				string[] clips;
+				if (c is Animation animation && Scenes.Clips.TryGetValue(key, out clips))
+					foreach (string clip in clips)
+						animation.AddClip(new AnimationClip(), clip);
 				if (c is MonoBehaviour mb && !_filling.Contains(type))
 					carried.Add(mb);
 				widget = c;

@@ -13,8 +13,8 @@ namespace Example
 	{
 		public const string kLogin = "LoginScene";
 
-		// A battle's scene on the adventure HUD: the characters and who plays them.
-		static readonly Type[] kBattleScene = { typeof(PlayerManager), typeof(CharacterManager) };
+		// A battle's scene on the adventure HUD: the characters, who plays them, and the dropped coins' pool.
+		static readonly Type[] kBattleScene = { typeof(PlayerManager), typeof(CharacterManager), typeof(ObjectPool) };
 
 		public static readonly Dictionary<string, Type[]> Lists = new Dictionary<string, Type[]>
 		{
@@ -232,6 +232,12 @@ namespace Example
 			{ "JapanLoginUI.AccountLogingObj", typeof(AccountLoginUI) },
 		};
 
+		/// <summary>"Script.field": the clips that the field's animation holds.</summary>
+		public static readonly Dictionary<string, string[]> Clips = new Dictionary<string, string[]>
+		{
+			{ "InstantCoin._animation", new[] { "drop", "get" } },
+		};
+
 		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
 		public static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type>
 		{
@@ -249,6 +255,7 @@ namespace Example
 			{ "InvasionBossRewardList.tempObj", typeof(WorldBossRewardSlotUI) },
 			{ "HeroUIStatePvpArena._portionPrefab", typeof(HeroPortionCard) },
 			{ "HeroUIStatePvpTeam._portionPrefab", typeof(HeroPortionCard) },
+			{ "ObjectPool._coinPrefab", typeof(InstantCoin) },
 			{ "JapanDrawUI._slotPrefab", typeof(JapanDrawSlot) },
 			{ "LinkObjects.AdvQuestUIRes", typeof(AdvQuestUI) },
 			{ "LinkObjects.advQuestWithNoJoyStick", typeof(AdvQuestUI) },

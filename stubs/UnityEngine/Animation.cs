@@ -53,7 +53,7 @@ namespace UnityEngine
 
 		public bool IsPlaying(string name)
 		{
-			return _playing == name;
+			return isPlaying && _playing == name;
 		}
 	}
 

@@ -82,5 +82,6 @@ public class BattleModeManager : MonoBehaviour
 	public void GetGold(int gold)
 	{
 		_gold += (int)(gold * (1f + _goldRate));
+		AdvQuestUI.Instance.SetGetGold(_gold);
 	}
 }

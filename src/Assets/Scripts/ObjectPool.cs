@@ -11,9 +11,21 @@ public class ObjectPool : MonoBehaviour
 	// The objects that wait to be used again; a new scene starts with none.
 	public static readonly List<GameObject> pool = new List<GameObject>();
 
+	public GameObject _coinPrefab;
+
 	void Awake()
 	{
 		Intance = this;
+	}
+
+	/// <summary>A dropped coin at the position: one that waits, switched on again, or a new one.</summary>
+	public InstantCoin GetCoin(Vector3 position)
+	{
+		GameObject go = pool.Count > 0 ? pool[pool.Count - 1] : Instantiate(_coinPrefab);
+		pool.Remove(go);
+		go.SetActive(true);
+		go.transform.position = position;
+		return go.GetComponent<InstantCoin>();
 	}
 
 	public void ReturnPool(GameObject go)

@@ -5,7 +5,8 @@ using UnityEngine;
 /// The adventure battle. It lives on from the UI scene: the quest it plays is the one chosen in the
 /// quest lobby. Once the quest's scene is up (LoadQuestDate) it makes the party and the quest's
 /// monsters (the quest's monster table, each on its step as the quest monster table places it),
-/// starts the battle on its HUD, and ends the quest when the last step's monsters are dead (cleared)
+/// starts the battle on its HUD (a dead monster drops its share of the quest's gold, which the hero
+/// picks up), and ends the quest when the last step's monsters are dead (cleared)
 /// or the party is (failed), telling the server (Adv_Clear).
 /// </summary>
 public class QuestManager : BattleModeManager
@@ -32,6 +33,9 @@ public class QuestManager : BattleModeManager
 	public List<GameObject> ObjTemp = new List<GameObject>();
 	readonly List<Character> _monsters = new List<Character>();
 	readonly List<QuestMonsterTableData> _monsterPlaces = new List<QuestMonsterTableData>();
+	// The dead monsters whose gold has dropped, and the coins dropped.
+	readonly HashSet<Character> _dropped = new HashSet<Character>();
+	readonly HashSet<InstantCoin> _coins = new HashSet<InstantCoin>();
 
 	QuestState _state = QuestState.kIdle;
 
@@ -91,6 +95,8 @@ public class QuestManager : BattleModeManager
 		ObjTemp.Clear();
 		_monsters.Clear();
 		_monsterPlaces.Clear();
+		_dropped.Clear();
+		_coins.Clear();
 		MonsterTable.Instance.ReadFile("MonsterTable_" + _curQuestTableData.QuestMonstTableID);
 
 		List<QuestMonsterTableData> places = Table<QuestMonsterTableData>.TableList.FindAll(
@@ -119,6 +125,8 @@ public class QuestManager : BattleModeManager
 		{
 			if (!_monsters[i].IsDead)
 				step = Mathf.Min(step, _monsterPlaces[i].Step);
+			else if (_dropped.Add(_monsters[i]))
+				DropCoin(i);
 		}
 
 		if (PlayerManager.Instance.Hero.TrueForAll(hero => hero.IsDead))
@@ -129,10 +137,26 @@ public class QuestManager : BattleModeManager
 			_currentStep = step;
 	}
 
-	// The quest is over: the fight stops, and the server hears how it ended (its answer shows the result).
+	// The dead monster's share of the quest's gold, a coin where it fell that flies to the played hero.
+	void DropCoin(int index)
+	{
+		int maxGold = _curQuestTableData.MaxGold;
+		InstantCoin coin = ObjectPool.Intance.GetCoin(_monsters[index].transform.position);
+		coin._animation.Play("drop");
+		coin.SetDropCoin(maxGold * (index + 1) / _monsters.Count - maxGold * index / _monsters.Count);
+		_coins.Add(coin);
+	}
+
+	// The quest is over: the fight stops, the coins still on their way give their gold at once, and the
+	// server hears how it ended and the gold picked up (its answer shows the result).
 	void EndQuest(bool clear, PacketType type)
 	{
 		_state = QuestState.kEnd;
+		foreach (InstantCoin coin in _coins)
+		{
+			if (coin.gameObject.activeSelf)
+				coin.GetGoldImmediate();
+		}
 		_bQuestClear = clear;
 		IsQuestFail = !clear;
 		PlayerManager.Instance._bBattleStart = false;
