@@ -34,6 +34,9 @@ public class HeroPortionCard : MonoBehaviour
 	{
 		switch (HeroUIManager.Instance.GetState())
 		{
+			case HeroUIConst.StateType.kStateAdv:
+				HeroUIStateAdv.Instance.SelectPortion(_position);
+				break;
 			case HeroUIConst.StateType.kStatePvpArena:
 				HeroUIStatePvpArena.Instance.SelectPortionText(_tableId, _position);
 				break;

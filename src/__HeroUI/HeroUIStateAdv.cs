@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The adventure setup state; its potion cards are shared with the PvP setups.
+/// The adventure setup state: the bag's potions on their cards, of which those chosen go along (Adv_Start);
+/// its potion cards are shared with the PvP setups.
 /// </summary>
 public class HeroUIStateAdv : HeroUIStateBase
 {
@@ -19,6 +20,12 @@ public class HeroUIStateAdv : HeroUIStateBase
 	public static HeroUIStateAdv Instance;
 
 	public Portion[] _portions;
+	public GameObject _portionPrefab;
+	public GameObject[] _portionPositions;
+	public UISprite[] _selectArrows;
+
+	private const int PORTION_MAX = 4;
+	private const int PORTION_TABLE_ID = 8011;
 
 	/// <summary>The heroes use their skills on their own in the battle (the setup's check box).</summary>
 	public bool IsAutoSkill;
@@ -26,6 +33,43 @@ public class HeroUIStateAdv : HeroUIStateBase
 	void Awake()
 	{
 		Instance = this;
+	}
+
+	public override void Show()
+	{
+		base.Show();
+		Setup();
+	}
+
+	/// <summary>The potion cards, made once, show the bag's potions, none chosen.</summary>
+	public void Setup()
+	{
+		if (_portions == null)
+		{
+			_portions = new Portion[PORTION_MAX];
+			for (int i = 0; i < PORTION_MAX; i++)
+			{
+				_portions[i].Card = NGUITools.AddChild(_portionPositions[i], _portionPrefab).GetComponentInChildren<HeroPortionCard>();
+				_portions[i].Card.UpdateCard(PORTION_TABLE_ID + (i * 10), i, 0);
+				_portions[i].SelectImg = _selectArrows[i];
+			}
+		}
+
+		for (int i = 0; i < PORTION_MAX; i++)
+		{
+			int tableId = PORTION_TABLE_ID + (i * 10);
+			_portions[i].Info = ItemInven.Instance.ItemInvenData.item.Find(aInfo => aInfo.item_table_id == tableId);
+			_portions[i].Card.SetCount(_portions[i].Info != null ? _portions[i].Info.stack_count : 0);
+			_portions[i].IsSelect = false;
+			_portions[i].SelectImg.gameObject.SetActive(false);
+		}
+	}
+
+	/// <summary>The potion card at the position is chosen, or left.</summary>
+	public void SelectPortion(int position)
+	{
+		_portions[position].IsSelect = !_portions[position].IsSelect;
+		_portions[position].SelectImg.gameObject.SetActive(_portions[position].IsSelect);
 	}
 
 	/// <summary>
