@@ -121,6 +121,8 @@ public class BattleTests : IDisposable
 		Engine.Reset();
 		new GameObject("CharacterManager").AddComponent<CharacterManager>();
 		new GameObject("PlayerManager").AddComponent<PlayerManager>()._bBattleStart = true;
+		new GameObject("BattleManager").AddComponent<BattleManager>();
+		new GameObject("LinkObjects").AddComponent<LinkObjects>();
 	}
 
 	[Fact]

@@ -179,12 +179,21 @@ public class Character : MonoBehaviour
     /// <summary>
     /// Takes a hit: the attacker's attack point less this character's defence point, varied by the
     /// attacker's random damage rate, and multiplied by its critical damage when its critical rate
-    /// comes up; at least 1. At 0 HP the character dies and leaves the fight.
+    /// comes up (the critical text shows over this character); at least 1. It is missed when this
+    /// character's evasion rate comes up (no damage; the evasion text shows). At 0 HP the character dies
+    /// and leaves the fight.
     /// </summary>
     public void Damage(Character attacker, SkillTableData skill)
     {
         if (IsDead)
             return;
+
+        float evasionRate = GetItemOptionPoint(OptionTypeEnum.kEVASION_PLUS) + GetBuffOptionPoint(OptionTypeEnum.kEVASION_PLUS);
+        if (Random.Range(0, (int)kMaxAngularSpeed) < evasionRate)
+        {
+            ShowText(LinkObjects.Instance.EvasionText);
+            return;
+        }
 
         float damage = attacker.GetAttackPoint(skill) - GetDefencePoint();
         damage *= 1f + Random.Range(-attacker._randomDamageRate, attacker._randomDamageRate + 1) / kMaxAngularSpeed;
@@ -194,6 +203,7 @@ public class Character : MonoBehaviour
         {
             float criticalDamage = attacker._baseCriticalDamage + attacker.GetItemOptionPoint(OptionTypeEnum.kCRITICAL_DAMAGE_PLUS) + attacker.GetBuffOptionPoint(OptionTypeEnum.kCRITICAL_DAMAGE_PLUS);
             damage *= criticalDamage / kMaxAngularSpeed;
+            ShowText(BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kPvpTeam ? LinkObjects.Instance.CriticalTextPvpTeam : LinkObjects.Instance.CriticalText);
         }
 
         if (_target == null)
@@ -210,6 +220,12 @@ public class Character : MonoBehaviour
             ChangeState(CharacterStateType.eDead);
             CharacterManager.Instance.RemoveCharacter(this);
         }
+    }
+
+    // The text (critical, evasion) over the character for a moment.
+    void ShowText(GameObject textPrefab)
+    {
+        Destroy(NGUITools.AddChild(gameObject, textPrefab), 1f);
     }
 
     public virtual float GetAttackPoint(SkillTableData skill)
