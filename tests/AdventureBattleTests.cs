@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using Xunit;
+
+// The adventure's battle from the start: each quest's own monsters, the gold they drop, the setup's
+// potions, and the critical and evasion texts.
+public class AdventureBattleTests : IDisposable
+{
+	static readonly string[] kStart = { "HeroUIStateAdv.OnClickStart", "AdvFriendListUI.OnClickStart" };
+
+	readonly ExampleFolder _example = new ExampleFolder();
+
+	public void Dispose()
+	{
+		_example.Dispose();
+	}
+
+	string Output
+	{
+		get { return _example.Output.ToString(); }
+	}
+
+	static string[] Quest(string line, params string[] then)
+	{
+		return new[] { "QuestStagePanel.OnClickQuest:" + line }.Concat(kStart).Concat(then).ToArray();
+	}
+
+	static string[] Monsters()
+	{
+		return QuestManager.Instance.ObjTemp.Select(monster => monster.name).ToArray();
+	}
+
+	[Fact]
+	public void EachQuestFightsItsOwnMonstersWhoseGoldIsPickedUpAndSent()
+	{
+		// Goblin Camp (MonsterTable_2): 800 gold in three shares.
+		_example.RunAfterLogin(new[] { "TownLobbyUI.OnAdventureLobbyClick" }.Concat(Quest("_questLabels1", "AdvQuestClear.OnOkClick")).ToArray());
+
+		Assert.Contains("[scene] Quest_Forest_02", Output);
+		Assert.Equal(new[] { "M04_GoblinArcher", "M05_GoblinShaman", "M06_GoblinWarlord" }, Monsters());
+		Assert.True(QuestManager.Instance._bQuestClear);
+		Assert.Contains("AdvQuestUI/_getGoldLabel: 266\n", Output);
+		Assert.Contains("AdvQuestUI/_getGoldLabel: 533\n", Output);
+		Assert.Contains("AdvQuestUI/_getGoldLabel: 800\n", Output);
+		// What Adv_Clear sent.
+		Assert.Equal(800, QuestManager.Instance._gold);
+
+		// Back in the lobby, on the mine: Mine Entrance (MonsterTable_3).
+		Assert.True(_example.Host.Run(new[] { "AdvQuestUI.GoBack" }.Concat(Quest("_questLabels0", "AdvQuestClear.OnOkClick")).ToArray(), 4000), Output);
+
+		Assert.Contains("[scene] Quest_Mine_01", Output);
+		Assert.Equal(new[] { "M07_CaveBat", "M08_DireWolf", "M09_AlphaWolf" }, Monsters());
+		Assert.True(QuestManager.Instance._bQuestClear);
+		Assert.Equal(1100, QuestManager.Instance._gold);
+		Assert.Equal(2, _example.Sent().Count(type => type == PacketType.Adv_Clear));
+	}
+
+	[Fact]
+	public void PotionChosenInTheSetupGoesAlong()
+	{
+		_example.RunAfterLogin(new[] { "TownLobbyUI.OnAdventureLobbyClick", "QuestStagePanel.OnClickQuest:_questLabels0", "HeroPortionCard.OnClick",
+			"HeroPortionCard[1].OnClick", "HeroPortionCard.OnClick" }.Concat(kStart).ToArray());
+
+		Assert.Contains("HeroPortionCard/_count: 2", Output);
+		Assert.Contains("HeroPortionCard/_count[1]: 1", Output);
+		// The first was chosen and left again: only the second goes.
+		Assert.Equal(new[] { 0, 202, 0, 0 }, HeroUIStateAdv.Instance.GetSelectPortion());
+		Assert.Contains(PacketType.Adv_Start, _example.Sent());
+		Assert.Contains(PlayerManager.Instance.Hero[0]._itemList, item => item.uid == 202);
+		Assert.DoesNotContain(PlayerManager.Instance.Hero[1]._itemList, item => item.uid == 202);
+	}
+
+	[Fact]
+	public void CriticalAndEvasionShowTheirTexts()
+	{
+		// Both heroes wear the charm, here sure to come up: every hit of theirs is critical, every hit on them missed.
+		_example.Replace("Item_Inven.json", "\"stack_count\":1}]}", "\"stack_count\":1},{\"uid\":109,\"item_table_id\":2009,\"stack_count\":1,\"optiontype\":[],\"optionvalue\":[]},{\"uid\":110,\"item_table_id\":2009,\"stack_count\":1,\"optiontype\":[],\"optionvalue\":[]}]}");
+		_example.Replace("Hero_Inven.json", "\"weapon_id\":101,\"armor_id\":0,\"accessory_id\":0", "\"weapon_id\":101,\"armor_id\":0,\"accessory_id\":109");
+		_example.Replace("Hero_Inven.json", "\"weapon_id\":0,\"armor_id\":102,\"accessory_id\":0", "\"weapon_id\":0,\"armor_id\":102,\"accessory_id\":110");
+		_example.RunAfterLogin();
+		ItemTable.GetProperty(2009).OptionPoint[0] = 10000;
+		ItemTable.GetProperty(2009).OptionPoint[1] = 10000;
+
+		Assert.True(_example.Host.Run(new[] { "TownLobbyUI.OnAdventureLobbyClick" }.Concat(Quest("_questLabels0", "AdvQuestClear.OnOkClick")).ToArray(), 4000), Output);
+
+		Assert.Contains("CriticalTextPanel/lbl_critical: [i]Critical[/i]", Output);
+		Assert.Contains("EvasionTextPanel/lbl_evasion: [i]Miss[/i]", Output);
+		Assert.True(PlayerManager.Instance.Hero.TrueForAll(hero => hero._hp == hero._maxHp));
+		Assert.True(QuestManager.Instance._bQuestClear);
+	}
+}
