@@ -13,8 +13,8 @@ namespace Example
 	{
 		public const string kLogin = "LoginScene";
 
-		// A battle's scene on the adventure HUD: the characters and who plays them.
-		static readonly Type[] kBattleScene = { typeof(PlayerManager), typeof(CharacterManager) };
+		// A battle's scene on the adventure HUD: the characters, who plays them, and the dropped coins' pool.
+		static readonly Type[] kBattleScene = { typeof(PlayerManager), typeof(CharacterManager), typeof(ObjectPool) };
 
 		public static readonly Dictionary<string, Type[]> Lists = new Dictionary<string, Type[]>
 		{
@@ -63,6 +63,8 @@ namespace Example
 			{ LoadingUI.kLOBBY_SCENE, new[] { typeof(LobbyBG) } },
 			{ "Quest_Forest_01", kBattleScene },
 			{ "Quest_Forest_02", kBattleScene },
+			{ "Quest_Mine_01", kBattleScene },
+			{ "Quest_Mine_02", kBattleScene },
 			{ WorldBossBattleManager.kWorldBossScene, kBattleScene },
 			{
 				PvpArenaManager.kPvpArenaScene, new[]
@@ -101,6 +103,8 @@ namespace Example
 			{ "HeroUIStatePvpTeam._selectArrows", 4 },
 			{ "HeroUIStatePvpTeam._portionPositions", 4 },
 			{ "HeroUIStatePvpTeam._potionToolTipPositions", 4 },
+			{ "HeroUIStateAdv._selectArrows", 4 },
+			{ "HeroUIStateAdv._portionPositions", 4 },
 			{ "BattleBuffToolTip._potionIcons", 4 },
 			{ "BattleBuffToolTip._potionToolTips", 4 },
 			{ "PvpArenaBattleUI.SummonHeroSlot", 10 },
@@ -231,6 +235,12 @@ namespace Example
 			{ "JapanLoginUI.AccountLogingObj", typeof(AccountLoginUI) },
 		};
 
+		/// <summary>"Script.field": the clips that the field's animation holds.</summary>
+		public static readonly Dictionary<string, string[]> Clips = new Dictionary<string, string[]>
+		{
+			{ "InstantCoin._animation", new[] { "drop", "get" } },
+		};
+
 		/// <summary>"Script.field": the script that the prefab in that field carries.</summary>
 		public static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type>
 		{
@@ -248,6 +258,8 @@ namespace Example
 			{ "InvasionBossRewardList.tempObj", typeof(WorldBossRewardSlotUI) },
 			{ "HeroUIStatePvpArena._portionPrefab", typeof(HeroPortionCard) },
 			{ "HeroUIStatePvpTeam._portionPrefab", typeof(HeroPortionCard) },
+			{ "HeroUIStateAdv._portionPrefab", typeof(HeroPortionCard) },
+			{ "ObjectPool._coinPrefab", typeof(InstantCoin) },
 			{ "JapanDrawUI._slotPrefab", typeof(JapanDrawSlot) },
 			{ "LinkObjects.AdvQuestUIRes", typeof(AdvQuestUI) },
 			{ "LinkObjects.advQuestWithNoJoyStick", typeof(AdvQuestUI) },
