@@ -229,7 +229,7 @@ public class BattleTests : IDisposable
 		ApplyEffect applyEffect = prefab.AddComponent<ApplyEffect>();
 		applyEffect._effectNameLabel = NGUITools.AddChild(prefab).AddComponent<UILabel>();
 		applyEffect._upDownArrowSprite = NGUITools.AddChild(prefab).AddComponent<UISprite>();
-		new GameObject("LinkObjects").AddComponent<LinkObjects>().ApplyEffect = prefab;
+		LinkObjects.Instance.ApplyEffect = prefab;
 		Character caster = Fighter("Caster", 0, 100, 100);
 		SkillTableData ironWall = new SkillTableData { name = "Iron Wall", SkillType = SkillType.kBuff, CoolTime = 300, OptionType_1 = OptionTypeEnum.kDEFENCE_RATE, OptionPoint_1 = 3000 };
 
