@@ -227,15 +227,15 @@ namespace Example
 			return parent;
 		}
 
-		// The scene's own object that carries a script of this type, if any.
-		static Component SceneScript(Type type)
+		// The scene's own object that carries a script of this type, if any (not a prefab being built).
+		Component SceneScript(Type type)
 		{
 			if (type == typeof(GameObject) || type == typeof(Transform))
 				return null;
 			foreach (GameObject root in Engine.Roots)
 			{
 				Component c = root.GetComponent(type);
-				if (c != null)
+				if (c != null && !_prefabs.ContainsValue(root))
 					return c;
 			}
 			return null;

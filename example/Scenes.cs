@@ -200,6 +200,8 @@ namespace Example
 			{ "HeroUIInfo.HeroFriendList", new[] { typeof(HeroUi_Heroicon) } },
 			{ "InvasionInviteFriend.slot", new[] { typeof(InvasionFriendSlot) } },
 			{ "HeroSellUI.Obj_Root", new[] { typeof(UITable) } },
+			{ "HeroItemCardSmall", new[] { typeof(UISprite) } },
+			{ "HeroItemCardSmall._buttonSelf", new[] { typeof(UISprite) } },
 		};
 		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
 		public static readonly Dictionary<string, Type> WidgetParents = new Dictionary<string, Type>
@@ -238,6 +240,7 @@ namespace Example
 			{ "HeroSellUI.Obj_Slot", typeof(HeroCard) },
 			{ "HeroUIUP._heroSlotTitlePrefab", typeof(HeroBG_Slot) },
 			{ "HeroUIEquipListPopup.BagItemPrefab", typeof(ActivityUIItem) },
+			{ "HeroUIEquipList._cardPrefab", typeof(HeroItemCardSmall) },
 			{ "LinkObjects.ApplyEffect", typeof(ApplyEffect) },
 			{ "LinkObjects.CriticalText", typeof(CriticalTextPanel) },
 			{ "LinkObjects.CriticalTextPvpTeam", typeof(CriticalTextPanel) },

@@ -17,6 +17,9 @@ public class HeroUIEquipList : MonoBehaviour
 	/// <summary>The item popup that the list's cards open.</summary>
 	public HeroUIEquipListPopup _popup;
 
+	/// <summary>The card of an item (a HeroItemCardSmall).</summary>
+	public GameObject _cardPrefab;
+
 	/// <summary>How the hero card chosen shows its items (-1: as the list was left).</summary>
 	public int _equipListState = -1;
 
@@ -95,19 +98,35 @@ public class HeroUIEquipList : MonoBehaviour
 		TopInfoUI.Instance._state = TopInfoUI.TopInfoUIState.kNone;
 	}
 
-	/// <summary>The list's items, each with its card.</summary>
+	/// <summary>The list's items, each with its card (the gems' cards come with the gems' list).</summary>
 	public void RefreshCard()
 	{
 		_cardList = new List<ItemInfo>(ItemInven.Instance.InfoLilsts.Values);
 		foreach (ItemInfo item in _cardList)
 		{
-			if (transform.Find("Item" + item.uid) == null)
-				NGUITools.AddChild(gameObject).name = "Item" + item.uid;
+			if (item.tableData.ItemType != ItemTypeEnum.kDiamond)
+				Card(item.uid).UpdateCard(item.uid, false);
 		}
 	}
 
+	/// <summary>The gems, each on the card of the bag's item that holds it, shown from the table.</summary>
 	public void RefreshCardGem()
 	{
 		_gemList = new List<StoneInfo>(ItemInven.Instance.StoneList);
+		foreach (StoneInfo gem in _gemList)
+		{
+			ItemInfo item = ItemInven.Instance.GetItemInfoByTableID(gem.stone_id);
+			if (item != null)
+				Card(item.uid).UpdateCardTable(gem.stone_id, false);
+		}
+	}
+
+	// The card named "Item" and the item's uid, made the first time.
+	HeroItemCardSmall Card(int uid)
+	{
+		Transform found = transform.Find("Item" + uid);
+		GameObject card = found != null ? found.gameObject : NGUITools.AddChild(gameObject, _cardPrefab);
+		card.name = "Item" + uid;
+		return card.GetComponent<HeroItemCardSmall>();
 	}
 }
