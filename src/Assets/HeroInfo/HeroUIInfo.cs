@@ -2168,7 +2168,7 @@ public class HeroUIInfo : MonoBehaviour
                     }
                     displaytext = displaytext + colortextlist[colortextlist.Length - 1] + "[-]";
 
-                    LabelFriends[i].text = String.Format(displaytext, data.FetterEffect[0] / 100);
+                    LabelFriends[i].text = String.Format(displaytext, data.FetterEffect[0] / 100, data.FetterEffect[1] / 100, data.FetterEffect[2] / 100, data.FetterEffect[3] / 100, data.FetterEffect[4] / 100, data.FetterEffect[5] / 100);
                     List<int> herolist = new List<int>();
                     herolist.AddRange(data.FetterHeroGroup);
                     HeroFriendList[i].GetComponent<HeroUi_Heroicon>().SetUp(herolist);
