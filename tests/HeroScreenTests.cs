@@ -64,7 +64,7 @@ public class HeroScreenTests : IDisposable
 	{
 		Assert.True(Hero("HeroCard[2].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Level", "HeroUIUP.OnClickUpLevel"), _example.Output.ToString());
 
-		Assert.Equal("NotEnoughMateriels", Message());
+		Assert.Equal("Not enough EXP books for the next level.", Message());
 		Assert.Equal(0, Count(PacketType.Hero_Levelup));
 	}
 
@@ -75,12 +75,12 @@ public class HeroScreenTests : IDisposable
 		HeroInfo arin = HeroInven.Instance.GetHeroInfo(11);
 		arin.level = 40 + arin.enchant;
 		HeroUIUP.Instance.OnClickUpLevel();
-		Assert.Equal("HeroMaxLevel", Message());
+		Assert.Equal("This hero is at the highest level.", Message());
 
 		MessageBoxUI.Instance.OnOkClick();
 		arin.enchant = arin.tableData.MaxUpgrade;
 		HeroUIUP.Instance.OnClickEnchantBtn();
-		Assert.Equal("limitEnchant", Message());
+		Assert.Equal("This hero's enchant is at its limit.", Message());
 	}
 
 	[Fact]
@@ -90,7 +90,7 @@ public class HeroScreenTests : IDisposable
 			"HeroCard[2].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_TeamAdd", "HeroCard[2].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_TeamChange",
 			"HeroCard[1].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_TeamRemove"), _example.Output.ToString());
 
-		Assert.Contains("MessageBoxUI/_label_Message: RejectPlaceSameID", _example.Output.ToString());
+		Assert.Contains("MessageBoxUI/_label_Message: A hero of the same kind is already in the team.", _example.Output.ToString());
 		Assert.Equal(new[] { 13, 11, 0, 0, 0 }, HeroInven.Instance.HeroInvenData.party[0]);
 		Assert.Equal(3, Count(PacketType.Hero_Team));
 	}
@@ -103,7 +103,7 @@ public class HeroScreenTests : IDisposable
 
 		HeroTeamUI.Instance.MemberAdd(HeroInven.Instance.GetHeroInfo(13));
 
-		Assert.Equal("TeamMemberFull", Message());
+		Assert.Equal("The team is full.", Message());
 		Assert.Equal(new[] { 11, 12, 14, 15, 16 }, HeroInven.Instance.HeroInvenData.party[0]);
 	}
 
@@ -113,7 +113,7 @@ public class HeroScreenTests : IDisposable
 		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Sell", "MessageBoxUI.OnOkClick", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Exit",
 			"TopInfoUI._state=kHeroSellAllReady", "HeroSellUI.Show", "HeroCard[5].OnClickCard", "HeroCard[8].OnClickCard", "HeroCard[9].OnClickCard", "HeroSellUI.OnClickOk"), _example.Output.ToString());
 
-		Assert.Contains("MessageBoxUI/_label_Message: Label_MsgBox_HeroUI_Sell_NoParty", _example.Output.ToString());
+		Assert.Contains("MessageBoxUI/_label_Message: Team members can't be sold.", _example.Output.ToString());
 		Assert.Contains("HeroSellUI/Lbl_ChooseCnt: 2", _example.Output.ToString());
 		Assert.Equal(new[] { 11, 12, 13 }, HeroInven.Instance.InfoLists.Keys.OrderBy(uid => uid));
 		Assert.Empty(HeroInven.Instance.SellHeroUidList);
@@ -130,7 +130,7 @@ public class HeroScreenTests : IDisposable
 		Assert.Equal(new[] { 1, 1 }, new[] { Count(PacketType.Item_Stone_Sell), Count(PacketType.Item_Stone_Compose) });
 		Assert.Equal(new[] { 2, 2 }, ItemInven.Instance.StoneList.Select(stone => stone.count));
 		Assert.Equal(new[] { 1600, 25 }, new[] { UserInfo.Instance.UserInfoData.gold, UserInfo.Instance.UserInfoData.gem });
-		Assert.Equal("ShardWarring02", Message());
+		Assert.Equal("Not enough Gem.", Message());
 	}
 
 	[Fact]
@@ -149,7 +149,7 @@ public class HeroScreenTests : IDisposable
 
 		HeroUIEquipInfo.Instance._heroCard.OnClickWeapon();
 		CommonUI.Instance._s4ItemInfoPopup.OnClickPopupUnEquip();
-		Assert.Equal("HeroUIEquipRequireItem_BuyGold", Message());
+		Assert.Equal($"Taking this item off costs {5000:N0} gold. Buy gold?", Message());
 		Assert.Equal(101, arin.weapon_id);
 	}
 }
