@@ -152,4 +152,33 @@ public class HeroScreenTests : IDisposable
 		Assert.Equal($"Taking this item off costs {5000:N0} gold. Buy gold?", Message());
 		Assert.Equal(101, arin.weapon_id);
 	}
+
+	[Fact]
+	public void EquipListShowsACardForEachItemAndGemThatOpensItsPopup()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Equip", "HeroUIEquipList.OnClickItem:Item101"), _example.Output.ToString());
+
+		Assert.Contains("Item101/_labelItemGrade: A", _example.Output.ToString());
+		Assert.Contains("Item101/_labelEnchant: +1", _example.Output.ToString());
+		HeroItemCardSmall gem = HeroUIEquipList.Instance.transform.Find("Item106").GetComponent<HeroItemCardSmall>();
+		Assert.Equal(new[] { 2006, 0 }, new[] { gem.GetItemTable().ID, gem.Uid });
+		Assert.Equal("Iron Sword", HeroUIEquipList.Instance._popup._labelNameStack.text);
+	}
+
+	[Fact]
+	public void FetterPanelShowsEachFettersStepsAndHeroes()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickEnterHeroFriend"), _example.Output.ToString());
+
+		// Arin's fetter wants Borin, whom the player lacks: the heroes the player has stand out.
+		Assert.Equal("[817775]With [612E2E]Arin[-], [612E2E]Darius[-] and Borin together: attack +1%/2%/3%/4%/5%/6%[-]", HeroUIInfo.Instance.LabelFriends[0].text);
+		HeroUi_Heroicon icons = HeroUIInfo.Instance.HeroFriendList[0].GetComponent<HeroUi_Heroicon>();
+		Assert.Equal(new[] { "Hero_Icon_1001", "Hero_Icon_1002" }, new[] { icons.Sprite_HeroIcon[0].spriteName, icons.Sprite_HeroIcon[1].spriteName });
+		Assert.Equal("(23%)", HeroUIInfo.Instance._heroLevelPercent.text);
+		Assert.Matches("LoadingUI/_heroName: (Arin|Borin|Celia)\\r?\\n", _example.Output.ToString());
+
+		Assert.True(_example.Host.Run(new[] { "HeroUIInfo.OnClickExitHeroFriend", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Exit", "HeroCard[1].OnClickCard", "HeroUIInfo.OnClickEnterHeroFriend" }, 2000), _example.Output.ToString());
+		// Celia's fetter stands at her and Darius's 4 stars: its fourth step stands out.
+		Assert.Equal("[612E2E]With Arin, Darius and Celia together: attack +[-][817775]1%/2%/3%/[-][612E2E]4%[-][817775]/5%/6%[-]", HeroUIInfo.Instance.LabelFriends[0].text);
+	}
 }
