@@ -109,6 +109,9 @@ public class BattleTests : IDisposable
 		Assert.Equal("town_main", Application.loadedLevelName);
 		Assert.True(PvpTeamUI.Instance.gameObject.activeSelf);
 		Assert.Empty(PlayerManager.Instance.Hero);
+		// The top bar, hidden for the battle, is back with the lobby: its back leads to the PvP mode screen.
+		Assert.True(_example.Host.Run(new[] { "TopInfoUI.OnBackButtonClick" }, 1000), _example.Output.ToString());
+		Assert.True(PvpModeUI.Instance.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -68,10 +68,12 @@ public class TopInfoUI : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
+	// A screen that takes the bar shows it again, after a battle that hid it too.
 	public void ChangeState(TopInfoUIState state)
 	{
 		_preState = _state;
 		_state = state;
+		Show();
 	}
 
 	/// <summary>The title of the screen that is up.</summary>
