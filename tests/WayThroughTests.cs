@@ -77,7 +77,11 @@ public class WayThroughTests : IDisposable
 	public void QuestFailsWhenThePartyIsDead()
 	{
 		_example.Write("Adv_Clear.json", kFailAnswer);
-		_example.RunAfterLogin(ToQuest());
+		_example.RunAfterLogin(kToQuest);
+		// The quest starts, and the party dies on its first frame, while its monsters live.
+		_example.Host.Run(new[] { "AdvFriendListUI.OnClickStart" }, 10);
+		for (int frame = 0; frame < 1000 && QuestManager.Instance.GetQuestState() != QuestState.kPlaying; ++frame)
+			_example.Host.Run(new string[0], 1);
 		Assert.Equal(QuestState.kPlaying, QuestManager.Instance.GetQuestState());
 		Assert.False(QuestManager.Instance.ObjTemp.TrueForAll(monster => monster.GetComponent<Character>().IsDead));
 
