@@ -10,6 +10,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 
@@ -49,7 +50,8 @@ public class GameServer : IDisposable
 			{
 				return;
 			}
-			_ = Task.Run(() => Serve(client));
+			// A thread of its own: Serve blocks on the connection for as long as it lasts.
+			new Thread(() => Serve(client)) { IsBackground = true }.Start();
 		}
 	}
 
