@@ -11,7 +11,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 
 public class GameServer : IDisposable
@@ -33,24 +32,24 @@ public class GameServer : IDisposable
 	{
 		TcpListener listener = new TcpListener(IPAddress.Parse(address), port);
 		listener.Start();
-		Task.Run(() => AcceptLoop(listener));
+		new Thread(() => AcceptLoop(listener)) { IsBackground = true }.Start();
 		return listener;
 	}
 
-	async Task AcceptLoop(TcpListener listener)
+	// On threads of their own, not the pool's, so that an answer never waits for a pool thread.
+	void AcceptLoop(TcpListener listener)
 	{
 		while (true)
 		{
 			TcpClient client;
 			try
 			{
-				client = await listener.AcceptTcpClientAsync();
+				client = listener.AcceptTcpClient();
 			}
 			catch (Exception)
 			{
 				return;
 			}
-			// A thread of its own: Serve blocks on the connection for as long as it lasts.
 			new Thread(() => Serve(client)) { IsBackground = true }.Start();
 		}
 	}
