@@ -69,18 +69,31 @@ public class TopBarTests : IDisposable
 		Assert.Contains("TopInfoUI/_goldLabel: 23,456", _example.Output.ToString());
 	}
 
-	// The arena's message sends Buy to the user info's object, the team battle's to its setup's own.
+	// The bar follows the gold while it is up: the enchant's answer takes 200 of the 1,500.
+	[Fact]
+	public void BarFollowsTheGoldWhileItIsUp()
+	{
+		_example.RunAfterLogin("HeroUIManager.Show", "HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_UP", "HeroUIUP.OnClickEnchantBtn");
+
+		Assert.True(TopInfoUI.Instance.gameObject.activeSelf);
+		Assert.Equal("1,300", TopInfoUI.Instance._goldLabel.text);
+	}
+
+	// The arena's message sends Buy to the user info's object, the team battle's to its setup's own; either
+	// opens the shop as the setup's Shop button does, and back leaves it for that setup.
 	[Theory]
-	[InlineData("PvpModeUI.OnPvpArenaClick", "PvpArenaUI.OnClickReady", "HeroUIStatePvpArena.OnClickStart")]
-	[InlineData("PvpModeUI.OnPvpTeamClick", "PvpTeamUI.OnClickReady", "HeroUIStatePvpTeam.OnClickStart")]
-	public void BuyWithNoKeyOpensTheShop(string lobby, string ready, string start)
+	[InlineData(State.kHeroUIPvpArena, "PvpModeUI.OnPvpArenaClick", "PvpArenaUI.OnClickReady", "HeroUIStatePvpArena.OnClickStart")]
+	[InlineData(State.kHeroUIPvpTeam, "PvpModeUI.OnPvpTeamClick", "PvpTeamUI.OnClickReady", "HeroUIStatePvpTeam.OnClickStart")]
+	public void BuyWithNoKeyOpensTheShopFromTheSetup(State setup, string lobby, string ready, string start)
 	{
 		_example.Replace("Item_Inven.json", "\"item_table_id\":3004,\"stack_count\":3", "\"item_table_id\":3004,\"stack_count\":0");
 
 		_example.RunAfterLogin("TownLobbyUI.OnPvpModeClick", lobby, ready, start, "MessageBoxUI.OnOkClick");
 
-		Assert.True(ShopUI.Instance.gameObject.activeSelf);
 		Assert.DoesNotContain(PacketType.Pvp_Arena_Battle_Join, _example.Sent());
 		Assert.DoesNotContain(PacketType.Pvp_Team_Battle_Start, _example.Sent());
+		Assert.False(HeroUIManager.Instance.gameObject.activeSelf);
+		Back(setup, setup == State.kHeroUIPvpArena ? HeroUIStatePvpArena.Instance : HeroUIStatePvpTeam.Instance, ShopUI.Instance);
+		Assert.True(HeroUIManager.Instance.gameObject.activeSelf);
 	}
 }

@@ -135,10 +135,16 @@ public class UserInfo : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A message's Buy, when the keys or points that a battle costs are too few: the shop, where they are bought.
+	/// A message's Buy, when the keys or points that a battle costs are too few: the shop, where they are bought,
+	/// opened from the arena's or the team battle's setup as its own Shop button does, so that back leaves it for the setup.
 	/// </summary>
 	public void BuyKey()
 	{
-		ShopUI.Instance.Show();
+		if (TopInfoUI.Instance._state == TopInfoUI.TopInfoUIState.kHeroUIPvpArena)
+			HeroUIStatePvpArena.Instance.OnClickShop();
+		else if (TopInfoUI.Instance._state == TopInfoUI.TopInfoUIState.kHeroUIPvpTeam)
+			HeroUIStatePvpTeam.Instance.OnClickShop();
+		else
+			ShopUI.Instance.Show();
 	}
 }

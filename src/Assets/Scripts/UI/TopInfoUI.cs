@@ -52,8 +52,8 @@ public class TopInfoUI : MonoBehaviour
 		Instance = this;
 	}
 
-	// The bar shows the player's gold whenever it shows.
-	void OnEnable()
+	// The bar shows the player's gold as it is, whenever it is up.
+	void Update()
 	{
 		UpdateTopInfo();
 	}
