@@ -5,7 +5,8 @@ using System.Threading;
 using Xunit;
 
 // The hero screens from the start, on the example's heroes: 11 Arin and 12 Celia in the first party,
-// 13 Darius (level 4), 14 Arin and 15 Celia out of it; three EXP books, gems 2006 (x6) and 2007.
+// 13 Darius (level 4), 14 Arin and 15 Celia out of it; three EXP books, gems 2006 (x6) and 2007, twelve Timber (103)
+// and a guild name card (331).
 public class HeroScreenTests : IDisposable
 {
 	readonly ExampleFolder _example = new ExampleFolder();
@@ -180,5 +181,68 @@ public class HeroScreenTests : IDisposable
 		Assert.True(_example.Host.Run(new[] { "HeroUIInfo.OnClickExitHeroFriend", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Exit", "HeroCard[1].OnClickCard", "HeroUIInfo.OnClickEnterHeroFriend" }, 2000), _example.Output.ToString());
 		// Celia's fetter stands at her and Darius's 4 stars: its fourth step stands out.
 		Assert.Equal("[612E2E]With Arin, Darius and Celia together: attack +[-][817775]1%/2%/3%/[-][612E2E]4%[-][817775]/5%/6%[-]", HeroUIInfo.Instance.LabelFriends[0].text);
+	}
+
+	static readonly string[] kEquip = { "HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Equip" };
+
+	[Fact]
+	public void MaterialIsChosenForTheEnchantPanelAndUnchosenByItsCard()
+	{
+		Assert.True(Hero(kEquip.Concat(new[] { "HeroUIEquipList.OnClickItem:Item102", "HeroUIEquipListPopup.OnClickPopupEnchant",
+			"HeroUIEquipList.OnClickItem:Item107", "HeroUIEquipListPopup.OnClickPopupMaterial" }).ToArray()), _example.Output.ToString());
+
+		Assert.True(HeroUIEquipList.Instance._popup._buttonType[1].activeSelf);
+		Assert.Equal(new[] { 107 }, HeroUIEquipUp.Instance._materials);
+		Assert.Contains("Material107/_labelItemGrade: B", _example.Output.ToString());
+		HeroUIEquipUp.Instance.transform.Find("Material107").GetComponent<HeroItemCardSmall>().OnClickCard();
+		UnityEngine.Engine.Frame(0.03f);
+		Assert.Empty(HeroUIEquipUp.Instance._materials);
+		Assert.Null(HeroUIEquipUp.Instance.transform.Find("Material107"));
+	}
+
+	[Fact]
+	public void SoldOutStackLeavesTheList()
+	{
+		Assert.True(Hero(kEquip.Concat(new[] { "HeroUIEquipList.OnClickItem:Item103", "HeroUIEquipListPopup.OnClickPopupSellAll" }).ToArray()), _example.Output.ToString());
+
+		Assert.Null(ItemInven.Instance.GetItemInfo(103));
+		Assert.Null(HeroUIEquipList.Instance.transform.Find("Item103"));
+		Assert.NotNull(HeroUIEquipList.Instance.transform.Find("Item104"));
+		Assert.Equal(1560, UserInfo.Instance.UserInfoData.gold);
+	}
+
+	// The guild name card used with the name typed (the example's player, u1001, is the master of guild
+	// g1's info, once its login names the guild).
+	void RenameGuild(string guildID)
+	{
+		_example.Replace("Login.json", "\"guildID\":\"-1\"", "\"guildID\":\"" + guildID + "\"");
+		Assert.True(Hero(kEquip.Concat(new[] { "HeroUIEquipList.OnClickItem:Item331", "HeroUIEquipListPopup._nicknameInput=Lions", "HeroUIEquipListPopup.On_UseDaoJuName" }).ToArray()), _example.Output.ToString());
+		HeroUIEquipList.Instance._popup.Message.OnClickOk();
+		Assert.True(_example.Host.Run(new string[0], 2000), _example.Output.ToString());
+	}
+
+	[Fact]
+	public void GuildMastersNameCardRenamesTheGuild()
+	{
+		RenameGuild("g1");
+
+		Assert.Equal("The guild was renamed.", Message());
+		Assert.Equal("Lions", SociatyInfo.Instance.GuildInfo.Guild.Name);
+		Assert.Null(ItemInven.Instance.GetItemInfo(331));
+		Assert.Null(HeroUIEquipList.Instance.transform.Find("Item331"));
+		Assert.Equal(1, Count(PacketType.Guild_Rename));
+	}
+
+	[Theory]
+	[InlineData("-1", "You are not in a guild.")]
+	[InlineData("g1", "Only the guild master can do this.")]
+	public void GuildNameCardIsRefusedOutOfAGuildAndToAMember(string guildID, string refusal)
+	{
+		_example.Replace("Guild_Info.json", "\"Job\":1", "\"Job\":2");
+		RenameGuild(guildID);
+
+		Assert.Equal(refusal, Message());
+		Assert.Equal(0, Count(PacketType.Guild_Rename));
+		Assert.NotNull(ItemInven.Instance.GetItemInfo(331));
 	}
 }

@@ -7,6 +7,9 @@ public class GuildUIWithJoin : MonoBehaviour
 {
 	public class MemberData
 	{
+		/// <summary>The member's user (the login's userID).</summary>
+		public string userID;
+
 		/// <summary>The member's greeting; null until the member row is read.</summary>
 		public string Message;
 
@@ -23,6 +26,7 @@ public class GuildUIWithJoin : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+		gameObject.SetActive(false);
 	}
 
 	/// <summary>The guild PvP's panel.</summary>
@@ -32,9 +36,10 @@ public class GuildUIWithJoin : MonoBehaviour
 		_guildPvpPanel.SetActive(true);
 	}
 
-	/// <summary>Reads the player's own member row.</summary>
+	/// <summary>Reads the player's own member row, from the server's guild info.</summary>
 	public void GuildOwnMemberUI()
 	{
-		OwnMember.Message = string.Empty;
+		OwnMember = System.Array.Find(SociatyInfo.Instance.GuildInfo.Members, member => member.userID == ClientSocket.Instance._loginResult.userID) ?? new MemberData();
+		OwnMember.Message = OwnMember.Message ?? string.Empty;
 	}
 }

@@ -18,4 +18,10 @@ public class HeroUIEquipInlay : HeroUIEquipGrowth
 		if (index >= 0)
 			slots[index] = 0;
 	}
+
+	/// <summary>Shows the gem of that table id on its card.</summary>
+	protected override void ShowCard(HeroItemCardSmall card, int gemTableID)
+	{
+		card.UpdateCardTable(gemTableID, false);
+	}
 }

@@ -57,11 +57,15 @@ public class HeroUIEquipList : MonoBehaviour
 		ItemInven.Instance.Send_C2S_Item_Stone_Inven();
 	}
 
-	/// <summary>A card of the list tapped (named "Item" and its item's uid): opens the item's popup, to put it on the hero chosen.</summary>
+	/// <summary>
+	/// A card of the list tapped (named "Item" and its item's uid): opens the item's popup, to put it on the hero
+	/// chosen, or, while a growth panel is up, to choose it as the panel's material.
+	/// </summary>
 	public void OnClickItem(GameObject card)
 	{
 		_selectItemUid = int.Parse(card.name.Substring(4));
-		_popup.Show(_selectItemUid, HeroUIEquipListPopup.BUTTON_EQUIP);
+		bool growth = HeroUIEquipUp.Instance.gameObject.activeSelf || HeroUIEquipMix.Instance.gameObject.activeSelf || HeroUIEquipInlay.Instance.gameObject.activeSelf;
+		_popup.Show(_selectItemUid, growth ? HeroUIEquipListPopup.BUTTON_MATERIAL : HeroUIEquipListPopup.BUTTON_EQUIP);
 	}
 
 	/// <summary>Opens the popup of a worn item, with its take-off button.</summary>
@@ -98,9 +102,12 @@ public class HeroUIEquipList : MonoBehaviour
 		TopInfoUI.Instance._state = TopInfoUI.TopInfoUIState.kNone;
 	}
 
-	/// <summary>The list's items, each with its card (the gems' cards come with the gems' list).</summary>
+	/// <summary>The list's items, each with its card (the gems' cards come with the gems' list); an item gone takes its card.</summary>
 	public void RefreshCard()
 	{
+		foreach (HeroItemCardSmall card in GetComponentsInChildren<HeroItemCardSmall>(true))
+			if (!ItemInven.Instance.InfoLilsts.ContainsKey(int.Parse(card.gameObject.name.Substring(4))))
+				Destroy(card.gameObject);
 		_cardList = new List<ItemInfo>(ItemInven.Instance.InfoLilsts.Values);
 		foreach (ItemInfo item in _cardList)
 		{
