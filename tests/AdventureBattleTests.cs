@@ -88,4 +88,18 @@ public class AdventureBattleTests : IDisposable
 		Assert.True(PlayerManager.Instance.Hero.TrueForAll(hero => hero._hp == hero._maxHp));
 		Assert.True(QuestManager.Instance._bQuestClear);
 	}
+
+	[Fact]
+	public void HeroPastLevelTenFights()
+	{
+		// Arin at level 15; every level up to the highest cap (7 stars, enchanted to the top) has its row.
+		_example.Replace("Hero_Inven.json", "\"hero_table_id\":1001,\"level\":3", "\"hero_table_id\":1001,\"level\":15");
+		_example.RunAfterLogin(new[] { "TownLobbyUI.OnAdventureLobbyClick" }.Concat(Quest("_questLabels0", "AdvQuestClear.OnOkClick")).ToArray());
+
+		Assert.Equal(15, PlayerManager.Instance.Hero[0]._level);
+		Assert.True(QuestManager.Instance._bQuestClear);
+		int cap = GlobalTable.GetNote("HeroLevel_Star7Ratio") + GlobalTable.GetNote("MaxEnchant") * GlobalTable.GetNote("HeroLevel_IntensifyRatio") / 100;
+		Assert.InRange(cap, 15, HeroCharacter.kHeroMaxLevel);
+		Assert.All(Enumerable.Range(1, cap), level => Assert.NotNull(LevelTable.GetPropertyFromLevel(level)));
+	}
 }

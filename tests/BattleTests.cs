@@ -61,6 +61,16 @@ public class BattleTests : IDisposable
 	}
 
 	[Fact]
+	public void HeroPastLevelTenFightsInTheArena()
+	{
+		_example.Replace("Hero_Inven.json", "\"hero_table_id\":1001,\"level\":3", "\"hero_table_id\":1001,\"level\":15");
+		Assert.True(_example.Run(3000, Then("HeroUIStatePvpArena.OnClickStart")), _example.Output.ToString());
+
+		Assert.Contains("PvpArenaBattleUI/_label_CountDownTime: 0:01", _example.Output.ToString());
+		Assert.True(Reaches(PacketType.Pvp_Arena_Info, 3));
+	}
+
+	[Fact]
 	public void ArenaOutLeavesForTheTown()
 	{
 		Assert.True(_example.Run(3000, Then("HeroUIStatePvpArena.OnClickStart", "PvpArenaBattleUI.OnClickBackButton", "MessageBoxUI.OnOkClick")), _example.Output.ToString());

@@ -172,13 +172,27 @@ public class HeroScreenTests : IDisposable
 
 		// Arin's fetter wants Borin, whom the player lacks: the heroes the player has stand out.
 		Assert.Equal("[817775]With [612E2E]Arin[-], [612E2E]Darius[-] and Borin together: attack +1%/2%/3%/4%/5%/6%[-]", HeroUIInfo.Instance.LabelFriends[0].text);
+		// An icon for each of its heroes; Arin, shown and in the party, is lit, Darius (out of it) and Borin are not.
 		HeroUi_Heroicon icons = HeroUIInfo.Instance.HeroFriendList[0].GetComponent<HeroUi_Heroicon>();
-		Assert.Equal(new[] { "Hero_Icon_1001", "Hero_Icon_1002" }, new[] { icons.Sprite_HeroIcon[0].spriteName, icons.Sprite_HeroIcon[1].spriteName });
+		Assert.Equal(new[] { "Hero_Icon_1001", "Hero_Icon_1004", "Hero_Icon_1002" }, icons.Sprite_HeroIcon.Select(icon => icon.spriteName));
+		Assert.Equal(new[] { true, false, false }, icons.Sprite_HeroIcon.Select(icon => icon.color.a == 1f));
 		Assert.Equal("(23%)", HeroUIInfo.Instance._heroLevelPercent.text);
 		Assert.Matches("LoadingUI/_heroName: (Arin|Borin|Celia)\\r?\\n", _example.Output.ToString());
 
 		Assert.True(_example.Host.Run(new[] { "HeroUIInfo.OnClickExitHeroFriend", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Exit", "HeroCard[1].OnClickCard", "HeroUIInfo.OnClickEnterHeroFriend" }, 2000), _example.Output.ToString());
-		// Celia's fetter stands at her and Darius's 4 stars: its fourth step stands out.
-		Assert.Equal("[612E2E]With Arin, Darius and Celia together: attack +[-][817775]1%/2%/3%/[-][612E2E]4%[-][817775]/5%/6%[-]", HeroUIInfo.Instance.LabelFriends[0].text);
+		// Celia's fetter stands at Arin's 3 stars (Darius and she have 4): its third step stands out. Celia and Arin,
+		// in the party, are lit.
+		Assert.Equal("[612E2E]With Arin, Darius and Celia together: attack +[-][817775]1%/2%/[-][612E2E]3%[-][817775]/4%/5%/6%[-]", HeroUIInfo.Instance.LabelFriends[0].text);
+		Assert.Equal(new[] { true, false, true }, icons.Sprite_HeroIcon.Select(icon => icon.color.a == 1f));
+	}
+
+	[Fact]
+	public void EnchantTeamAndShareScreensShowTheirTexts()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_UP"), _example.Output.ToString());
+
+		Assert.Equal(new[] { "Enchant succeeded", "Enhancer", "Choose heroes to enchant with" }, HeroUIUP.Instance._staticLabels.Select(label => label.text));
+		Assert.Equal(new[] { "Team 1", "Team 2", "Team 3" }, HeroUITeam.Instance._staticLabels.Select(label => label.text));
+		Assert.Equal("Heroes", HeroUIShare.Instance._staticLabels[0].text);
 	}
 }

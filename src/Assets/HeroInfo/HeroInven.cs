@@ -109,8 +109,8 @@ public class HeroInven : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The lowest star (grade) among the player's best heroes of each group the fetter needs;
-	/// 7 while a group has no hero (the fetter is off).
+	/// The lowest star (grade) among the player's best heroes of each kind (Category) the fetter needs;
+	/// 7 while a kind has no hero (the fetter is off).
 	/// </summary>
 	public int GetActiveFetterMinStar(FetterTableData fetter)
 	{
@@ -118,11 +118,11 @@ public class HeroInven : MonoBehaviour
 	}
 
 	/// <summary>
-	/// GetActiveFetterMinStar, naming in heroNames the player's heroes of the fetter's groups.
+	/// GetActiveFetterMinStar, naming in heroNames the player's heroes of the fetter's kinds.
 	/// </summary>
 	public int GetActiveFetterMinStar(FetterTableData fetter, List<string> heroNames)
 	{
-		heroNames.AddRange(_heroInven.hero.Where(hero => hero.tableData != null && fetter.FetterHeroGroup.Contains(hero.tableData.HeroGroup)).Select(hero => hero.tableData.name).Distinct());
+		heroNames.AddRange(_heroInven.hero.Where(hero => hero.tableData != null && fetter.FetterHeroGroup.Contains(hero.tableData.Category)).Select(hero => hero.tableData.name).Distinct());
 		return GetActiveFetterMinStar(fetter);
 	}
 
@@ -217,7 +217,7 @@ public class HeroInven : MonoBehaviour
 		int minStar = 7;
 		foreach (int group in fetter.FetterHeroGroup)
 		{
-			List<int> stars = heroes.Where(hero => hero != null && hero.HeroGroup == group).Select(hero => hero.Grade).ToList();
+			List<int> stars = heroes.Where(hero => hero != null && hero.Category == group).Select(hero => hero.Grade).ToList();
 			if (stars.Count == 0)
 				return 7;
 			minStar = Mathf.Min(minStar, stars.Max());

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 
 /// <summary>
-/// Fetters: a bonus a hero gets while the player owns heroes of every group the fetter names;
+/// Fetters: a bonus a hero gets while the player owns heroes of every kind (Category) the fetter names;
 /// it grows with the lowest star (grade) among them.
 /// </summary>
 [XmlRoot("FetterTable")]
@@ -24,7 +24,7 @@ public class FetterTableData : BaseProperty
 	public string FetterTip;
 
 	/// <summary>
-	/// The HeroGroup of each hero the fetter needs.
+	/// The Category of each hero the fetter needs, which is also its HeroCollectionTable id (the icon's).
 	/// </summary>
 	[XmlIgnore]
 	public int[] FetterHeroGroup;
