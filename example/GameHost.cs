@@ -118,7 +118,7 @@ namespace Example
 					{
 						Component screen = SceneScript(prefab);
 						_hidden.Add(screen.gameObject);
-						field.SetValue(script, screen.gameObject);
+						field.SetValue(script, type == typeof(GameObject) ? (object)screen.gameObject : screen);
 					}
 					else if (Scenes.ScriptArrays.TryGetValue(key, out kinds))
 					{
@@ -157,7 +157,8 @@ namespace Example
 		// carries the parent's script (a button's label), and an animation with the clips it holds.
 		object Widget(MonoBehaviour script, Type type, string name, string key, Type parent)
 		{
-			Transform under = script.transform;
+			Type within;
+			Transform under = Scenes.Within.TryGetValue(key, out within) ? SceneScript(within).transform : script.transform;
 			if (parent != null)
 			{
 				GameObject holder = new GameObject(name + parent.Name);
@@ -327,6 +328,14 @@ namespace Example
 			int dot = target.IndexOf('.');
 			string member = target.Substring(dot + 1);
 			MonoBehaviour script = Target(target.Substring(0, dot), member.StartsWith("Show"));
+			if (script == null && eq >= 0)
+			{
+				// Typing into a field whose widget is up in a box of its own, though its script's screen is hidden.
+				script = Target(target.Substring(0, dot), true);
+				Component widget = script != null ? script.GetType().GetField(member).GetValue(script) as Component : null;
+				if (widget == null || !widget.gameObject.activeInHierarchy)
+					return false;
+			}
 			if (script == null)
 				return false;
 			GameObject go = script.gameObject;

@@ -56,6 +56,7 @@ namespace Example
 					typeof(QuestClearRewardUI), typeof(AdvShardPanelUI), typeof(ChallengeDataInfo), typeof(ChallengeUI),
 					typeof(AttributeBattleUI), typeof(MagicTrialUI), typeof(TownBattleModeUI), typeof(TownBattleLobbyUI),
 					typeof(FriendUI), typeof(BattleStartUI), typeof(AccountUI), typeof(Get_Information), typeof(UpStar_FromList),
+					typeof(MessageBox), typeof(PictureBookUI),
 				}
 			},
 			{ LoadingUI.kTOWN_MAIN, new[] { typeof(TownPositionInfo), typeof(TownObject) } },
@@ -178,6 +179,8 @@ namespace Example
 			{ "HeroSellUI", new (string, Type)[] { ("ScrollWindow", null) } },
 			{ "UpStar_FromList", new (string, Type)[] { ("From_1", null), ("From_2", null), ("From_3", null), ("From_4", null) } },
 			{ "HeroUIEquipListPopup._lblGemInsetExtend", new[] { ("icon", typeof(UISprite)) } },
+			// A stack button's parts; the use one's fourth, Use all, is hidden for the no-fight potion.
+			{ "HeroUIEquipListPopup._btnStacks", new (string, Type)[] { ("Background", null), ("Label", null), ("Button_Use", null), ("Button_UseAll", null) } },
 		};
 		/// <summary>
 		/// The components that scripts take from an object, which it carries too: "Script" for every object
@@ -207,6 +210,7 @@ namespace Example
 			{ "HeroSellUI.Obj_Root", new[] { typeof(UITable) } },
 			{ "HeroItemCardSmall", new[] { typeof(UISprite) } },
 			{ "HeroItemCardSmall._buttonSelf", new[] { typeof(UISprite) } },
+			{ "HeroUIEquipListPopup.ZorbBagItemList", new[] { typeof(UIToggle) } },
 		};
 		/// <summary>"Script.field": the script that the object above each of the field's widgets carries.</summary>
 		public static readonly Dictionary<string, Type> WidgetParents = new Dictionary<string, Type>
@@ -235,6 +239,13 @@ namespace Example
 		public static readonly Dictionary<string, Type> Screens = new Dictionary<string, Type>
 		{
 			{ "JapanLoginUI.AccountLogingObj", typeof(AccountLoginUI) },
+			{ "HeroUIEquipListPopup.Message", typeof(MessageBox) },
+		};
+
+		/// <summary>"Script.field": the scene's script under whose object the field's widget sits (in a box of its own that the script shows).</summary>
+		public static readonly Dictionary<string, Type> Within = new Dictionary<string, Type>
+		{
+			{ "HeroUIEquipListPopup._nicknameInput", typeof(MessageBox) },
 		};
 
 		/// <summary>"Script.field": the clips that the field's animation holds.</summary>

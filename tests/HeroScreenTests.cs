@@ -5,7 +5,9 @@ using System.Threading;
 using Xunit;
 
 // The hero screens from the start, on the example's heroes: 11 Arin and 12 Celia in the first party,
-// 13 Darius (level 4), 14 Arin and 15 Celia out of it; three EXP books, gems 2006 (x6) and 2007.
+// 13 Darius (level 4), 14 Arin and 15 Celia out of it; three EXP books (105), gems 2006 (x6) and 2007; and
+// an item of each kind that the item popup serves: 302 no-fight potions, 304 item tickets, 305 gift bags,
+// 308 a Zorb box, 309 Celia's fragments, 310 a name card.
 public class HeroScreenTests : IDisposable
 {
 	readonly ExampleFolder _example = new ExampleFolder();
@@ -180,5 +182,96 @@ public class HeroScreenTests : IDisposable
 		Assert.True(_example.Host.Run(new[] { "HeroUIInfo.OnClickExitHeroFriend", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Exit", "HeroCard[1].OnClickCard", "HeroUIInfo.OnClickEnterHeroFriend" }, 2000), _example.Output.ToString());
 		// Celia's fetter stands at her and Darius's 4 stars: its fourth step stands out.
 		Assert.Equal("[612E2E]With Arin, Darius and Celia together: attack +[-][817775]1%/2%/3%/[-][612E2E]4%[-][817775]/5%/6%[-]", HeroUIInfo.Instance.LabelFriends[0].text);
+	}
+
+	static readonly string[] kEquip = { "HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Equip" };
+
+	bool Equip(params string[] actions)
+	{
+		return Hero(kEquip.Concat(actions).ToArray());
+	}
+
+	int Stack(int uid)
+	{
+		ItemInfo item = ItemInven.Instance.GetItemInfo(uid);
+		return item != null ? item.stack_count : 0;
+	}
+
+	// The gift's answer: the item that came, as the bag now holds it, and how many of the gift were used.
+	void GiftAnswer(int uid, int tableId, int stack, int used, int count)
+	{
+		_example.Write("Item_GetGift.json", $"{{\"addItems\":[{{\"uid\":{uid},\"item_table_id\":{tableId},\"stack_count\":{stack}}}],\"delItems\":[{{\"uid\":{used},\"count\":{count}}}]}}");
+	}
+
+	[Fact]
+	public void ExpBookIsUsedOnTheHeroOneAndAll()
+	{
+		Assert.True(Equip("HeroUIEquipList.OnClickItem:Item105", "HeroUIEquipListPopup.OnClickUseConsume"), _example.Output.ToString());
+		Assert.Equal(new[] { 4, 2 }, new[] { HeroInven.Instance.GetHeroInfo(11).level, Stack(105) });
+		Assert.Equal("LV.4", HeroUIEquipInfo.Instance._heroCard._labelLevel.text);
+
+		_example.Write("Item_ConsumeUse.json", "{\"uid\":105,\"stack_count\":0,\"hero_uid\":11,\"level\":5,\"exp\":0}");
+		Assert.True(_example.Host.Run(new[] { "HeroUIEquipList.OnClickItem:Item105", "HeroUIEquipListPopup.OnClickUseConsumeAll", "MessageBoxUI.OnOkClick" }, 2000), _example.Output.ToString());
+		Assert.Equal(5, HeroInven.Instance.GetHeroInfo(11).level);
+		Assert.Null(ItemInven.Instance.GetItemInfo(105));
+		Assert.Equal(2, Count(PacketType.Item_ConsumeUse));
+	}
+
+	[Fact]
+	public void NoFightPotionsStackGoesDown()
+	{
+		_example.Write("Item_ConsumeUse.json", "{\"uid\":302,\"stack_count\":2}");
+		Assert.True(Equip("HeroUIEquipList.OnClickItem:Item302", "HeroUIEquipListPopup.OnClickUseConsume"), _example.Output.ToString());
+
+		Assert.Equal(2, Stack(302));
+	}
+
+	[Fact]
+	public void GiftBagAndDrawTicketOpenAndWhatCameIsInTheBag()
+	{
+		Assert.True(Equip("HeroUIEquipList.OnClickItem:Item305", "HeroUIEquipListPopup.OnClickUseConsume"), _example.Output.ToString());
+		Assert.Contains("FightRatioItems/_itemLabel: Iron Sword x1", _example.Output.ToString());
+		Assert.Contains("FightRatioItems/_itemLabel: Timber x50", _example.Output.ToString());
+		Assert.Equal(new[] { 1, 1, 62, 1 }, new[] { Stack(311), Stack(312), Stack(103), Stack(305) });
+
+		// All of the item tickets: the stack leaves the bag.
+		GiftAnswer(313, 8031, 1, 304, 2);
+		Assert.True(_example.Host.Run(new[] { "HeroUIEquipList.OnClickItem:Item304", "HeroUIEquipListPopup.OnClickUseGiftAll", "MessageBoxUI.OnOkClick" }, 2000), _example.Output.ToString());
+		Assert.Equal(new[] { 1, 0 }, new[] { Stack(313), Stack(304) });
+		Assert.Contains("FightRatioItems/_itemLabel: Potion of Wind x1", _example.Output.ToString());
+	}
+
+	[Fact]
+	public void ZorbBoxSendsTheChoiceAndShowsTheAnswer()
+	{
+		GiftAnswer(202, 8021, 3, 308, 1);
+		Assert.True(Equip("HeroUIEquipList.OnClickItem:Item308", "HeroUIEquipListPopup.OnClickUseConsume", "HeroUIEquipListPopup.OnClickZorbBoxConfirmBtn"), _example.Output.ToString());
+		Assert.Equal("Choose an attribute first.", Message());
+		Assert.Equal(0, Count(PacketType.Item_GetGift));
+
+		Assert.True(_example.Host.Run(new[] { "MessageBoxUI.OnOkClick", "UIToggle[18].value=true", "HeroUIEquipListPopup.OnClickZorbBoxConfirmBtn" }, 2000), _example.Output.ToString());
+		Assert.Contains("FightRatioItems/_itemLabel: Potion of Iron x2", _example.Output.ToString());
+		Assert.Equal(new[] { 3, 0 }, new[] { Stack(202), Stack(308) });
+	}
+
+	[Fact]
+	public void NameCardRenamesThePlayerButNotToAnEmptyName()
+	{
+		Assert.True(Equip("HeroUIEquipList.OnClickItem:Item310", "HeroUIEquipListPopup.On_UseDaoJuName", "MessageBox.OnClickOk"), _example.Output.ToString());
+		Assert.Equal("Please enter a name.", Message());
+		Assert.Equal(0, Count(PacketType.User_Nickname));
+
+		Assert.True(_example.Host.Run(new[] { "MessageBoxUI.OnOkClick", "HeroUIEquipListPopup._nicknameInput=Mira", "MessageBox.OnClickOk" }, 2000), _example.Output.ToString());
+		Assert.Equal("Your name was changed.", Message());
+		Assert.Equal("Mira", UserInfo.Instance.UserInfoData.nickname);
+		Assert.Null(ItemInven.Instance.GetItemInfo(310));
+	}
+
+	[Fact]
+	public void FragmentsComposeShowsItsHerosBook()
+	{
+		Assert.True(Equip("HeroUIEquipList.OnClickItem:Item309", "HeroUIEquipListPopup.OnClickFragmentCompond"), _example.Output.ToString());
+
+		Assert.Contains("PictureBookUI/_heroName: [b05cf0]Celia[-]", _example.Output.ToString());
 	}
 }

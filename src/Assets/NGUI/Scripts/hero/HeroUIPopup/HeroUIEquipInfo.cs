@@ -28,6 +28,12 @@ public class HeroUIEquipInfo : MonoBehaviour
 		Instance = this;
 	}
 
+	// The popup's no-fight potion is used with a send of its own, whose answer comes here too.
+	void Start()
+	{
+		PacketManager.Instance.AddPacket(PacketType.Item_ConsumeUse, Recv_S2C_Item_Consume_Use);
+	}
+
 	/// <summary>Shows the hero chosen: its card and its status with what it wears.</summary>
 	public void Refresh()
 	{
@@ -147,6 +153,7 @@ public class HeroUIEquipInfo : MonoBehaviour
 			hero.exp = recv.exp;
 			ExpUseEffect.SetActive(true);
 			ExpHeroEffect.SetActive(true);
+			Refresh();
 		}
 		HeroUIEquipList.Instance.RefreshCard();
 	}

@@ -170,6 +170,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
     {
         PacketManager.Instance.AddPacket(PacketType.User_Nickname, S2C_MakeNickname_Recv);
         PacketManager.Instance.AddPacket(PacketType.Guild_Rename, S2C_MakeGuild_Rename_Recv);
+        PacketManager.Instance.AddPacket(PacketType.Item_GetGift, S2C_Item_GetGift_Recv);
     }
 
     void Localization()
@@ -2159,6 +2160,26 @@ public class HeroUIEquipListPopup : MonoBehaviour
             }
         }
         _nicknameInput.text = InGameMessageTable.GetPropertyFromLanguage("InputName");
+    }
+
+    /// <summary>
+    /// A gift opened: the items that came (as the bag now holds them) go into the bag, the gift used
+    /// goes down, and what came shows as an activity's reward does.
+    /// </summary>
+    void S2C_Item_GetGift_Recv(CPacket packet)
+    {
+        var gift = packet.GetBsonPacket<S2C_Item_Changed>();
+        List<string> names = new List<string>();
+        List<int> counts = new List<int>();
+        foreach (ItemInfo item in gift.addItems)
+        {
+            ItemInfo had = ItemInven.Instance.GetItemInfo(item.uid);
+            names.Add(item.tableData.Name);
+            counts.Add(item.stack_count - (had != null ? had.stack_count : 0));
+        }
+        ItemInven.Instance.Recv_S2C_Item_Change(packet);
+        HeroUIEquipList.Instance.RefreshCard();
+        FightRatioItems.Instance.StartPlayItemsDes(names, counts);
     }
 
     void S2C_MakeGuild_Rename_Recv(CPacket packet)

@@ -15,6 +15,7 @@ public class PictureBookUI : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
+		gameObject.SetActive(false);
 	}
 
 	public void ShowFragmentHero(HeroTableData hero, HeroCollectionTableData collection)
