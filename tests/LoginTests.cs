@@ -51,7 +51,7 @@ public class LoginTests : IDisposable
 		Assert.Equal(120, UserInfo.Instance.UserInfoData.attackPoint);
 		Assert.Equal(5, HeroInven.Instance.HeroCount());
 		Assert.Equal(101, HeroInven.Instance.GetHeroInfo(11).weapon_id);
-		Assert.Equal(10, ItemInven.Instance.ItemCount);
+		Assert.Equal(20, ItemInven.Instance.ItemCount);
 		Assert.Equal(11, ItemInven.Instance.InfoLilsts[101].equipCharacter);
 		Assert.Equal(GuardianTypeEnum.kSpear, TownInfo.Instance._guardianList[0].guardian_type);
 		Assert.Equal(2, AchieveStorage.Instance._achieveList.Length);
