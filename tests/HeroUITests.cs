@@ -26,4 +26,23 @@ public class HeroUITests : IDisposable
 		data.selectPartyNumber = 0;
 		Assert.True(validation.CheckTeamMemeberPvp(HeroUIValidation.Type.kStartPvpArena));
 	}
+
+	[Fact]
+	public void LevelUpAndEnchantPanelsOpenPastTheirTablesLastRows()
+	{
+		using (ExampleFolder example = new ExampleFolder())
+		{
+			example.RunAfterLogin("HeroUIManager.Show", "HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Level");
+			HeroInfo arin = HeroInven.Instance.GetHeroInfo(11);
+			arin.level = 30;
+			HeroUIUP.Instance.SetupHeroUpgrade();
+			Assert.Equal("30/13", HeroUIUP.Instance.Lbl_BeforeUpgrade[0].text);
+
+			arin.enchant = 11;
+			HeroUIUP.Instance.SetupStageNew();
+			Assert.Equal("+11", HeroUIUP.Instance._statusBefore[0].text);
+			HeroUIUP.Instance.OnClickResertHeroBut();
+			Assert.False(MessageBoxUI.Instance.gameObject.activeSelf);
+		}
+	}
 }

@@ -274,7 +274,7 @@ public class HeroUIUP : MonoBehaviour
 
             LabelEnchantMaterialCount.text = string.Format("{0}", _itemWantNum);
 
-            LabelGoldCount.text = string.Format("{1}/{2}{0}", UserInfo.Instance.UserInfoData.gold, _expUpGradeTable.NeedGold * _itemWantNum,
+            LabelGoldCount.text = string.Format("{1}/{2}{0}", UserInfo.Instance.UserInfoData.gold, _expUpGradeTable.NeedGold,
                 b_IsLackGold ? "[FF0000]" : string.Empty);
         }
 
@@ -337,8 +337,11 @@ public class HeroUIUP : MonoBehaviour
 
 
         int _curItemNum = HeroInven.Instance.ActiveHero.enchantPoint;
-        _curProgress.fillAmount = (float)_curItemNum / _expUpGradeTable.NeedItemNum;
-        _curItemNumLabel.text = string.Format("{0}/{1}", _curItemNum, _expUpGradeTable.NeedItemNum);
+        if (_expUpGradeTable != null)
+        {
+            _curProgress.fillAmount = (float)_curItemNum / _expUpGradeTable.NeedItemNum;
+            _curItemNumLabel.text = string.Format("{0}/{1}", _curItemNum, _expUpGradeTable.NeedItemNum);
+        }
 
     }
 
@@ -396,19 +399,22 @@ public class HeroUIUP : MonoBehaviour
 
         itemdata = ItemTable.GetProperty(_materialID);
         _levelData = LevelTable.GetPropertyFromLevel(_curLevel);
-        if (itemdata.Atlas == 0)
+        if (itemdata != null)
         {
-            Sprite_Material.atlas = LinkObjects.Instance.ItemAtlas;
+            if (itemdata.Atlas == 0)
+            {
+                Sprite_Material.atlas = LinkObjects.Instance.ItemAtlas;
+            }
+            else if (itemdata.Atlas == 1)
+            {
+                Sprite_Material.atlas = LinkObjects.Instance.ItemAtlasPlus;
+            }
+            Sprite_Material.spriteName = itemdata.IconID;
         }
-        else if (itemdata.Atlas == 1)
-        {
-            Sprite_Material.atlas = LinkObjects.Instance.ItemAtlasPlus;
-        }
-        Sprite_Material.spriteName = itemdata.IconID;
 
         LevelTableData _curPlusLevelTable = LevelTable.GetPropertyFromLevel(_curLevel + 1);
 
-        if (_curLevelTable != null)
+        if (_curLevelTable != null && _curPlusLevelTable != null && itemdata != null)
         {
             expCount = Mathf.CeilToInt((_curPlusLevelTable.LevelUpEXP_1 - HeroInven.Instance.ActiveHero.exp) / (float)itemdata.OptionPoint[0]);
             expCount = expCount > 0 ? expCount : 1;
@@ -499,6 +505,7 @@ public class HeroUIUP : MonoBehaviour
     {
         checkState = false;
         CheckUpItems();
+        checkState = false;
         gameObject.SetActive(false);
     }
     #endregion
@@ -1010,7 +1017,7 @@ public class HeroUIUP : MonoBehaviour
         expUpGradeTableUp = ExpUpGradeTable.GetPropertyFromLevel(HeroInven.Instance.ActiveHero.enchant);
         HeroTableData _heroData = HeroInven.Instance.ActiveHero.tableData;
 
-        int[] _itemCountArray = new int[] { expUpGradeTableUp.ReturnNum, expUpGradeTableUp.TotalGold };
+        int[] _itemCountArray = expUpGradeTableUp != null ? new int[] { expUpGradeTableUp.ReturnNum, expUpGradeTableUp.TotalGold } : new int[0];
         for (int i = 0; i < _itemCountArray.Length; i++)
         {
             if (_itemCountArray[i] == 0)
@@ -1212,8 +1219,15 @@ public class HeroUIUP : MonoBehaviour
                 Slot_Resource[i].IsMatrialModeEnum = PictureBoolUISlotCompond.MatrialMode.heroUp;
 
                 QuestTableData _temp = Table<QuestTableData>.GetProperty(itemCompoundId.OptionPoint[i + 1]);
-                Slot_Resource[i].Show(_temp.ID, _temp.Name, _temp.QuestIcon);
-                Slot_Resource[i].gameObject.SetActive(true);
+                if (_temp != null)
+                {
+                    Slot_Resource[i].Show(_temp.ID, _temp.Name, _temp.QuestIcon);
+                    Slot_Resource[i].gameObject.SetActive(true);
+                }
+                else
+                {
+                    Slot_Resource[i].Hide();
+                }
             }
             else
             {
