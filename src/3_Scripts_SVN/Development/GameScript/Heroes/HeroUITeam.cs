@@ -165,9 +165,9 @@ public class HeroUITeam : MonoBehaviour
 	{
 		if(_tabs[(int)HeroUIConst.EnumTeamNum.kTeam2].value)
 		{
+			HeroTeamUI.Instance.SetSelectTeam(2);
 			if (!_isFirstShow)
 			{
-				HeroTeamUI.Instance.SetSelectTeam(2);
 				if (HeroInven.Instance.HeroInvenData.party[(int)HeroUIConst.EnumTeamNum.kTeam2][0] > 0)
 				{
 					_state.Send_C2S_Hero_Team((int)HeroUIConst.EnumTeamNum.kTeam2, HeroInven.Instance.HeroInvenData.party);
@@ -223,10 +223,7 @@ public class HeroUITeam : MonoBehaviour
 	
 	public void SwitchTeamState (HeroUIConst.StateTypeTeam state)
 	{
-		if (HeroUIConst.StateTypeTeam.kNormal != state)
-		{
-			_teamType = state;
-		}
+		_teamType = state;
 	}
 
 	public HeroUIConst.StateTypeTeam StateGet ()

@@ -154,12 +154,13 @@ public class HeroEquipCard : MonoBehaviour
 			ItemInfo itemInfo;
 			
 	        int weaponID = info.weapon_id;
+			itemInfo = ItemInven.Instance.GetItemInfo(weaponID);
 			if (0 < weaponID
+				&& itemInfo != null
 				&& _imageWeapon != null
 				&& _SpriteWeaponGrade != null
 				&& _labelWeaponGrade != null)
 			{
-				itemInfo = ItemInven.Instance.GetItemInfo(weaponID);
 				if (itemInfo != null)
 				{
 					_imageWeapon.atlas = itemInfo.tableData.AtlasType ?
