@@ -347,4 +347,54 @@ public class HeroScreenTests : IDisposable
 
 		Assert.Contains("PictureBookUI/_heroName: [b05cf0]Celia[-]", _example.Output.ToString());
 	}
+	string[] BagShows()
+	{
+		return HeroUIEquipList.Instance._popup.BagItemList.Where(slot => slot.gameObject.activeSelf).Select(slot => slot.ItemName.text).ToArray();
+	}
+
+	[Fact]
+	public void BagShowsAllItsContentsOnTheSlotsAnotherBagLeft()
+	{
+		// The beginner bag makes three slots, the special bag shows two of them.
+		Assert.True(Equip("HeroUIEquipList.OnClickItem:Item305", "HeroUIEquipList.OnClickItem:Item306"), _example.Output.ToString());
+		Assert.Equal(new[] { "Timber", "Gold" }, BagShows());
+
+		// A friend bag of three things shows the third on the slot the special bag hid.
+		ItemTable.GetProperty(5007).OptionPointDic_1[2004] = 20;
+		Assert.True(_example.Host.Run(new[] { "HeroUIEquipList.OnClickItem:Item307" }, 2000), _example.Output.ToString());
+		Assert.Equal(new[] { "Heart", "Gold", "Timber" }, BagShows());
+
+		// Darius beside the beginner bag's timber, which fills the last slot: he gets a slot of his own.
+		Table<GiftBagRewardTableData>.GetProperty(1).Heros[2] = 1004;
+		Assert.True(_example.Host.Run(new[] { "HeroUIEquipList.OnClickItem:Item305" }, 2000), _example.Output.ToString());
+		Assert.Equal(new[] { "Iron Sword", "Leather Armor", "Timber", "[b05cf0]Darius[-]" }, BagShows());
+	}
+
+	[Fact]
+	public void ArmorsHpGemCountsOnceInItsPopup()
+	{
+		// The leather armour (unstacked) with 200 HP of its own and a ruby of 50 HP in its first slot.
+		_example.Replace("Item_Inven.json", "\"optiontype\":[3],\"optionvalue\":[30]}", "\"optiontype\":[3,9],\"optionvalue\":[30,200],\"Slot1\":2006}");
+		Assert.True(Equip(), _example.Output.ToString());
+		ItemTable.GetProperty(2002).Stack = 0;
+		ItemTable.GetProperty(2006).OptionType[0] = OptionTypeEnum.kMAX_HP_PLUS;
+		ItemTable.GetProperty(2006).OptionPoint[0] = 50;
+
+		Assert.True(_example.Host.Run(new[] { "HeroUIEquipList.OnClickItem:Item107" }, 2000), _example.Output.ToString());
+		Assert.Equal(new[] { "30 + 0", "200 + 50" }, HeroUIEquipList.Instance._popup._labelBasicOptionValues.Take(2).Select(label => label.text));
+	}
+
+	[Fact]
+	public void ClearedGemCardsClickLeavesTheInlayAlone()
+	{
+		Assert.True(Equip(), _example.Output.ToString());
+		HeroUIEquipInfo.Instance.OnClickInlay(101);
+		HeroUIEquipInlay.Instance.OnSelectMaterial(2006);
+		HeroItemCardSmall card = HeroUIEquipInlay.Instance.transform.Find("Material2006").GetComponent<HeroItemCardSmall>();
+
+		card.ClearCard(true);
+		card.OnClickCard();
+
+		Assert.Equal(new[] { 2006 }, HeroUIEquipInlay.Instance._materials);
+	}
 }

@@ -1040,12 +1040,10 @@ public class HeroUIEquipListPopup : MonoBehaviour
                                             break;
 
                                         case ItemTypeEnum.kArmor:
-                                            option_hp += optionPoint;
                                             option_enchant_hp += optionPoint;
                                             break;
 
                                         case ItemTypeEnum.kAccessory:
-                                            option_hp += optionPoint;
                                             option_enchant_hp += optionPoint;
                                             break;
                                     }
@@ -1771,8 +1769,13 @@ public class HeroUIEquipListPopup : MonoBehaviour
                         index++;
                     }
 
-                    if (index < BagItemList.Count && data.Heros[i] != 0)
+                    if (data.Heros[i] != 0)
                     {
+                        if (index == BagItemList.Count)
+                        {
+                            BagItemList.Add(NGUITools.AddChild(BagItemParent.gameObject, BagItemPrefab).GetComponent<ActivityUIItem>());
+                            BagItemList[index].transform.localScale = new Vector3(0.75f, 0.75f, 1f);
+                        }
                         BagItemList[index].gameObject.SetActive(true);
                         BagItemList[index].SetItem(data.Heros[i], i.ToString(), true);
                         index++;
@@ -1803,6 +1806,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
                 }
                 else
                 {
+                    BagItemList[j].gameObject.SetActive(true);
                     BagItemList[j].SetItem(dd, items.tableData.OptionPointDic_1[dd].ToString(), false);
                 }
                 j++;
@@ -2149,10 +2153,10 @@ public class HeroUIEquipListPopup : MonoBehaviour
                     MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("kInvalidNickname"));
                     break;
                 case MakeNicknameResult.kAlreadyMakeNickname:
-                    MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("kSameNickname"));
+                    MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("kAlreadyMakeNickname"));
                     break;
                 case MakeNicknameResult.kSameNickname:
-                    MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("kAlreadyMakeNickname"));
+                    MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("kSameNickname"));
                     break;
                 default:
                     MessageBoxUI.Instance.PushMessageBox(string.Format("Error Code : [{0}]", nickname.result));

@@ -187,6 +187,7 @@ public class HeroItemCardSmall : MonoBehaviour
     public void ClearCard(bool isInlayView = false)
     {
         _item = null;
+        _itemTableInlay = null;
 
         _imageItem.gameObject.SetActive(false);
         _imageItemBlank.gameObject.SetActive(true);
