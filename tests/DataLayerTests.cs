@@ -100,4 +100,29 @@ public class DataLayerTests : IDisposable
 		Assert.Equal(0, table.GetInt(1, "HP"));
 		Assert.Equal(string.Empty, table.GetString(0, "NoSuchColumn"));
 	}
+	[Fact]
+	public void InventoryItemsTableIdTakesItsEnchantOnce()
+	{
+		new GameObject("ItemTable").AddComponent<ItemTable>();
+		foreach (int id in new[] { 2001, 2002, 2003 })
+			ItemTable.GetProperty(id).ItemType = ItemTypeEnum.kInventory;
+		ItemInven inven = new GameObject("ItemInven").AddComponent<ItemInven>();
+
+		// An inventory item of the second step (2001's row, enchant 2), then two changes of the bag.
+		S2C_Item_Inven bag = new S2C_Item_Inven();
+		bag.item = new[] { new ItemInfo { uid = 1, item_table_id = 2001, enchant = 2, stack_count = 1 }, new ItemInfo { uid = 2, item_table_id = 2004, stack_count = 5 } };
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(bag, PacketType.Item_Inven);
+		inven.Recv_S2C_Item_Inven(packet);
+		for (int uid = 3; uid <= 4; uid++)
+		{
+			S2C_Item_Changed change = new S2C_Item_Changed();
+			change.addItems = new[] { new ItemInfo { uid = uid, item_table_id = 2005, stack_count = 1 } };
+			packet = new CPacket();
+			packet.AddBsonPacket(change, PacketType.Item_Changed);
+			inven.Recv_S2C_Item_Change(packet);
+		}
+
+		Assert.Equal(2002, inven.GetItemInfo(1).item_table_id);
+	}
 }

@@ -24,6 +24,7 @@ public class ItemInfo
 	public int[] optionvalue;
 
 	public bool isSellState ;	// 팔기가 가능한가?
+	public bool isEnchantInTableId;	// an inventory item's enchant is added to its table id, once
 	
 
 	#region PROPERTY
@@ -91,7 +92,11 @@ public class ItemInfo
 	public int quality
 	{
 		get { return _quality; }
-		set { _quality = value; }
+		set
+		{
+			_quality = value;
+			_enchantGradeSpriteStr = null;
+		}
 	}
 
 	public int equipCharacter

@@ -227,7 +227,11 @@ public class ItemInven : MonoBehaviour
                     {
                         search.stack_count -= itemChange.delItems[i].count;
                         if (search.stack_count <= 0)
+                        {
                             _itemInven.item.Remove(search);
+                            if (IsAddItemcount(search.tableData.ItemType))
+                                _itemInven.item_inven_count--;
+                        }
                     }
                 }
             }
@@ -486,7 +490,9 @@ public class ItemInven : MonoBehaviour
                             {
                                 if (allItems[i].tableData != null && allItems[i].tableData.ItemType== ItemTypeEnum.kInventory)
                                 {
-                                    allItems[i].item_table_id += ( allItems[i].enchant - 1 );
+                                    if (!allItems[i].isEnchantInTableId)
+                                        allItems[i].item_table_id += ( allItems[i].enchant - 1 );
+                                    allItems[i].isEnchantInTableId = true;
                                     inventoryItemIndex.Add(i);
                                 }
                                 else if (allItems[i].tableData.ItemType == ItemTypeEnum.kPlunderSpeed)
