@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using HELLO_HERO;
 using UnityEngine;
 using Xunit;
@@ -124,5 +125,42 @@ public class DataLayerTests : IDisposable
 		}
 
 		Assert.Equal(2002, inven.GetItemInfo(1).item_table_id);
+	}
+
+	[Fact]
+	public void UserInfoReadsWithTheQuestLobbyUpAndNoTownLobby()
+	{
+		S2C_UserInfo sent = new S2C_UserInfo();
+		sent.accountInfo = new AccountInfo { level = 12, heroInvenCount = 30 };
+		CPacket packet = new CPacket();
+		packet.AddBsonPacket(sent, PacketType.User_Info);
+		new GameObject("QuestLobbyUI").AddComponent<QuestLobbyUI>();
+		TownLobbyUI.Instance = null;
+
+		AccountInfo received = packet.GetBsonPacket<S2C_UserInfo>().accountInfo;
+
+		Assert.Equal(30, received.heroInvenCount);
+		Assert.Equal(12, received.level);
+	}
+
+	[Fact]
+	public void TownPlacesReadAndWriteWithDotsOnACommaDecimalLocale()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			TownTableData town = new TownTableData();
+			town.PlacePos = new[] { "1.5,2.25,-3" };
+			town.PlaceRot = new[] { "0,0.5,0,1" };
+
+			Assert.Equal(2.25f, town.placePos[0].y);
+			Assert.Equal(0.5f, town.placeRot[0].y);
+			Assert.Equal("1.50,2.25,-3.00", town.PlacePos[0]);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 }

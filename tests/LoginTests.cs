@@ -105,4 +105,42 @@ public class LoginTests : IDisposable
 		Assert.Equal(new[] { "user Tester", "replaced" }, got);
 		Engine.Reset();
 	}
+
+	[Fact]
+	public void SecondLoginLoadingUIDestroysItselfAndLeavesTheFirstAsInstance()
+	{
+		Engine.Reset();
+		LoginLoadingUI first = NewLoginLoadingUI();
+		NewLoginLoadingUI();
+		Engine.Frame(1f / 30f);
+
+		Assert.Same(first, LoginLoadingUI.Instance);
+		Engine.Reset();
+	}
+
+	static LoginLoadingUI NewLoginLoadingUI()
+	{
+		GameObject go = new GameObject("LoginLoadingUI");
+		go.SetActive(false);
+		LoginLoadingUI ui = go.AddComponent<LoginLoadingUI>();
+		ui._root = new GameObject("Root").AddComponent<UIRoot>();
+		go.SetActive(true);
+		return ui;
+	}
+
+	[Fact]
+	public void WonGuildWarWithNoAltarScreenHidesTheLoadingScreen()
+	{
+		_example.RunAfterLogin();
+		GameObject guildWar = new GameObject("GuildWar");
+		guildWar.AddComponent<GuildWar>();
+		GameObject.DontDestroyOnLoad(guildWar);
+		PvpTeamManager.Instance._isWin = (int)PvpTeamIsWin.kWin;
+
+		LoadingUI.Instance.LoadSecene(LoadingUI.kTOWN_MAIN, LoadingUI.LoadingUIState.kGuildWarUI);
+		Assert.True(_example.Host.Run(new string[0], 1000), _output.ToString());
+
+		Assert.False(LoadingUI.Instance.gameObject.activeSelf);
+		Assert.Equal("You won the attack!", MessageBoxUI.Instance._label_Message.text);
+	}
 }

@@ -36,7 +36,8 @@ public class LoginLoadingUI : MonoBehaviour
     #endregion
 	void OnDestroy() 
 	{
-		_instance = null;
+		if (_instance == this)
+			_instance = null;
 	}
 
     private void Awake()
@@ -99,7 +100,7 @@ public class LoginLoadingUI : MonoBehaviour
     private void LoginSceneClear()
     {
         DestroyImmediate(_loginNGUILayer.gameObject);
-        DestroyImmediate(_loginMssageBoxLayer);
+        DestroyImmediate(_loginMssageBoxLayer.gameObject);
 
         _loginNGUILayer = null;
         _loginMssageBoxLayer = null;

@@ -452,7 +452,7 @@ public class LoadingUI : MonoBehaviour
 
                 if (PvpTeamManager.Instance._isWin == 0)
                 {
-                    if (AltarUI.Instance.Is_Occupy == 0)
+                    if (AltarUI.Instance == null || AltarUI.Instance.Is_Occupy == 0)
                     {
                         MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("NewGuildWar_AttackUI_Win"));
                     }

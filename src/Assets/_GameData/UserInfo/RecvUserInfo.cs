@@ -117,7 +117,7 @@ public class AccountInfo
 			if (0 < value)
 			{
 				_heroInvenCount = value;
-				if (QuestLobbyUI.Instance != null)
+				if (QuestLobbyUI.Instance != null && TownLobbyUI.Instance != null)
 				{
 					if (TownLobbyUI.Instance.invenCountBefore <= 0)
 						TownLobbyUI.Instance.invenCountBefore = value;

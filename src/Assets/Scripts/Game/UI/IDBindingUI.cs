@@ -106,7 +106,9 @@ public class IDBindingUI : MonoBehaviour {
         ConnectUI.Instance.Hide();
         if (www.error != null)
         {
+            MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("CanNotDownServerListTip"));
             NativeDebug.LogError(www.error);
+            m_Second = 0;
         }
         else if (www.isDone)
         {
@@ -128,7 +130,9 @@ public class IDBindingUI : MonoBehaviour {
             }
             else
             { 
+                MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("DataError"));
                 NativeDebug.LogError("change the password result : " + result);
+                m_Second = 0;
             }
             NativeDebug.LogError(www.text);
         }

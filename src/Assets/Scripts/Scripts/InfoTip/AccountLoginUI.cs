@@ -43,7 +43,8 @@ public class AccountLoginUI : MonoBehaviour {
     {
         if (!JudgeEmail())
         {
-            MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("JP_AccountNameError"));
+            if (string.IsNullOrEmpty(InputAccount.value))
+                MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("JP_AccountNameError"));
             return;
         }
         if (string.IsNullOrEmpty(InputPassword.value))

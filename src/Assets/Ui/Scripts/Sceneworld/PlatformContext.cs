@@ -381,6 +381,8 @@ public class PlatformContext : MonoBehaviour
         }
         catch(Exception)
         {
+			if(m_initCallback != null)
+				m_initCallback(PlatformStatus.InitFail, null);
         }
 	}
 	

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 using UnityEngine;
@@ -42,12 +43,12 @@ public class TownTableData : BaseProperty
             {
                 pos = new string[placePos.Length];
                 for (int i = 0; i < placePos.Length; i++)
-                    pos[i] = string.Format("{0:F2},{1:F2},{2:F2}", placePos[i].x, placePos[i].y, placePos[i].z);
+                    pos[i] = string.Format(CultureInfo.InvariantCulture, "{0:F2},{1:F2},{2:F2}", placePos[i].x, placePos[i].y, placePos[i].z);
             }
             else
             {
                 pos = new string[1];
-                pos[0] = string.Format("{0:F2},{1:F2},{2:F2}", 0, 0, 0);
+                pos[0] = string.Format(CultureInfo.InvariantCulture, "{0:F2},{1:F2},{2:F2}", 0, 0, 0);
             }
             return pos;
         }
@@ -60,9 +61,9 @@ public class TownTableData : BaseProperty
             {
                 string[] s = value[i].Split(',');
 
-                placePos[i].x = float.Parse(s[0]);
-                placePos[i].y = float.Parse(s[1]);
-                placePos[i].z = float.Parse(s[2]);
+                placePos[i].x = float.Parse(s[0], CultureInfo.InvariantCulture);
+                placePos[i].y = float.Parse(s[1], CultureInfo.InvariantCulture);
+                placePos[i].z = float.Parse(s[2], CultureInfo.InvariantCulture);
             }
         }
     }
@@ -77,12 +78,12 @@ public class TownTableData : BaseProperty
             {
                 rot = new string[placeRot.Length];
                 for (int i = 0; i < placeRot.Length; i++)
-                    rot[i] = string.Format("{0:F2},{1:F2},{2:F2},{3:F2}", placeRot[i].x, placeRot[i].y, placeRot[i].z, placeRot[i].w);
+                    rot[i] = string.Format(CultureInfo.InvariantCulture, "{0:F2},{1:F2},{2:F2},{3:F2}", placeRot[i].x, placeRot[i].y, placeRot[i].z, placeRot[i].w);
             }
             else
             {
                 rot = new string[1];
-                rot[0] = string.Format("{0:F2},{1:F2},{2:F2},{3:F2}", 0, 0, 0, 0);
+                rot[0] = string.Format(CultureInfo.InvariantCulture, "{0:F2},{1:F2},{2:F2},{3:F2}", 0, 0, 0, 0);
             }
             return rot;
         }
@@ -95,10 +96,10 @@ public class TownTableData : BaseProperty
             {
                 string[] s = value[i].Split(',');
 
-                placeRot[i].x = float.Parse(s[0]);
-                placeRot[i].y = float.Parse(s[1]);
-                placeRot[i].z = float.Parse(s[2]);
-                placeRot[i].w = float.Parse(s[3]);
+                placeRot[i].x = float.Parse(s[0], CultureInfo.InvariantCulture);
+                placeRot[i].y = float.Parse(s[1], CultureInfo.InvariantCulture);
+                placeRot[i].z = float.Parse(s[2], CultureInfo.InvariantCulture);
+                placeRot[i].w = float.Parse(s[3], CultureInfo.InvariantCulture);
             }
         }
     }

@@ -484,8 +484,8 @@ public class LoginMain : MonoBehaviour {
 			
 			if (!string.IsNullOrEmpty(server185Url))
 			{
-				StopCoroutine(getServerId185Json(server185Url));
-				StartCoroutine(getServerId185Json(server185Url));	
+				StopCoroutine("getServerId185Json");
+				StartCoroutine("getServerId185Json", server185Url);	
 			}
         }
 
@@ -522,7 +522,8 @@ public class LoginMain : MonoBehaviour {
 		www = new WWW(url);
 		yield return www;
 		
-		ClientSocket.Instance.clientLoginInfo.serverId185Json = www.text;
+		if (www.error == null)
+			ClientSocket.Instance.clientLoginInfo.serverId185Json = www.text;
 	}
 	void reloadIpAndPort()
     {

@@ -31,7 +31,15 @@ public class PacketConnection
 	{
 		Close();
 		_client = new TcpClient();
-		_client.Connect(address, port);
+		try
+		{
+			_client.Connect(address, port);
+		}
+		catch (SocketException)
+		{
+			_client.Close();
+			throw;
+		}
 		_stream = _client.GetStream();
 		_disconnected = false;
 		new Thread(RecvLoop) { IsBackground = true }.Start(_client);
@@ -49,6 +57,10 @@ public class PacketConnection
 			return true;
 		}
 		catch (IOException)
+		{
+			return false;
+		}
+		catch (ObjectDisposedException)
 		{
 			return false;
 		}
