@@ -178,7 +178,7 @@ public class ShardUI : MonoBehaviour
 			transform.FindChild("Panel/ContentView/NormalMonster/TextUI04").
 			GetComponent< UILabel > ();
 		_label_monster_get_count_boss.text = InGameMessageTable.GetPropertyFromLanguage 
-			("_staticLabel_Get_Boss_count");
+			("_staticLabel_Get_Monster_count");
 
 		leftTab_Labels[0].text = InGameMessageTable.GetPropertyFromLanguage("QuestShard_Normal");
 		leftTab_Labels[1].text = InGameMessageTable.GetPropertyFromLanguage("QuestShard_Magic");
@@ -259,7 +259,8 @@ public class ShardUI : MonoBehaviour
 			_ImageAreaShard[i].spriteName = areaImageName;
 		_ImageNormalMonster.spriteName = monsterImageName;
 		_ImageBossMonster.spriteName = bossImageName;
-		_ImageBossEdge.spriteName = bossData.GetGradeSpriteName(); 
+		if (bossData != null)
+			_ImageBossEdge.spriteName = bossData.GetGradeSpriteName(); 
 
 		hasFindDemon = false;
 		for (int i = 0; i < UserInfo.Instance.UserInfoData.areaBossShard.Length; i++)
@@ -333,7 +334,7 @@ public class ShardUI : MonoBehaviour
 			}					
 		}
 		
-		if(_label_shard_get_boss != null)
+		if(_label_shard_get_boss != null && bossData != null)
 			_label_shard_get_boss.text =
 				string.Format(InGameMessageTable.GetPropertyFromLanguage("TextShardUIGradeBossStage"), bossData.Grade);
 
@@ -593,10 +594,10 @@ public class ShardUI : MonoBehaviour
 			case GetShardResult.kShardLack:
 				//몬스터의 필요 샤드 갯수 - 내 샤드 갯수 = 부족한 샤드 갯수				
 				int myShardCount = 0;
-				if ((int)_shardState >= UserInfo.Instance.UserInfoData.areaBossShard.Length)
-					myShardCount = 0;
-				else
-					myShardCount = UserInfo.Instance.UserInfoData.areaBossShard[ (int)_shardState ].shardCount;
+				AreaBossShard myShard = System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState)
+					?? System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState - tab_count);
+				if (myShard != null)
+					myShardCount = myShard.shardCount;
 
 				int reqShardCount = shardData.MonsterShardCount - myShardCount;
 				MessageBoxUI.Instance.PushMessageBox(string.Format(InGameMessageTable.GetPropertyFromLanguage("ShardUIkShardLack"), reqShardCount) );
@@ -680,10 +681,10 @@ public class ShardUI : MonoBehaviour
 			case GetShardResult.kShardLack:
 				//몬스터의 필요 샤드 갯수 - 내 샤드 갯수 = 부족한 샤드 갯수				
 				int myShardCount = 0;
-				if ((int)_shardState >= UserInfo.Instance.UserInfoData.areaBossShard.Length)
-					myShardCount = 0;
-				else
-					myShardCount = UserInfo.Instance.UserInfoData.areaBossShard[ (int)_shardState ].shardCount;
+				AreaBossShard myShard = System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState)
+					?? System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState - tab_count);
+				if (myShard != null)
+					myShardCount = myShard.shardCount;
 
 				int reqShardCount = shardData.BossShardCount - myShardCount;
 				MessageBoxUI.Instance.PushMessageBox(string.Format(InGameMessageTable.GetPropertyFromLanguage("ShardUIkShardLack"), reqShardCount) );

@@ -257,4 +257,27 @@ public class BattleTests : IDisposable
 		Assert.Equal(100f, caster.GetDefencePoint());
 		Engine.Reset();
 	}
+
+	[Fact]
+	public void UVAnimationStepsThroughTheSheetsColumnsAndRows()
+	{
+		Engine.Reset();
+		GameObject sheet = new GameObject("Sheet");
+		Renderer renderer = sheet.AddComponent<Renderer>();
+		renderer.sharedMaterial = new Material { mainTexture = new Texture { width = 256 } };
+		UVAnimation animation = sheet.AddComponent<UVAnimation>();
+		animation.Size = new Vector2(0.25f, 0.25f);
+		animation.FramePerSec = 100;
+
+		// A sheet of 4 by 4 frames: each frame's offset is its own column and row, within the texture.
+		List<Vector2> offsets = new List<Vector2>();
+		for (int i = 0; i < 16; i++)
+		{
+			Engine.Frame(1f / 30f);
+			offsets.Add(renderer.material.mainTextureOffset);
+		}
+		Assert.All(offsets, offset => Assert.True(offset.x <= 0.75f && offset.y <= 0.75f, offset.ToString()));
+		Assert.Equal(16, new HashSet<Vector2>(offsets).Count);
+		Engine.Reset();
+	}
 }

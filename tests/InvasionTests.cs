@@ -106,6 +106,21 @@ public class InvasionTests : IDisposable
 	}
 
 	[Fact]
+	public void KillAwardShowsItsRewardsOnceABossIsUp()
+	{
+		Run("InvasionBossUI.Show", "InvasionBossRewardList.ShowKillAward");
+		InvasionBossRewardList list = InvasionBossRewardList.Instance;
+		Assert.False(list.gridKill.activeSelf);
+
+		NGUITools.AddChild(list.gridKill, list.tempObj);
+		NGUITools.AddChild(list.gridKill, list.tempObj);
+		WorldBossManager.Instance.CurBossTable = new WorldBossTableData();
+		list.ShowKillAward();
+
+		Assert.True(list.gridKill.activeSelf);
+	}
+
+	[Fact]
 	public void PushedNoticeShowsAndAcceptingItAnswersTheServer()
 	{
 		Run("InvasionBossUI.Show", "InvasionInviteNoticeSlot.OnClickAccpet");
@@ -194,5 +209,15 @@ public class InvasionTests : IDisposable
 		Assert.True(_example.Host.Run(new[] { "MessageBoxUI.OnOkClick" }, 500));
 		Assert.DoesNotContain(PacketType.knight_add, Sent());
 		Assert.True(ShopUI.Instance.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void KnightRewardForTooShortAStaySaysSo()
+	{
+		_example.Write("knight_info.json", "{\"hps\":[100,100,100],\"stay_seconds\":600,\"cur_rank\":2}");
+
+		Run("TopInfoUI.Show", "PvpTeamManager.ShowKnightDuelUI", "KnightDuelsInfoUI.OnClickGetReward");
+
+		Assert.Equal("You haven't held your grade long enough for a reward.", MessageBoxUI.Instance._label_Message.text);
 	}
 }

@@ -111,6 +111,18 @@ public class LastScreensTests : IDisposable
 	}
 
 	[Fact]
+	public void AreaWhoseBossIsNoHeroStillShowsItsShards()
+	{
+		Run();
+		Table<ShardTableData>.DataList[1].BossID = 9999;
+
+		Then("ShardUI.OnClickShardPanel", "ShardUI.OnClickTab:Tab_ShardMenu_Group1");
+
+		Assert.Equal("5", ShardUI.Instance._TextMyShardCount.text);
+		Assert.DoesNotContain("NullReferenceException", _example.Output.ToString());
+	}
+
+	[Fact]
 	public void TooFewShardsShowsHowManyMoreAndRefreshesNothing()
 	{
 		Run("ShardUI.OnClickShardPanel", "ShardUI.OnClickGetMonster:GetBossButton", "MessageBoxUI.OnOkClick");
@@ -143,6 +155,19 @@ public class LastScreensTests : IDisposable
 		Assert.NotNull((object)shine);
 		Assert.True(shine == null);
 		Assert.False(JapanDrawStars.Instance.obj_Name.activeSelf);
+	}
+
+	[Fact]
+	public void DrawButtonsTakeClicksAgainAfterAnEmptyStageBox()
+	{
+		Run("JapanDrawUI.Show", "JapanDrawSlot[2].OnClickSlot");
+		Assert.False(JapanDrawUI.Instance._drawOneBtn.GetComponent<UIButton>().isEnabled);
+
+		_example.Replace("draw_list.json", "\"itemCount\":0}", "\"itemCount\":2}");
+		Then("JapanDrawUI.OnClickReset");
+
+		Assert.True(JapanDrawUI.Instance._drawOneBtn.GetComponent<UIButton>().isEnabled);
+		Assert.True(JapanDrawUI.Instance._drawManyBtn.GetComponent<UIButton>().isEnabled);
 	}
 
 	[Fact]

@@ -35,6 +35,7 @@ public class DrawBtn : MonoBehaviour
         obj_Normal.SetActive(true);
         obj_StepOver.SetActive(false);
         GetComponent<UIButton>().enabled = true;
+        GetComponent<UIButton>().isEnabled = true;
         label_num.text = label_btn_text + "";
         txt_num = label_btn_text;
         consumeId = item_icon_id;
@@ -144,7 +145,7 @@ public class DrawBtn : MonoBehaviour
 
     public bool CheckIsItemFull()
     {
-        if (UserInfo.Instance.UserInfoData.accountInfo.ItemInvenCount <= ItemInven.Instance.InvenMaxCount + int.Parse(label_num.text))
+        if (UserInfo.Instance.UserInfoData.accountInfo.ItemInvenCount < ItemInven.Instance.InvenMaxCount + int.Parse(label_num.text))
             return true;
 
         return false;

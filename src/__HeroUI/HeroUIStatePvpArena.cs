@@ -431,7 +431,8 @@ public class HeroUIStatePvpArena : HeroUIStateBase
         CancelInvoke("countDown");
 
         acceptLeftTime = PvpArenaManager.Instance.GetAcceptPlayerLeftTime;
-        InvokeRepeating("countDown", 0.0f, 1.0f);
+        _label_accept_left_time.text = acceptLeftTime.ToString();
+        InvokeRepeating("countDown", 1.0f, 1.0f);
         ChangePvpArenaState();
 
     }

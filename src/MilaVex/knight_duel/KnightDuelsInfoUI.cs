@@ -141,7 +141,7 @@ public class KnightDuelsInfoUI : MonoBehaviour
 			sum += hp;
 		}
 
-		price = Mathf.CeilToInt(sum * GlobalTable.GetNote("Knight_HPJewel") / 100);
+		price = Mathf.CeilToInt(sum * GlobalTable.GetNote("Knight_HPJewel") / 100f);
 
 		int remain = sum / PvpTeamManager.Instance.KnightDuel_Info.hps.Length;
 		
@@ -207,7 +207,7 @@ public class KnightDuelsInfoUI : MonoBehaviour
 				items[i] = rankReward.RewardItems[i];
 				nums[i] = rankReward.RewardNums[i];
 
-				if (items[i] != 0)
+				if (items[i] != 0 && PvpTeamManager.Instance.KnightDuel_Info.stay_seconds >= rankReward.RewardItemTime[i])
 				{
 					list_Item.Add(ItemTable.GetProperty(items[i]));
 

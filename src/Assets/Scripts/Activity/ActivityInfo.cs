@@ -77,7 +77,7 @@ public class ActivityInfo : MonoBehaviour
             var getReward = false;
             var hasFinish = false;
             
-            for (int i = 0; i < activityInfo.info.Length; i++)
+            for (int i = 0; activityInfo.info != null && i < activityInfo.info.Length; i++)
             {
                 if (Table<ActivityRewardTableData>.GetProperty(activityInfo.info[i].activity_id).ActivityType == ActivityUIConst.ActivityType.FirstRecharge)
                 {

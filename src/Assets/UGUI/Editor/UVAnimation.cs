@@ -32,7 +32,7 @@ public class UVAnimation : MonoBehaviour
 	{
 		_frameInterval = 1.0f / FramePerSec;
 		_curFrame = UnityEngine.Random.Range(0, TotalFrame);
-		_horizBound = (int)(_material.mainTexture.width * Size.x);
+		_horizBound = Mathf.RoundToInt(1.0f / Size.x);
 		SetFrame (_curFrame);
 	}
 	

@@ -795,8 +795,8 @@ public class PvpArenaBattleUI : MonoBehaviour
 			else
 				_label_KillAssist.text = string.Format( "Kill +{0}", Table<GlobalTableData>.GetProperty("PvpArenaGetScoreKill").Note );			
 				
-			StopCoroutine( HideKillAssist() );
-			StartCoroutine( HideKillAssist() );
+			StopCoroutine( "HideKillAssist" );
+			StartCoroutine( "HideKillAssist" );
 		}
 		else if (targetUID == _arenaBattleRankListPlayer._userUID)
 		{
@@ -804,8 +804,8 @@ public class PvpArenaBattleUI : MonoBehaviour
 			_sprite_Attacker.spriteName = GetOtherUserHeroIcon(attackerUID);
 			_sprite_Target.spriteName = _arenaBattleRankListPlayer._heroIcon.spriteName;	
 			_label_KillAssist.text = string.Format( "Death {0}", (Table<GlobalTableData>.GetProperty("PvpArenaGetScoreDeath").Note).ToString() );
-			StopCoroutine( HideKillAssist() );
-			StartCoroutine( HideKillAssist() );
+			StopCoroutine( "HideKillAssist" );
+			StartCoroutine( "HideKillAssist" );
 		}
 		else
 		{
@@ -816,8 +816,8 @@ public class PvpArenaBattleUI : MonoBehaviour
 				_label_KillAssist.text = string.Format( "Assist +{0}", Table<GlobalTableData>.GetProperty("PvpArenaGetScoreAssist").Note );
 			else
 				_label_KillAssist.text = string.Format( "Kill +{0}", Table<GlobalTableData>.GetProperty("PvpArenaGetScoreKill").Note );			
-			StopCoroutine( HideKillAssist() );
-			StartCoroutine( HideKillAssist() );
+			StopCoroutine( "HideKillAssist" );
+			StartCoroutine( "HideKillAssist" );
 		}
 	}
 

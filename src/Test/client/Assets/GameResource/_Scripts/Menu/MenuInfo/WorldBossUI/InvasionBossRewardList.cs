@@ -33,6 +33,7 @@ public class InvasionBossRewardList : MonoBehaviour
             gridKill.gameObject.SetActive(false);
             return;
         }
+        gridKill.gameObject.SetActive(true);
         gridKill.transform.GetChild(0).GetComponent<WorldBossRewardSlotUI>().RefreshView(getRewardItem(bossInfo.RewardItems), bossInfo.RewardNums, string.Empty);
         gridKill.transform.GetChild(1).GetComponent<WorldBossRewardSlotUI>().RefreshView(getRewardItem(bossInfo.KillRewardItems), bossInfo.KillRewardNums, string.Empty);
     }

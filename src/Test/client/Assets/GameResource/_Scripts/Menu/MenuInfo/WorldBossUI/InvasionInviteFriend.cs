@@ -68,7 +68,7 @@ public class InvasionInviteFriend : MonoBehaviour {
 		chooseID.Clear();
 		foreach(InvasionFriendSlot slot in slots)
 		{
-			if(slot.invateToggle.value)
+			if(slot.gameObject.activeSelf && slot.invateToggle.value)
 			{
 				chooseID.Add(slot.info.user_uid);
 			}
