@@ -178,7 +178,7 @@ public class ShardUI : MonoBehaviour
 			transform.FindChild("Panel/ContentView/NormalMonster/TextUI04").
 			GetComponent< UILabel > ();
 		_label_monster_get_count_boss.text = InGameMessageTable.GetPropertyFromLanguage 
-			("_staticLabel_Get_Monster_count");
+			("_staticLabel_Get_Boss_count");
 
 		leftTab_Labels[0].text = InGameMessageTable.GetPropertyFromLanguage("QuestShard_Normal");
 		leftTab_Labels[1].text = InGameMessageTable.GetPropertyFromLanguage("QuestShard_Magic");
