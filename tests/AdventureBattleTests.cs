@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 // The adventure's battle from the start: each quest's own monsters, the gold they drop, the setup's
@@ -101,5 +102,63 @@ public class AdventureBattleTests : IDisposable
 		int cap = GlobalTable.GetNote("HeroLevel_Star7Ratio") + GlobalTable.GetNote("MaxEnchant") * GlobalTable.GetNote("HeroLevel_IntensifyRatio") / 100;
 		Assert.InRange(cap, 15, HeroCharacter.kHeroMaxLevel);
 		Assert.All(Enumerable.Range(1, cap), level => Assert.NotNull(LevelTable.GetPropertyFromLevel(level)));
+	}
+
+	[Fact]
+	public void SkillAfterAnEmptySlotIsStillUsed()
+	{
+		// Celia's second skill slot is empty: her third, Sanctuary (here a buff, to be seen, used at full HP), comes up all the same.
+		_example.RunAfterLogin();
+		HeroTable.GetProperty(1003).SkillID[1] = 0;
+		SkillTableData sanctuary = SkillTable.GetProperty(10035002);
+		sanctuary.SkillType = SkillType.kBuff;
+		sanctuary.BeginSkillNote = 10000;
+		sanctuary.CoolTime = 100;
+
+		Assert.True(_example.Host.Run(new[] { "TownLobbyUI.OnAdventureLobbyClick" }.Concat(Quest("_questLabels0", "AdvQuestClear.OnOkClick")).ToArray(), 4000), Output);
+
+		Assert.Contains("ApplyEffect/_effectNameLabel: Sanctuary", Output);
+	}
+
+	[Fact]
+	public void AutoToggleInTheWorldBossFightTurnsItsAutoPlayOff()
+	{
+		_example.RunAfterLogin("InvasionBossUI.Show", "InvasionBossSlotUI[1].OnEnterBtnClick", "InvasionBossDetailUI.OnClickEnterBoss", "AdvQuestUI.OnToggleAuto");
+
+		Assert.False(WorldBossBattleManager.Instance.IsAuto);
+	}
+
+	[Fact]
+	public void FriendHeroCalledInJoystickModeStaysForTheRewardTablesTime()
+	{
+		// Forest Path's friend hero time: 30 seconds, and no VIP bonus.
+		_example.RunAfterLogin(new[] { "GameOptionsUI.IsJoystick=true", "TownLobbyUI.OnAdventureLobbyClick", "QuestStagePanel.OnClickQuest:_questLabels0",
+			"HeroUIStateAdv.OnClickStart", "AdvFriendListUI.OnClickFriend:_friendLabels0", "AdvFriendListUI.OnClickStart", "AdvQuestUI.CallFriendHero" });
+
+		Assert.Contains("AdvQuestUI/_friendHeroActiveTimer: 29\n", Output);
+	}
+
+	[Fact]
+	public void QuestWithNoStepsIsShownAndCleared()
+	{
+		_example.RunAfterLogin();
+		Table<QuestTableData>.GetProperty(1).FightNumber = 0;
+
+		Assert.True(_example.Host.Run(new[] { "TownLobbyUI.OnAdventureLobbyClick" }.Concat(Quest("_questLabels0", "AdvQuestClear.OnOkClick")).ToArray(), 4000), Output);
+
+		Assert.Contains("AdvQuestUI/_questName: Forest Path", Output);
+		Assert.True(QuestManager.Instance._bQuestClear);
+	}
+
+	[Fact]
+	public void GuildTrialsEndIsSentAsTheGuildTrials()
+	{
+		_example.RunAfterLogin();
+		QuestManager.Instance.IsGuildTrialMode = true;
+
+		_example.Host.Run(new[] { "TownLobbyUI.OnAdventureLobbyClick" }.Concat(Quest("_questLabels0")).ToArray(), 2000);
+
+		Assert.True(SpinWait.SpinUntil(() => _example.Sent().Contains(PacketType.Guild_Trial_Clear), 2000), Output);
+		Assert.DoesNotContain(PacketType.Adv_Clear, _example.Sent());
 	}
 }

@@ -257,4 +257,31 @@ public class BattleTests : IDisposable
 		Assert.Equal(100f, caster.GetDefencePoint());
 		Engine.Reset();
 	}
+
+	[Fact]
+	public void SecondBattleManagerGoesAndTheFirstStays()
+	{
+		BattleScene();
+		BattleManager first = BattleManager.Instance;
+		new GameObject("BattleManager").AddComponent<BattleManager>();
+		Engine.Frame(1f / 30f);
+
+		Assert.Same(first, BattleManager.Instance);
+		Engine.Reset();
+	}
+
+	[Fact]
+	public void GuildQuestExpLevelsUpAHeroOfTheTopGrade()
+	{
+		BattleScene();
+		HELLO_HERO.DataTable.InitializeTable("<LevelTable><Levels><Level ID=\"1\" Level=\"1\" LevelUpEXP_7=\"170\" /><Level ID=\"2\" Level=\"2\" LevelUpEXP_7=\"425\" /></Levels></LevelTable>", "LevelTable");
+		HeroCharacter hero = new GameObject("H01_Arin").AddComponent<HeroCharacter>();
+		hero.SetWipeOutHeroData(new HeroTableData { Grade = 7 }, new HeroInfo { level = 1, exp = 200 });
+
+		hero.AddHeroExpWithGuildQuest();
+
+		Assert.Equal(2, hero._heroInfo.level);
+		Assert.Equal(30, hero._heroInfo.exp);
+		Engine.Reset();
+	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using HELLO_HERO;
 using UnityEngine;
 using Xunit;
@@ -124,5 +125,22 @@ public class DataLayerTests : IDisposable
 		}
 
 		Assert.Equal(2002, inven.GetItemInfo(1).item_table_id);
+	}
+
+	[Fact]
+	public void QuestMonsterPlaceReadsAndWritesAlikeUnderAnyCulture()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			QuestMonsterTableData place = new QuestMonsterTableData { CreationPos = "1.5,0,-2.25" };
+			Assert.Equal(-2.25f, place.creationPos.z);
+			Assert.Equal("1.50,0.00,-2.25", place.CreationPos);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 }

@@ -90,7 +90,10 @@ public class HeroUIStateAdv : HeroUIStateBase
 	public void selectNoCard()
 	{
 		for (int i = 0; i < (_portions == null ? 0 : _portions.Length); i++)
+		{
 			_portions[i].IsSelect = false;
+			_portions[i].SelectImg.gameObject.SetActive(false);
+		}
 	}
 
 	/// <summary>The adventure has started: the setup goes with the hero screen.</summary>

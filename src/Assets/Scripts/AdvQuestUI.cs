@@ -1087,7 +1087,7 @@ public class AdvQuestUI : MonoBehaviour
 		{
 			GuildQuestBattleManager.Instance.IsAuto = !GuildQuestBattleManager.Instance.IsAuto;
 
-			NGUITools.SetActiveChildren(_autoEffect.gameObject, TrialBattleManager.Instance.IsAuto);
+			NGUITools.SetActiveChildren(_autoEffect.gameObject, GuildQuestBattleManager.Instance.IsAuto);
             PlayerManager.Instance.ResetPlayAuto();
 			if(GameOptionsUI.Instance.IsJoystick)
 			{
@@ -1141,6 +1141,8 @@ public class AdvQuestUI : MonoBehaviour
 		}
 		else if (BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kWorldBoss)
 		{
+			WorldBossBattleManager.Instance.IsAuto = !WorldBossBattleManager.Instance.IsAuto;
+
 			NGUITools.SetActiveChildren(_autoEffect.gameObject, WorldBossBattleManager.Instance.IsAuto);
             PlayerManager.Instance.ResetPlayAuto();
             if (GameOptionsUI.Instance.IsJoystick)
@@ -1471,7 +1473,7 @@ public class AdvQuestUI : MonoBehaviour
     
     public void ResponUpdateHeroSlot()
     {
-        int cur = 0;
+        int cur = PlayerManager.Instance.CurPlayCharacterIdx;
         for (int i = 0; i < _partyHeroSlot.Length; ++i)
         {
             if (_partyHeroSlot[i].gameObject.activeSelf == false)
@@ -1600,7 +1602,7 @@ public class AdvQuestUI : MonoBehaviour
         if( isguildquest ) PlayerManager.Instance.GuildQuestChangeCharacter(selectIdx);
         else PlayerManager.Instance.ChangeCharacter(selectIdx);
 
-		if(GameOptionsUI.Instance.IsJoystick && !QuestManager.Instance.IsAuto)
+		if(GameOptionsUI.Instance.IsJoystick && !QuestManager.Instance.IsAuto && BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kBattleChallenge)
 		{
            	if(!ChallengeBattleManager.Instance.IsAuto)
 			{
@@ -1640,7 +1642,7 @@ public class AdvQuestUI : MonoBehaviour
 		}
 
 
-		if(GameOptionsUI.Instance.IsJoystick && !QuestManager.Instance.IsAuto)
+		if(GameOptionsUI.Instance.IsJoystick && !QuestManager.Instance.IsAuto && BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kBatttleTrial)
 		{
            	if(!TrialBattleManager.Instance.IsAuto)
 			{
@@ -1737,7 +1739,7 @@ public class AdvQuestUI : MonoBehaviour
 
         UserInfo.Instance.SendUserInfo(false);
 
-        _tempAuto = ChallengeBattleManager.Instance.IsAuto;
+        _tempAuto = TrialBattleManager.Instance.IsAuto;
         BattleManager.Instance.EndBattle();
         
         Main.Instance.responePosition = "Portal_S_1";
@@ -2530,7 +2532,8 @@ public class AdvQuestUI : MonoBehaviour
 
         if (BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kAdvQuest)
         {
-            _advQuestProgress[QuestManager.Instance.GetAllStep() - 1].SetActive(true);
+            if (QuestManager.Instance.GetAllStep() > 0)
+                _advQuestProgress[QuestManager.Instance.GetAllStep() - 1].SetActive(true);
         }
         else
         {
@@ -2545,7 +2548,8 @@ public class AdvQuestUI : MonoBehaviour
         _placeInfoTrialObj.SetActive(false);
         if (BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kAdvQuest)
         {
-            _advQuestProgress[QuestManager.Instance.GetAllStep() - 1].SetActive(false);
+            if (QuestManager.Instance.GetAllStep() > 0)
+                _advQuestProgress[QuestManager.Instance.GetAllStep() - 1].SetActive(false);
         }
         else
         {
@@ -2601,7 +2605,6 @@ public class AdvQuestUI : MonoBehaviour
             _friendUsedSprite.SetActive(true);
             _friendHeroActiveTimer.gameObject.SetActive(true);
 
-            _friendHeroDestroyTimer = 20;
             _friendHeroActiveTimer.text = _friendHeroDestroyTimer.ToString();
 
             while (_friendHeroDestroyTimer > 0)

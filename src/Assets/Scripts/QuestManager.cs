@@ -130,9 +130,9 @@ public class QuestManager : BattleModeManager
 		}
 
 		if (PlayerManager.Instance.Hero.TrueForAll(hero => hero.IsDead))
-			EndQuest(false, PacketType.Adv_Clear);
+			EndQuest(false, IsGuildTrialMode ? PacketType.Guild_Trial_Clear : PacketType.Adv_Clear);
 		else if (_monsters.TrueForAll(monster => monster.IsDead))
-			EndQuest(true, PacketType.Adv_Clear);
+			EndQuest(true, IsGuildTrialMode ? PacketType.Guild_Trial_Clear : PacketType.Adv_Clear);
 		else
 			_currentStep = step;
 	}

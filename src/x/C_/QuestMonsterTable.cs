@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml.Serialization;
 using UnityEngine;
 
@@ -28,11 +29,11 @@ public class QuestMonsterTableData : BaseProperty
 	[XmlAttribute("CreationPos")]
 	public string CreationPos
 	{
-		get { return string.Format("{0:F2},{1:F2},{2:F2}", creationPos.x, creationPos.y, creationPos.z); }
+		get { return string.Format(CultureInfo.InvariantCulture, "{0:F2},{1:F2},{2:F2}", creationPos.x, creationPos.y, creationPos.z); }
 		set { string[] pos = value.Split(',');
-		creationPos.x = float.Parse(pos[0]);
-		creationPos.y = float.Parse(pos[1]);
-		creationPos.z = float.Parse(pos[2]); }
+		creationPos.x = float.Parse(pos[0], CultureInfo.InvariantCulture);
+		creationPos.y = float.Parse(pos[1], CultureInfo.InvariantCulture);
+		creationPos.z = float.Parse(pos[2], CultureInfo.InvariantCulture); }
 	}
 
 	[XmlIgnore]
@@ -40,12 +41,12 @@ public class QuestMonsterTableData : BaseProperty
 	[XmlAttribute("CreationRotate")]
 	public string CreationRotate
 	{
-        get { return string.Format("{0:F2},{1:F2},{2:F2},{3:F2}", creationRotate.x, creationRotate.y, creationRotate.z, creationRotate.w); }
+        get { return string.Format(CultureInfo.InvariantCulture, "{0:F2},{1:F2},{2:F2},{3:F2}", creationRotate.x, creationRotate.y, creationRotate.z, creationRotate.w); }
 		set { string[] pos = value.Split(',');
-		creationRotate.x = float.Parse(pos[0]);
-		creationRotate.y = float.Parse(pos[1]);
-		creationRotate.z = float.Parse(pos[2]);
-        creationRotate.w = float.Parse(pos[3]); }
+		creationRotate.x = float.Parse(pos[0], CultureInfo.InvariantCulture);
+		creationRotate.y = float.Parse(pos[1], CultureInfo.InvariantCulture);
+		creationRotate.z = float.Parse(pos[2], CultureInfo.InvariantCulture);
+        creationRotate.w = float.Parse(pos[3], CultureInfo.InvariantCulture); }
 	}
 
 	[XmlIgnore]
@@ -53,11 +54,11 @@ public class QuestMonsterTableData : BaseProperty
 	[XmlAttribute("CreationScale")]
 	public string CreationScale
 	{
-		get { return string.Format("{0:F2},{1:F2},{2:F2}", creationScale.x, creationScale.y, creationScale.z); }
+		get { return string.Format(CultureInfo.InvariantCulture, "{0:F2},{1:F2},{2:F2}", creationScale.x, creationScale.y, creationScale.z); }
 		set { string[] pos = value.Split(',');
-		creationScale.x = float.Parse(pos[0]);
-		creationScale.y = float.Parse(pos[1]);
-		creationScale.z = float.Parse(pos[2]); }
+		creationScale.x = float.Parse(pos[0], CultureInfo.InvariantCulture);
+		creationScale.y = float.Parse(pos[1], CultureInfo.InvariantCulture);
+		creationScale.z = float.Parse(pos[2], CultureInfo.InvariantCulture); }
 	}
 
 	[XmlAttribute("Step")]

@@ -182,7 +182,7 @@ public class HeroCharacter : Character {
                     if (null != skillData) {
                         if (_skill_list.ContainsKey(_data.SkillID[i])) {
                             _skillProperty.Add(skillData);
-                            _skillUseCount[i] = skillData.BeginSkillNo;
+                            _skillUseCount[_skillProperty.Count - 1] = skillData.BeginSkillNo;
                             SkillCoolTime coolTime = gameObject.AddComponent<SkillCoolTime>();
                             coolTime.SetCoolTime((float)skillData.CoolTime / 100);
                             _skillCoolTime.Add(coolTime);
@@ -709,7 +709,7 @@ public class HeroCharacter : Character {
     private void RemoveUseActiveHealSkill() {
         for (int i = 0; i < _useActiveSkill.Count; i++) {
             if (_skillProperty[_useActiveSkill[i]].SkillType == SkillType.kHeal) {
-                _useActiveSkill.Remove(i);
+                _useActiveSkill.RemoveAt(i--);
             }
         }
     }
@@ -1025,9 +1025,9 @@ public class HeroCharacter : Character {
     }
 
     public void AddHeroExpWithGuildQuest() {
-        if (_heroInfo.exp > _heroInfo._nextLevelData.LevelUpExp[Data.Grade]) {
+        if (_heroInfo.exp > _heroInfo._nextLevelData.LevelUpExp[Data.Grade - 1]) {
+            _heroInfo.exp -= _heroInfo._nextLevelData.LevelUpExp[Data.Grade - 1];
             _heroInfo.level++;
-            _heroInfo.exp -= _heroInfo._nextLevelData.LevelUpExp[Data.Grade];
             AddHeroExpWithGuildQuest();
         }
     }
