@@ -163,4 +163,21 @@ public class DataLayerTests : IDisposable
 			CultureInfo.CurrentCulture = culture;
 		}
 	}
+
+	[Fact]
+	public void QuestMonsterPlaceReadsAndWritesAlikeUnderAnyCulture()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			QuestMonsterTableData place = new QuestMonsterTableData { CreationPos = "1.5,0,-2.25" };
+			Assert.Equal(-2.25f, place.creationPos.z);
+			Assert.Equal("1.50,0.00,-2.25", place.CreationPos);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
+	}
 }
