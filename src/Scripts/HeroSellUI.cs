@@ -70,7 +70,7 @@ public class HeroSellUI : MonoBehaviour
         _slotCount = _listCard.Count != HeroInven.Instance.InfoLists.Count ? HeroInven.Instance.InfoLists.Count : 0;
         
         _slotCount = _slotCount > 0 ? _slotCount : -_slotCount;
-        if (_slotCount > 0)
+        if (_listCard.Count != HeroInven.Instance.InfoLists.Count)
             CreateSlot();
 
         Setup();

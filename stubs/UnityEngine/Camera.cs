@@ -41,5 +41,10 @@ namespace UnityEngine
 		{
 			return position;
 		}
+
+		public Vector3 ScreenToWorldPoint(Vector3 position)
+		{
+			return position;
+		}
 	}
 }

@@ -49,7 +49,8 @@ public class CommonUI : MonoBehaviour
 	{
 		_toolTipTitle.text = title;
 		_toolTipText.text = text;
-		_toolTip.transform.localPosition = position;
+		Camera camera = System.Array.Find(Camera.allCameras, cam => cam.name == cameraName);
+		_toolTip.transform.position = camera.ScreenToWorldPoint(position);
 		_toolTip.SetActive(true);
 	}
 

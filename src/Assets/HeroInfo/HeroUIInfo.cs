@@ -250,6 +250,7 @@ public class HeroUIInfo : MonoBehaviour
         {
             HeroUIUP.Instance.checkState = false;
             HeroUIUP.Instance.CheckUpItems();
+            HeroUIUP.Instance.checkState = false;
         }
 
         if (HeroTeamUI.Instance != null && HeroUIManager.Instance != null)
@@ -349,7 +350,7 @@ public class HeroUIInfo : MonoBehaviour
 
                 if (_imageAttribute != null && _btnBackAttribute != null)
                 {
-                    if (!string.IsNullOrEmpty(_strDefaultBackAttribute) && Table<GlobalTableData>.TableList != null)
+                    if (string.IsNullOrEmpty(_strDefaultBackAttribute) && Table<GlobalTableData>.TableList != null)
                     {
                         GlobalTableData gtb = Table<GlobalTableData>.TableList.Find((data) =>
                         {
@@ -361,7 +362,7 @@ public class HeroUIInfo : MonoBehaviour
                             _strDefaultBackAttribute = gtb.StringNote;
                         }
                     }
-                    else
+                    if (string.IsNullOrEmpty(_strDefaultBackAttribute))
                     {
                         _strDefaultBackAttribute = "attribute_grade01";
                     }
@@ -1074,8 +1075,8 @@ public class HeroUIInfo : MonoBehaviour
                 levelUpExp = leveltableData.LevelUpExp[grade - 1];
                 float calc = (float)_aHero.exp / (float)levelUpExp;
                 _expImage.fillAmount = calc;
-                if ((_aHero.level == UserInfo.Instance.UserInfoData.accountInfo.level && _aHero.exp == _aHero._nextLevelData.LevelUpExp[_aHero.tableData.Grade] - 1)
-                    || (_aHero.level == 10 && UserInfo.Instance.UserInfoData.accountInfo.level <= 10 && _aHero.exp == _aHero._nextLevelData.LevelUpExp[_aHero.tableData.Grade] - 1)
+                if ((_aHero.level == UserInfo.Instance.UserInfoData.accountInfo.level && _aHero.exp == _aHero._nextLevelData.LevelUpExp[_aHero.tableData.Grade - 1] - 1)
+                    || (_aHero.level == 10 && UserInfo.Instance.UserInfoData.accountInfo.level <= 10 && _aHero.exp == _aHero._nextLevelData.LevelUpExp[_aHero.tableData.Grade - 1] - 1)
                     )
                 {
                     _heroLevelPercent.text = "(Max)";
@@ -2109,6 +2110,7 @@ public class HeroUIInfo : MonoBehaviour
         GameObject _obj = new GameObject();
         _obj.name = "Button_HeroUI_Info_Equip";
         OnClickInfo(_obj);
+        Destroy(_obj);
     }
 
     #region HeroFriend     英雄好友系统

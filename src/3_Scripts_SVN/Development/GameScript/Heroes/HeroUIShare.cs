@@ -137,7 +137,7 @@ public class HeroUIShare : MonoBehaviour
 						for (int i = 0; i < party[teamNum].Length; i++)
 						{
 							uid = party[teamNum][i];
-							if(uid != 0)
+							if(uid != 0 && _infoListsCopy.ContainsKey(uid))
 							{
 								_cardObjs[cardCnt].Setup(_state, _infoListsCopy[uid], _scrollCamera);
 								_cardObjs[cardCnt].ChangeState(HeroUIConst.StateTypeCard.kParty);

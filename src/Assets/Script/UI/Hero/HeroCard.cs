@@ -172,12 +172,12 @@ public class HeroCard : MonoBehaviour
 
             if (_spriteBackAttribute != null && _spriteAttribute != null)
             {
-				if (!string.IsNullOrEmpty(_strAttributeDefaultBackImg) && Table<GlobalTableData>.TableList != null)
+				if (string.IsNullOrEmpty(_strAttributeDefaultBackImg) && Table<GlobalTableData>.TableList != null)
 				{
 					var globalData = Table<GlobalTableData>.TableList.Find( delegate(GlobalTableData data) { return data.Name == "AttributeDefaultBackImg"; } );
 					if( globalData != null ) _strAttributeDefaultBackImg = globalData.StringNote;
 				}
-				else
+				if (string.IsNullOrEmpty(_strAttributeDefaultBackImg))
 				{
 					_strAttributeDefaultBackImg = "attribute_grade01";
 				}
@@ -562,6 +562,10 @@ public class HeroCard : MonoBehaviour
 					if (_heroInfo.IsPartyLeader(_isPlaced) && TopInfoUI.Instance._state != TopInfoUI.TopInfoUIState.kHeroSellAllReady)
 					{
 						_spriteTeamLeader.gameObject.SetActive(true);
+					}
+					else
+					{
+						_spriteTeamLeader.gameObject.SetActive(false);
 					}
 				}
 				else

@@ -67,7 +67,7 @@ public class HeroUISlotHero : MonoBehaviour
             {
                 int attributeID = heroData.attribute_id;
 
-                if(!string.IsNullOrEmpty(_strBackAttribute)
+                if(string.IsNullOrEmpty(_strBackAttribute)
                     && Table<GlobalTableData>.TableList != null
                 )
                 {
@@ -78,7 +78,7 @@ public class HeroUISlotHero : MonoBehaviour
                     if(globalData != null)
                         _strBackAttribute = globalData.StringNote;
                 }
-                else
+                if (string.IsNullOrEmpty(_strBackAttribute))
                 {
                     _strBackAttribute = "attribute_grade01";
                 }
@@ -173,8 +173,10 @@ public class HeroUISlotHero : MonoBehaviour
             {
                 case HeroUIConst.StateTypeTeam.kNormal:
                 case HeroUIConst.StateTypeTeam.kLeave:
+                    if (!Setup(heroData))
+                        return false;
                     ShowTeamMember();
-                    break;
+                    return true;
                 case HeroUIConst.StateTypeTeam.kRegistor:
                     break;
                 case HeroUIConst.StateTypeTeam.kChange:

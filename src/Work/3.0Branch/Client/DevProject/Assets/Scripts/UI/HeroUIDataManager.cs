@@ -187,6 +187,7 @@ public class HeroUIDataManager : MonoBehaviour
             
             ItemInfo tempItem = null;
             ItemTableData tempItemTableData = null;
+            int selectSetItemID = heroCharacter._setItem != null ? heroCharacter._setItem.SetID : 0;
 
             for (int index = 0;index < heroCharacter._itemList.Count;index++)
             {
@@ -226,7 +227,6 @@ public class HeroUIDataManager : MonoBehaviour
 	            }
 
 				// 세트 추가옵션.
-                int selectSetItemID = 0;
                 if (selectSetItemID > 0 && tempItemTableData.SetID == selectSetItemID)
                 {
                     selectSetItemID = 0;
@@ -1234,7 +1234,7 @@ public class HeroUIDataManager : MonoBehaviour
 
         // 스킬에 의한 Power 산정.
         int skillCountRate = 0;
-        for (int i = 0; i < _aHero.skill_list.Count - 1; i++)
+        for (int i = 0; i < heroData.SkillCount; i++)
         {
             int skillLv = 0;
             _aHero.skill_list.TryGetValue(heroData.SkillID[i], out skillLv);
