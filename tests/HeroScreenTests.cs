@@ -86,6 +86,33 @@ public class HeroScreenTests : IDisposable
 	}
 
 	[Fact]
+	public void ExpAtTheAccountsLevelCapShowsMaxForTheHerosGrade()
+	{
+		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Exit"), _example.Output.ToString());
+		HeroInfo arin = HeroInven.Instance.GetHeroInfo(11);
+		arin.level = UserInfo.Instance.UserInfoData.accountInfo.level;
+		arin.exp = arin._nextLevelData.LevelUpExp[arin.tableData.Grade - 1] - 1;
+
+		Assert.True(_example.Host.Run(new[] { "HeroCard[0].OnClickCard" }, 2000), _example.Output.ToString());
+		Assert.Equal("(Max)", HeroUIInfo.Instance._heroLevelPercent.text);
+	}
+
+	[Fact]
+	public void BattleHeroWearingAFullSetHasTheSetsBonus()
+	{
+		// Arin's Iron Sword (2001) and a Ruby Ring (2003) make set 1, whose bonus is attack +5%.
+		_example.Replace("Item_Inven.json", "{\"uid\":102,", "{\"uid\":109,\"item_table_id\":2003,\"stack_count\":1,\"optiontype\":[],\"optionvalue\":[]},{\"uid\":102,");
+		_example.Replace("Hero_Inven.json", "\"weapon_id\":101,\"armor_id\":0,\"accessory_id\":0", "\"weapon_id\":101,\"armor_id\":0,\"accessory_id\":109");
+		Assert.True(Hero(), _example.Output.ToString());
+		HeroCharacter arin = PlayerManager.CreateHeroObject(HeroTable.GetProperty(1001), UnityEngine.Vector3.zero);
+		arin.SetHeroData(HeroTable.GetProperty(1001), HeroInven.Instance.GetHeroInfo(11), 0);
+		float attack = HeroUIDataManager.Instance.HeroStatus(arin).attack;
+
+		arin._setItem = null;
+		Assert.True(attack > HeroUIDataManager.Instance.HeroStatus(arin).attack);
+	}
+
+	[Fact]
 	public void TeamMembersAreAddedChangedAndRemovedAndTheTeamIsSent()
 	{
 		Assert.True(Hero("HeroCard[0].OnClickCard", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_TeamAdd", "MessageBoxUI.OnOkClick", "HeroUIInfo.OnClickInfo:Button_HeroUI_Info_Exit",
@@ -120,6 +147,57 @@ public class HeroScreenTests : IDisposable
 		Assert.Equal(new[] { 11, 12, 13 }, HeroInven.Instance.InfoLists.Keys.OrderBy(uid => uid));
 		Assert.Empty(HeroInven.Instance.SellHeroUidList);
 		Assert.Equal(2100, UserInfo.Instance.UserInfoData.gold);
+	}
+
+	[Fact]
+	public void TeamCardsPartyMarkerFollowsItsNewHero()
+	{
+		Assert.True(Hero(), _example.Output.ToString());
+		HeroUISlotHero card = NGUITools.AddChild(HeroUIShare.Instance._root, HeroUIShare.Instance._slot).GetComponent<HeroUISlotHero>();
+		HeroInven.Instance.GetHeroInfo(11).PartySet(1, 1);
+
+		card.Setup(HeroUIConst.StateTypeTeam.kNormal, 1, HeroInven.Instance.GetHeroInfo(13));
+		Assert.Equal(new[] { false, false }, card._Image_PartyMember.Take(2).Select(marker => marker.activeSelf));
+		card.Setup(HeroUIConst.StateTypeTeam.kNormal, 1, HeroInven.Instance.GetHeroInfo(11));
+		Assert.Equal(new[] { true, false }, card._Image_PartyMember.Take(2).Select(marker => marker.activeSelf));
+	}
+
+	[Fact]
+	public void SellScreenOnAnEmptyInventoryHoldsNoCards()
+	{
+		Assert.True(Hero("TopInfoUI._state=kHeroSellAllReady", "HeroSellUI.Show"), _example.Output.ToString());
+		HeroInven.Instance.InfoLists.Clear();
+
+		HeroSellUI.Instance.Show();
+		HeroSellUI.Instance.OnClickSortLevel();
+		UnityEngine.Engine.Frame(0.03f);
+		Assert.Empty(HeroSellUI.Instance.Obj_Root.GetComponentsInChildren<HeroCard>());
+	}
+
+	[Fact]
+	public void OnlyTheLeadersCardShowsTheLeaderMarkOutOfSellMode()
+	{
+		Assert.True(Hero(), _example.Output.ToString());
+		HeroCard card = HeroListUI.Instance.GetComponentsInChildren<HeroCard>().First(c => c.Info == HeroInven.Instance.GetHeroInfo(11));
+		Assert.True(card._spriteTeamLeader.gameObject.activeSelf);
+
+		card.UpdateCard(HeroInven.Instance.GetHeroInfo(12));
+		Assert.False(card._spriteTeamLeader.gameObject.activeSelf);
+		card.UpdateCard(HeroInven.Instance.GetHeroInfo(11));
+		TopInfoUI.Instance._state = TopInfoUI.TopInfoUIState.kHeroSellAllReady;
+		card.UpdateCard(HeroInven.Instance.GetHeroInfo(11));
+		Assert.False(card._spriteTeamLeader.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void PartyWithAHeroNotInTheInventoryStillListsTheHeroes()
+	{
+		_example.Replace("Hero_Inven.json", "[11,12,0,0,0]", "[11,99,0,0,0]");
+		Assert.True(Hero(), _example.Output.ToString());
+		Assert.True(_example.Host.Run(new[] { "TownLobbyUI.OnAdventureLobbyClick", "QuestStagePanel.OnClickQuest:_questLabels0" }, 2000), _example.Output.ToString());
+		HeroUITeam.Instance.teamChange(1);
+
+		Assert.Equal(5, HeroUIShare.Instance.HeroUICardLists.Count(card => card.gameObject.activeSelf));
 	}
 
 	[Fact]

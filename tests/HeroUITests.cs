@@ -28,6 +28,21 @@ public class HeroUITests : IDisposable
 	}
 
 	[Fact]
+	public void TooltipStandsAtTheNamedCamerasPoint()
+	{
+		CommonUI common = new GameObject("CommonUI").AddComponent<CommonUI>();
+		common.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
+		common._toolTip = new GameObject("ToolTip");
+		common._toolTip.transform.parent = common.transform;
+		common._toolTipTitle = common._toolTip.AddComponent<UILabel>();
+		common._toolTipText = common._toolTip.AddComponent<UILabel>();
+		new GameObject("UI Camera1").AddComponent<Camera>();
+
+		common.ToolTip("Fire", "Burns", "UI Camera1", new Vector3(100f, 50f, 0f));
+		Assert.Equal(new Vector3(100f, 50f, 0f), common._toolTip.transform.position);
+	}
+
+	[Fact]
 	public void LevelUpAndEnchantPanelsOpenPastTheirTablesLastRows()
 	{
 		using (ExampleFolder example = new ExampleFolder())
