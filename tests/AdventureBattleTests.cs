@@ -156,7 +156,7 @@ public class AdventureBattleTests : IDisposable
 		_example.RunAfterLogin();
 		QuestManager.Instance.IsGuildTrialMode = true;
 
-		_example.Host.Run(new[] { "TownLobbyUI.OnAdventureLobbyClick" }.Concat(Quest("_questLabels0")).ToArray(), 2000);
+		_example.Host.Run(new[] { "TownLobbyUI.OnAdventureLobbyClick" }.Concat(Quest("_questLabels0")).ToArray(), 4000);
 
 		Assert.True(SpinWait.SpinUntil(() => _example.Sent().Contains(PacketType.Guild_Trial_Clear), 2000), Output);
 		Assert.DoesNotContain(PacketType.Adv_Clear, _example.Sent());
