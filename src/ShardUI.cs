@@ -593,11 +593,7 @@ public class ShardUI : MonoBehaviour
 				break;				
 			case GetShardResult.kShardLack:
 				//몬스터의 필요 샤드 갯수 - 내 샤드 갯수 = 부족한 샤드 갯수				
-				int myShardCount = 0;
-				AreaBossShard myShard = System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState)
-					?? System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState - tab_count);
-				if (myShard != null)
-					myShardCount = myShard.shardCount;
+				int myShardCount = MyShardCount();
 
 				int reqShardCount = shardData.MonsterShardCount - myShardCount;
 				MessageBoxUI.Instance.PushMessageBox(string.Format(InGameMessageTable.GetPropertyFromLanguage("ShardUIkShardLack"), reqShardCount) );
@@ -662,6 +658,14 @@ public class ShardUI : MonoBehaviour
 		ClientSocket.Instance.SendPacketWaitRequest(msg);
 	}
 
+	// The shards the player holds for the shown area; a demon area's are kept under its normal area, as the panel shows them.
+	int MyShardCount()
+	{
+		AreaBossShard myShard = System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState)
+			?? System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState - tab_count);
+		return myShard != null ? myShard.shardCount : 0;
+	}
+
 	public void Recv_GetShardMonsterBoss(CPacket packet)
 	{
 
@@ -680,11 +684,7 @@ public class ShardUI : MonoBehaviour
 				break;
 			case GetShardResult.kShardLack:
 				//몬스터의 필요 샤드 갯수 - 내 샤드 갯수 = 부족한 샤드 갯수				
-				int myShardCount = 0;
-				AreaBossShard myShard = System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState)
-					?? System.Array.Find(UserInfo.Instance.UserInfoData.areaBossShard, rsh => rsh.areaIndex == (int)_shardState - tab_count);
-				if (myShard != null)
-					myShardCount = myShard.shardCount;
+				int myShardCount = MyShardCount();
 
 				int reqShardCount = shardData.BossShardCount - myShardCount;
 				MessageBoxUI.Instance.PushMessageBox(string.Format(InGameMessageTable.GetPropertyFromLanguage("ShardUIkShardLack"), reqShardCount) );
