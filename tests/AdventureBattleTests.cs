@@ -157,6 +157,8 @@ public class AdventureBattleTests : IDisposable
 		QuestManager.Instance.IsGuildTrialMode = true;
 
 		_example.Host.Run(new[] { "TownLobbyUI.OnAdventureLobbyClick" }.Concat(Quest("_questLabels0")).ToArray(), 4000);
+		// The run ends at a quiet stretch of the fight; the fight goes on to its end.
+		Frames.RunUntil(() => QuestManager.Instance._bQuestClear || QuestManager.Instance.IsQuestFail, 4000);
 
 		Assert.True(SpinWait.SpinUntil(() => _example.Sent().Contains(PacketType.Guild_Trial_Clear), 2000), Output);
 		Assert.DoesNotContain(PacketType.Adv_Clear, _example.Sent());
