@@ -1,13 +1,8 @@
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using Bson;
-using SimpleJson;
 using LitJson;
-using PacketBuf;
-using PacketEnum;
 using System;
-using ResourceLibrary;
 
 public class AdvQuestUI : MonoBehaviour
 {
