@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ObjectPool : MonoBehaviour
 {
-	public static ObjectPool Intance;
+	public static ObjectPool Instance;
 
 	// The objects that wait to be used again; a new scene starts with none.
 	public static readonly List<GameObject> pool = new List<GameObject>();
@@ -15,7 +15,7 @@ public class ObjectPool : MonoBehaviour
 
 	void Awake()
 	{
-		Intance = this;
+		Instance = this;
 	}
 
 	/// <summary>A dropped coin at the position: one that waits, switched on again, or a new one.</summary>

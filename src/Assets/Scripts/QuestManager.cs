@@ -141,7 +141,7 @@ public class QuestManager : BattleModeManager
 	void DropCoin(int index)
 	{
 		int maxGold = _curQuestTableData.MaxGold;
-		InstantCoin coin = ObjectPool.Intance.GetCoin(_monsters[index].transform.position);
+		InstantCoin coin = ObjectPool.Instance.GetCoin(_monsters[index].transform.position);
 		coin._animation.Play("drop");
 		coin.SetDropCoin(maxGold * (index + 1) / _monsters.Count - maxGold * index / _monsters.Count);
 		_coins.Add(coin);

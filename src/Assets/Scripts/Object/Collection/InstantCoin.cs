@@ -71,21 +71,21 @@ public class InstantCoin : MonoBehaviour
                         if (QuestManager.Instance != null )
                             QuestManager.Instance.GetGold((int)_gold);
                         
-                        ObjectPool.Intance.ReturnPool(gameObject);
+                        ObjectPool.Instance.ReturnPool(gameObject);
                     }
                     else if (ChallengeBattleManager.Instance && BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kBattleChallenge)
                     {
                         if (ChallengeBattleManager.Instance != null)
                             ChallengeBattleManager.Instance.GetGold((int)_gold);
 
-                        ObjectPool.Intance.ReturnPool(gameObject);
+                        ObjectPool.Instance.ReturnPool(gameObject);
                     }
                     else if (TrialBattleManager.Instance && BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kBatttleTrial)
                     {
                         if (TrialBattleManager.Instance != null)
                             TrialBattleManager.Instance.GetGold((int)_gold);
 
-                        ObjectPool.Intance.ReturnPool(gameObject);
+                        ObjectPool.Instance.ReturnPool(gameObject);
                     }
                 }
             }
