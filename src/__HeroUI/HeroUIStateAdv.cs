@@ -83,7 +83,7 @@ public class HeroUIStateAdv : HeroUIStateBase
 			MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("kNotEnoughPP"));
 			return;
 		}
-		AdvFriendListUI.Instance.Show(QuestManager.Instance.CurCurQuestID);
+		AdvFriendListUI.Instance.Show(QuestManager.Instance.CurQuestID);
 	}
 
 	/// <summary>No potion is taken along.</summary>

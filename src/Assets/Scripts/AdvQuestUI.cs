@@ -1311,15 +1311,15 @@ public class AdvQuestUI : MonoBehaviour
                 return;
             if (QuestManager.Instance._bQuestClear && QuestLobbyUI.Instance)
             {
-                if (Table<QuestTableData>.GetProperty(QuestManager.Instance.CurCurQuestID + 1) != null)
+                if (Table<QuestTableData>.GetProperty(QuestManager.Instance.CurQuestID + 1) != null)
                 {
                     if (QuestManager.Instance.questType == QuestType.Common)
                     {
-                        QuestLobbyUI.Instance.SetLastCommonIndex(QuestManager.Instance.CurCurQuestID + 1);
+                        QuestLobbyUI.Instance.SetLastCommonIndex(QuestManager.Instance.CurQuestID + 1);
                     }
                     else if (QuestManager.Instance.questType == QuestType.Elite)
                     {
-                        QuestLobbyUI.Instance.SetLastEliteIndex(QuestManager.Instance.CurCurQuestID + 1);
+                        QuestLobbyUI.Instance.SetLastEliteIndex(QuestManager.Instance.CurQuestID + 1);
                     }
 
                 }
@@ -1349,15 +1349,15 @@ public class AdvQuestUI : MonoBehaviour
 
             if( QuestManager.Instance._bQuestClear && QuestLobbyUI.Instance )
             {
-                if( Table<QuestTableData>.GetProperty( QuestManager.Instance.CurCurQuestID + 1 ) != null )
+                if( Table<QuestTableData>.GetProperty( QuestManager.Instance.CurQuestID + 1 ) != null )
                 {
                     if( QuestManager.Instance.questType == QuestType.Common )
                     {
-                        QuestLobbyUI.Instance.SetLastCommonIndex( QuestManager.Instance.CurCurQuestID + 1 ) ;
+                        QuestLobbyUI.Instance.SetLastCommonIndex( QuestManager.Instance.CurQuestID + 1 ) ;
                     }
                     else if( QuestManager.Instance.questType == QuestType.Elite )
                     {
-                        QuestLobbyUI.Instance.SetLastEliteIndex( QuestManager.Instance.CurCurQuestID + 1 ) ;
+                        QuestLobbyUI.Instance.SetLastEliteIndex( QuestManager.Instance.CurQuestID + 1 ) ;
                     }
 
                 }
@@ -2056,7 +2056,7 @@ public class AdvQuestUI : MonoBehaviour
                             return;
                         }
 
-                        QuestInfo elite_info = UserInfo.Instance.UserInfoData.GetQuestInfo(QuestManager.Instance.CurCurQuestID);
+                        QuestInfo elite_info = UserInfo.Instance.UserInfoData.GetQuestInfo(QuestManager.Instance.CurQuestID);
 
                         if (elite_info != null && elite_info.wipeOutTimes <= 0)
                         {
@@ -2236,34 +2236,34 @@ public class AdvQuestUI : MonoBehaviour
 
 		if( QuestManager.Instance._bQuestClear )
 		{
-        	curData = Table<QuestTableData>.GetProperty(QuestManager.Instance.CurCurQuestID);
-        	nextData = Table<QuestTableData>.GetProperty(QuestManager.Instance.CurCurQuestID + 1);
+        	curData = Table<QuestTableData>.GetProperty(QuestManager.Instance.CurQuestID);
+        	nextData = Table<QuestTableData>.GetProperty(QuestManager.Instance.CurQuestID + 1);
 		}
 		else 
 		{
-			curData = Table<QuestTableData>.GetProperty(QuestManager.Instance.CurCurQuestID);
-			nextData = Table<QuestTableData>.GetProperty(QuestManager.Instance.CurCurQuestID - 1 );
+			curData = Table<QuestTableData>.GetProperty(QuestManager.Instance.CurQuestID);
+			nextData = Table<QuestTableData>.GetProperty(QuestManager.Instance.CurQuestID - 1 );
 		}
 
         if (curData != null && nextData != null && nextData.QuestSceneName.Equals(curData.QuestSceneName) &&  QuestManager.Instance.IsGuildTrialMode != true)
         {
 			if( QuestManager.Instance._bQuestClear )
 			{
-            	QuestManager.Instance.CurCurQuestID++;
+            	QuestManager.Instance.CurQuestID++;
 				bNextAdventurePlayClick = true;
 			}
 			else
 			{
-				QuestManager.Instance.CurCurQuestID--;
+				QuestManager.Instance.CurQuestID--;
 			}
 
             if (QuestManager.Instance.questType == QuestType.Common)
             {
-                QuestLobbyUI.Instance.SetLastCommonIndex(QuestManager.Instance.CurCurQuestID);
+                QuestLobbyUI.Instance.SetLastCommonIndex(QuestManager.Instance.CurQuestID);
             }
             else
             {
-                QuestLobbyUI.Instance.SetLastEliteIndex(QuestManager.Instance.CurCurQuestID);
+                QuestLobbyUI.Instance.SetLastEliteIndex(QuestManager.Instance.CurQuestID);
             }
 
 
@@ -2313,7 +2313,7 @@ public class AdvQuestUI : MonoBehaviour
     public void ShowFriendList()
     {
         AdvQuestResultUI.Instance.gameObject.SetActive(false);
-        AdvFriendListUI.Instance.Show(QuestManager.Instance.CurCurQuestID);
+        AdvFriendListUI.Instance.Show(QuestManager.Instance.CurQuestID);
     }
 
     void OnGuildBackButtonClick()
@@ -3083,7 +3083,7 @@ public class AdvQuestUI : MonoBehaviour
         ConnectUI.Instance.Show();
         CPacket packet = new CPacket();
         C2S_AdvStart start = new C2S_AdvStart();
-        start.advIdx = QuestManager.Instance.CurCurQuestID;
+        start.advIdx = QuestManager.Instance.CurQuestID;
         start.portion_uids = selectPotionIdxs;
         start.is_auto_skill = HeroUIStateAdv.Instance.IsAutoSkill;
         start.use_frined_uid = AdvFriendListUI.Instance.WithFriendUID;

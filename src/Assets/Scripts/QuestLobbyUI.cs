@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The adventure lobby: the area of the quest to play next shows its quests (QuestStagePanel). It
-/// holds the quest chosen, which the adventure plays (QuestManager.CurCurQuestID).
+/// holds the quest chosen, which the adventure plays (QuestManager.CurQuestID).
 /// </summary>
 public class QuestLobbyUI : MonoBehaviour
 {

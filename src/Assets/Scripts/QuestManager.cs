@@ -51,7 +51,7 @@ public class QuestManager : BattleModeManager
 	}
 
 	/// <summary>The quest played: the one chosen in the quest lobby.</summary>
-	public int CurCurQuestID
+	public int CurQuestID
 	{
 		get { return QuestLobbyUI.Instance.LastPlayIndex; }
 		set { QuestLobbyUI.Instance.LastPlayIndex = value; }
@@ -59,12 +59,12 @@ public class QuestManager : BattleModeManager
 
 	public int _currentQuestIdx
 	{
-		get { return CurCurQuestID; }
+		get { return CurQuestID; }
 	}
 
 	public QuestTableData _curQuestTableData
 	{
-		get { return Table<QuestTableData>.GetProperty(CurCurQuestID); }
+		get { return Table<QuestTableData>.GetProperty(CurQuestID); }
 	}
 
 	/// <summary>Common, elite or attribute, as the quest table's Type says.</summary>
@@ -164,7 +164,7 @@ public class QuestManager : BattleModeManager
 		AdvQuestUI.Instance.StopShowTime();
 
 		C2S_AdvClear sendData = new C2S_AdvClear();
-		sendData.advIdx = CurCurQuestID;
+		sendData.advIdx = CurQuestID;
 		sendData.advClearResult = (int)(clear ? AdvClearResult.kAdvClearSuccess : AdvClearResult.kAdvClearFail);
 		sendData.getGold = _gold;
 

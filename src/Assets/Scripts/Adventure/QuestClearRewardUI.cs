@@ -18,7 +18,7 @@ public class QuestClearRewardUI : MonoBehaviour
 
 	public void Show()
 	{
-		AdventureRewardTableData reward = Table<AdventureRewardTableData>.GetProperty(QuestManager.Instance.CurCurQuestID);
+		AdventureRewardTableData reward = Table<AdventureRewardTableData>.GetProperty(QuestManager.Instance.CurQuestID);
 		int[] items = { reward.ClearItem0, reward.ClearItem1, reward.ClearItem2 };
 		int[] counts = { reward.ClearItemCount0, reward.ClearItemCount1, reward.ClearItemCount2 };
 		for (int i = 0; i < _rewardLabels.Length; i++)
