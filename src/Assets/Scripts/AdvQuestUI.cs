@@ -128,7 +128,7 @@ public class AdvQuestUI : MonoBehaviour
     QuestTableData nextData;
     QuestTableData curData;
     public bool bNextAdventurePlayClick;
-    public static bool opemReplay;
+    public static bool openReplay;
 
     public BattleHeroSlotUI[] _battleHeroSlotUI;
 
@@ -162,7 +162,7 @@ public class AdvQuestUI : MonoBehaviour
 
     public void AddPacket()
     {
-        PacketManager.Instance.AddPacket(PacketType.Challenge_Clear, new EventHandler(S2C_ChalengeClear_Recv));
+        PacketManager.Instance.AddPacket(PacketType.Challenge_Clear, new EventHandler(S2C_ChallengeClear_Recv));
         PacketManager.Instance.AddPacket(PacketType.Adv_Clear, new EventHandler(S2C_AdvClear_Recv));
         PacketManager.Instance.AddPacket(PacketType.Adv_GameState, new EventHandler(S2C_AdvGameState));
         PacketManager.Instance.AddPacket(PacketType.Adv_Trial_End, new EventHandler(S2C_TrialClear));
@@ -547,11 +547,11 @@ public class AdvQuestUI : MonoBehaviour
             objchd.gameObject.SetActive(false);
 
             _Challenge_step_Label.gameObject.SetActive(true);
-            udataShowChallengeStepNum();
+            updateShowChallengeStepNum();
 
             _showCountDownlabel.gameObject.SetActive(false);
 
-            updateShowIntegralLable();
+            updateShowIntegralLabel();
 
         }
         else if (BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kBatttleTrial)
@@ -567,7 +567,7 @@ public class AdvQuestUI : MonoBehaviour
             _showIntegralLabel.gameObject.SetActive(false);
             _showCountDownlabel.gameObject.SetActive(false);
 
-            UpdataQuestName();
+            UpdateQuestName();
 
             Transform objchd = transform.FindChild("Quest/Adv_place_info/Adv_place_info_sprite01").GetComponent<Transform>();
             objchd.gameObject.SetActive(false);
@@ -662,7 +662,7 @@ public class AdvQuestUI : MonoBehaviour
                 _advQuestProgress[i].SetActive(false);
             }
             _showIntegralLabel.gameObject.SetActive(true);
-            updateWorldBossIntegralLable();
+            updateWorldBossIntegralLabel();
             _showCountDownlabel.gameObject.SetActive(false);
 
             Transform objchd = transform.FindChild("Quest/Adv_place_info/Adv_place_info_sprite01").GetComponent<Transform>();
@@ -1682,7 +1682,7 @@ public class AdvQuestUI : MonoBehaviour
         _partyHeroSlot[heroIdx].SetHero(hero, heroIdx);
     }
 
-    public void S2C_ChalengeClear_Recv(CPacket packet)
+    public void S2C_ChallengeClear_Recv(CPacket packet)
     {
         ConnectUI.Instance.Hide() ;
 
@@ -1982,7 +1982,7 @@ public class AdvQuestUI : MonoBehaviour
         HideButtonBack();
 	}
 
-    public void UpdataQuestName()
+    public void UpdateQuestName()
     {
 		_questName.text = TrialBattleManager.Instance.GetQuestName() + MagicTrialManager.Instance.CurrentTrialTable.RoomName;
         if (_placeInfoTrialObj.activeSelf == false)
@@ -2695,17 +2695,17 @@ public class AdvQuestUI : MonoBehaviour
 		return 0;
 	}
 
-	public void updateShowIntegralLable()
+	public void updateShowIntegralLabel()
 	{
         _showIntegralLabel.text = InGameMessageTable.GetPropertyFromLanguage("Challenge_InteRral_Show")+":"+ChallengeBattleManager.Instance.CurChallengeIntegral.ToString("#,##0");
     }
 
-    public void updateWorldBossIntegralLable()
+    public void updateWorldBossIntegralLabel()
     {
         _showIntegralLabel.text = InGameMessageTable.GetPropertyFromLanguage("TotalDamage") + ":" + WorldBossBattleManager.Instance.WorldBossDamage.ToString("#,##0");
     }
 
-	public void udataShowChallengeStepNum()
+	public void updateShowChallengeStepNum()
 	{
         _Challenge_step_Label.text = ChallengeBattleManager.Instance.GetChallengeStepName();
     }
@@ -3009,7 +3009,7 @@ public class AdvQuestUI : MonoBehaviour
 
         AdvQuestResultUI.Instance.ClearInstanceList();
 
-        opemReplay = true;
+        openReplay = true;
         if (QuestManager.Instance.IsGuildTrialMode == true)
         {
             HeroUIStateGuildTrial.Instance.Send_C2S_Guild_Trial_Start();

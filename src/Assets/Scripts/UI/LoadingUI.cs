@@ -345,7 +345,7 @@ public class LoadingUI : MonoBehaviour
             bGC = true;
         }
 
-        AdvQuestUI.opemReplay = false;
+        AdvQuestUI.openReplay = false;
         yield return new WaitForEndOfFrame();
 
         if (bGC)

@@ -68,7 +68,7 @@ public class WorldBossBattleManager : BattleModeManager
 		if (_bossStartHp - _boss._hp != WorldBossDamage)
 		{
 			WorldBossDamage = _bossStartHp - _boss._hp;
-			AdvQuestUI.Instance.updateWorldBossIntegralLable();
+			AdvQuestUI.Instance.updateWorldBossIntegralLabel();
 		}
 		if (_boss.IsDead || PlayerManager.Instance.Hero.TrueForAll(hero => hero.IsDead))
 			ShowChallengeFailEffect();
