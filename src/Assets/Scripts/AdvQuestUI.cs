@@ -449,7 +449,7 @@ public class AdvQuestUI : MonoBehaviour
         _dragPanel.transform.GetComponent<UIPanel>().clipOffset = new Vector2(0, 0);        // drag bar clip
     }
 
-	private bool autoSkillCome()
+	private bool canAutoSkill()
 	{
 		if( UserInfo.Instance.GetVipGrade() < Table<GlobalTableData>.GetProperty("VipAutoSkill").Note )
 			return false ;
@@ -755,7 +755,7 @@ public class AdvQuestUI : MonoBehaviour
         {
 			if( ScenarioTutorialManager.Instance == null || !ScenarioTutorialManager.Instance._isScenarioTutorialPlay ) 
 			{
-				if( autoSkillCome() && QuestManager.Instance.IsAuto && !isFirstAutoLevel )
+				if( canAutoSkill() && QuestManager.Instance.IsAuto && !isFirstAutoLevel )
 				{
 					_autoButtonAni.Play("off");
 
@@ -767,7 +767,7 @@ public class AdvQuestUI : MonoBehaviour
 				}
 			}
 
-			if( autoSkillCome() && QuestManager.Instance.IsAuto )
+			if( canAutoSkill() && QuestManager.Instance.IsAuto )
             {
 				_autoButtonAni.Play( "on" ) ;
                 if (GameOptionsUI.Instance.IsJoystick)
@@ -852,7 +852,7 @@ public class AdvQuestUI : MonoBehaviour
 
 	public void OnClickAutoSkill()
 	{
-		if( !autoSkillCome() )
+		if( !canAutoSkill() )
 		{
 			FightRatioUI.Instance.SetAutoSkill() ;
 			return ;
@@ -3028,12 +3028,12 @@ public class AdvQuestUI : MonoBehaviour
         }
         ClearHeroTeam();
         ClearMonster();
-        ShowAllHide01();
+        ShowAllHideForReplay();
         ConnectUI.Instance.Show();
         UserInfo.Instance.SendUserInfo(false);
         CharacterManager.Instance.SetAllStop();
     }
-    public void ShowAllHide01()
+    public void ShowAllHideForReplay()
     {
         gameObject.SetActive(false);
         HeroUIStateAdv.Instance.HideAfterPacket();
