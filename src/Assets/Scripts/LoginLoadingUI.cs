@@ -55,7 +55,7 @@ public class LoginLoadingUI : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    public void LoadSecene(string sceneName)
+    public void LoadScene(string sceneName)
     {
         gameObject.SetActive(true);
         _progressPanel.SetActive(true);

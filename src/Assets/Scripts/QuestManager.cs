@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The adventure battle. It lives on from the UI scene: the quest it plays is the one chosen in the
-/// quest lobby. Once the quest's scene is up (LoadQuestDate) it makes the party and the quest's
+/// quest lobby. Once the quest's scene is up (LoadQuestData) it makes the party and the quest's
 /// monsters (the quest's monster table, each on its step as the quest monster table places it),
 /// starts the battle on its HUD (a dead monster drops its share of the quest's gold, which the hero
 /// picks up), and ends the quest when the last step's monsters are dead (cleared)
@@ -76,7 +76,7 @@ public class QuestManager : BattleModeManager
 	/// <summary>
 	/// The quest's scene is up: the party and the monsters are made and the fight begins, on the HUD.
 	/// </summary>
-	public void LoadQuestDate()
+	public void LoadQuestData()
 	{
 		_state = QuestState.kWaitLoading;
 		isSuccess = false;

@@ -374,7 +374,7 @@ public class LoadingUI : MonoBehaviour
                 TownInfo.Instance.Send_C2S_TownInfo(true); ;
                 break;
             case LoadingUIState.kAdvQuest:
-                QuestManager.Instance.LoadQuestDate();
+                QuestManager.Instance.LoadQuestData();
                 break;
             case LoadingUIState.kBattleChallenge:
                 ChallengeBattleManager.Instance.ChallengeSceneLoadComplete();

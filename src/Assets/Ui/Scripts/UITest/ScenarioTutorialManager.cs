@@ -31,6 +31,6 @@ public class ScenarioTutorialManager : MonoBehaviour
 
 	public void OnLoadSceneQuestBattle()
 	{
-		QuestManager.Instance.LoadQuestDate();
+		QuestManager.Instance.LoadQuestData();
 	}
 }

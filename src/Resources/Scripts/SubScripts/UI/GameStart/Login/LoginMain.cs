@@ -248,7 +248,7 @@ public class LoginMain : MonoBehaviour {
 		_loginNoticeObj.SetActive(false);
 		_loadPanelObj.SetActive(false);
 
-		LoginLoadingUI.Instance.LoadSecene("UIScene");
+		LoginLoadingUI.Instance.LoadScene("UIScene");
 	}
 
 	// cdn 쪽 파일 다운로드 받는 체크..
