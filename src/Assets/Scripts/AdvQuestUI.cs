@@ -2891,7 +2891,7 @@ public class AdvQuestUI : MonoBehaviour
                 castleHero.SetActive(true);
             }
 
-            for (TownObjectTypeEnum index = TownObjectTypeEnum.kTree; (int)index < 6; index = index + 1)
+            for (TownObjectTypeEnum index = TownObjectTypeEnum.kTree; index < TownObjectTypeEnum.kCastle; index = index + 1)
             {
                 int[] partyTable = HeroInven.Instance.GetPlaceHerosFromTownObjectType(index);
 
@@ -2947,7 +2947,7 @@ public class AdvQuestUI : MonoBehaviour
 		int result = Guild_Trial_End.advClearResult;
 		switch (result)
 		{
-		case 0:
+		case (int)AdvClearResult.kAdvClearSuccess:
 		{
             // 아이템 획득 창 화면에 출력.
             RewardItemArray = Guild_Trial_End.reward_items ;

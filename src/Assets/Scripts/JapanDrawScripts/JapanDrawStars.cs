@@ -26,7 +26,7 @@ public class JapanDrawStars : MonoBehaviour {
         HeroTableData data = HeroTable.GetProperty(id);
         string name = data.name;
         string title = data.Title;
-        if (data.HeroType != 4 && data.HeroType != 3)
+        if (data.HeroType != (int)HeroType.Material_Combine && data.HeroType != (int)HeroType.Material)
         {
             name = string.Format("{0}{1}[-]", HeroGradeColor.GetHeroGradeColor(data.Colour), name);
             title = string.Format("{0}{1}[-]", HeroGradeColor.GetHeroGradeColor(data.Colour), title);
