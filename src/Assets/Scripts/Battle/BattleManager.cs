@@ -54,9 +54,7 @@ public class BattleManager : MonoBehaviour {
     {
         _battleType = BattleTypeEnum.kBattleTypeNone;
 
-        int _alertCheck = PlayerPrefs.GetInt("AlertEndBattle", 0);
-
-        if (_alertCheck == 1)
+        if (PlayerPrefs.GetInt("AlertEndBattle", 0) == 1)
         {
             Handheld.Vibrate();
         }
