@@ -1588,7 +1588,7 @@ public class AdvQuestUI : MonoBehaviour
             }
             else
             {
-                _partyHeroSlot[i].ScaleDown(); ;
+                _partyHeroSlot[i].ScaleDown();
             }
         }
 
