@@ -52,7 +52,7 @@ public class LoginTests : IDisposable
 		Assert.Equal(5, HeroInven.Instance.HeroCount());
 		Assert.Equal(101, HeroInven.Instance.GetHeroInfo(11).weapon_id);
 		Assert.Equal(21, ItemInven.Instance.ItemCount);
-		Assert.Equal(11, ItemInven.Instance.InfoLilsts[101].equipCharacter);
+		Assert.Equal(11, ItemInven.Instance.InfoLists[101].equipCharacter);
 		Assert.Equal(GuardianTypeEnum.kSpear, TownInfo.Instance._guardianList[0].guardian_type);
 		Assert.Equal(2, AchieveStorage.Instance._achieveList.Length);
 		Assert.Equal(new[] { PacketType.Login, PacketType.User_Info }, Sent().GetRange(0, 2));

@@ -648,7 +648,7 @@ public class HeroUIInfo : MonoBehaviour
             itemId = _aHero.accessory_id;       //accessory
             UnSetGradeStar();
             ItemInfo item = null;
-            if (0 < itemId && ItemInven.Instance.InfoLilsts.TryGetValue(itemId, out item))
+            if (0 < itemId && ItemInven.Instance.InfoLists.TryGetValue(itemId, out item))
             {
                 _equipItems[0].GetComponent<UISprite>().atlas = (item.tableData.AtlasType == true) ? LinkObjects.Instance.ItemAtlasPlus : LinkObjects.Instance.ItemAtlas;
                 _equipItems[0].normalSprite = item.tableData.IconID;
@@ -684,7 +684,7 @@ public class HeroUIInfo : MonoBehaviour
             }
 
             itemId = _aHero.weapon_id;      //weapon
-            if (0 < itemId && ItemInven.Instance.InfoLilsts.TryGetValue(itemId, out item))
+            if (0 < itemId && ItemInven.Instance.InfoLists.TryGetValue(itemId, out item))
             {
                 _AddPlusIcon2.gameObject.SetActive(false);
                 _equipItems[1].GetComponent<UISprite>().atlas = (item.tableData.AtlasType == true) ? LinkObjects.Instance.ItemAtlasPlus : LinkObjects.Instance.ItemAtlas;
@@ -721,7 +721,7 @@ public class HeroUIInfo : MonoBehaviour
             }
 
             itemId = _aHero.armor_id;
-            if (0 < itemId && ItemInven.Instance.InfoLilsts.TryGetValue(itemId, out item))
+            if (0 < itemId && ItemInven.Instance.InfoLists.TryGetValue(itemId, out item))
             {
                 _AddPlusIcon3.gameObject.SetActive(false);
                 _equipItems[2].GetComponent<UISprite>().atlas = (item.tableData.AtlasType == true) ? LinkObjects.Instance.ItemAtlasPlus : LinkObjects.Instance.ItemAtlas;
@@ -1725,7 +1725,7 @@ public class HeroUIInfo : MonoBehaviour
         {
             if (0 < HeroInven.Instance.ActiveHero.accessory_id)
             {
-                CommonUI.Instance.ToolTipItem(ItemInven.Instance.InfoLilsts[HeroInven.Instance.ActiveHero.accessory_id]);
+                CommonUI.Instance.ToolTipItem(ItemInven.Instance.InfoLists[HeroInven.Instance.ActiveHero.accessory_id]);
             }
             else
             {
@@ -1743,7 +1743,7 @@ public class HeroUIInfo : MonoBehaviour
         {
             if (0 < HeroInven.Instance.ActiveHero.weapon_id)
             {
-                CommonUI.Instance.ToolTipItem(ItemInven.Instance.InfoLilsts[HeroInven.Instance.ActiveHero.weapon_id]);
+                CommonUI.Instance.ToolTipItem(ItemInven.Instance.InfoLists[HeroInven.Instance.ActiveHero.weapon_id]);
             }
             else
             {
@@ -1761,7 +1761,7 @@ public class HeroUIInfo : MonoBehaviour
         {
             if (0 < HeroInven.Instance.ActiveHero.armor_id)
             {
-                CommonUI.Instance.ToolTipItem(ItemInven.Instance.InfoLilsts[HeroInven.Instance.ActiveHero.armor_id]);
+                CommonUI.Instance.ToolTipItem(ItemInven.Instance.InfoLists[HeroInven.Instance.ActiveHero.armor_id]);
             }
             else
             {

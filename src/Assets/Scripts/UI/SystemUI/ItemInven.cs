@@ -66,10 +66,10 @@ public class ItemInven : MonoBehaviour
         public int ItemCount   { get { return _infoLists.Count; } }
 
 	/// <summary>
-	/// Gets the info lilsts.
+	/// Gets the info lists.
 	/// </summary>
-	/// <value>The info lilsts.</value>
-        public Dictionary<int, ItemInfo> InfoLilsts   { get { return _infoLists; } }
+	/// <value>The info lists.</value>
+        public Dictionary<int, ItemInfo> InfoLists   { get { return _infoLists; } }
 
 	/// <summary>
 	/// Gets the item box count.
@@ -598,7 +598,7 @@ public class ItemInven : MonoBehaviour
     {
         ItemInfo result = null;
 
-        if(InfoLilsts.TryGetValue(itemUID, out result)){
+        if(InfoLists.TryGetValue(itemUID, out result)){
             return result;
         }
 

@@ -452,7 +452,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
         int markable = 0;
 
         //遍历背包里的装备，看是不是有两件装备可以强化
-        foreach ( ItemInfo ipf in ItemInven.Instance.InfoLilsts.Values )
+        foreach ( ItemInfo ipf in ItemInven.Instance.InfoLists.Values )
         {
             if (ipf.tableData.ItemType == ItemTypeEnum.kWeapon
             || ipf.tableData.ItemType == ItemTypeEnum.kArmor

@@ -39,7 +39,7 @@ public class HeroItemCardSmall : MonoBehaviour
     { 
 		if(0 < uid && ItemInven.Instance != null)
 		{
-			ItemInfo itemInfo = ItemInven.Instance.InfoLilsts[uid];
+			ItemInfo itemInfo = ItemInven.Instance.InfoLists[uid];
 
 			if(itemInfo != null && itemInfo.tableData != null)
 			{

@@ -106,9 +106,9 @@ public class HeroUIEquipList : MonoBehaviour
 	public void RefreshCard()
 	{
 		foreach (HeroItemCardSmall card in GetComponentsInChildren<HeroItemCardSmall>(true))
-			if (!ItemInven.Instance.InfoLilsts.ContainsKey(int.Parse(card.gameObject.name.Substring(4))))
+			if (!ItemInven.Instance.InfoLists.ContainsKey(int.Parse(card.gameObject.name.Substring(4))))
 				Destroy(card.gameObject);
-		_cardList = new List<ItemInfo>(ItemInven.Instance.InfoLilsts.Values);
+		_cardList = new List<ItemInfo>(ItemInven.Instance.InfoLists.Values);
 		foreach (ItemInfo item in _cardList)
 		{
 			if (item.tableData.ItemType != ItemTypeEnum.kDiamond)

@@ -558,7 +558,7 @@ public class HeroUIDataManager : MonoBehaviour
                     if (itemID[i] <= 0)
                         continue;
 
-                    if (ItemInven.Instance.InfoLilsts.TryGetValue(itemID[i], out tempItem))
+                    if (ItemInven.Instance.InfoLists.TryGetValue(itemID[i], out tempItem))
                     {
                         tempItemTableData = tempItem.tableData;
                         int enchantItem = tempItem.enchant;
