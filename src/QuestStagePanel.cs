@@ -84,7 +84,7 @@ public class QuestStagePanel : MonoBehaviour
 		QuestLobbyUI.Instance.Hide();
 		TopInfoUI.Instance.Hide();
 		QuestTableData quest = Table<QuestTableData>.GetProperty(GetCurStartQuestIndex);
-		LoadingUI.Instance.LoadSecene(quest.QuestSceneName, LoadingUI.LoadingUIState.kAdvQuest, quest.Tip);
+		LoadingUI.Instance.LoadScene(quest.QuestSceneName, LoadingUI.LoadingUIState.kAdvQuest, quest.Tip);
 	}
 
 	public int GetStageIdx()

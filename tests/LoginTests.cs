@@ -137,7 +137,7 @@ public class LoginTests : IDisposable
 		GameObject.DontDestroyOnLoad(guildWar);
 		PvpTeamManager.Instance._isWin = (int)PvpTeamIsWin.kWin;
 
-		LoadingUI.Instance.LoadSecene(LoadingUI.kTOWN_MAIN, LoadingUI.LoadingUIState.kGuildWarUI);
+		LoadingUI.Instance.LoadScene(LoadingUI.kTOWN_MAIN, LoadingUI.LoadingUIState.kGuildWarUI);
 		Assert.True(_example.Host.Run(new string[0], 1000), _output.ToString());
 
 		Assert.False(LoadingUI.Instance.gameObject.activeSelf);

@@ -147,7 +147,7 @@ public class WayThroughTests : IDisposable
 		TownPositionInfo town = TownPositionInfo.Instance;
 
 		// The old lobby's scene, whose loading asks for the town again; its answer leads back to the town.
-		LoadingUI.Instance.LoadSecene(LoadingUI.kLOBBY_SCENE, LoadingUI.LoadingUIState.kLobby);
+		LoadingUI.Instance.LoadScene(LoadingUI.kLOBBY_SCENE, LoadingUI.LoadingUIState.kLobby);
 		Assert.True(_example.Host.Run(new string[0], 1000), Output);
 
 		Assert.Contains("[scene] lobby", Output);

@@ -150,7 +150,7 @@ public class TownInfo : MonoBehaviour
 	// The town scene loads, and then the screen that the state names opens (LoadingUI.WaitStart).
 	void LoadTown(LoadingUI.LoadingUIState state)
 	{
-		LoadingUI.Instance.LoadSecene(LoadingUI.kTOWN_MAIN, state);
+		LoadingUI.Instance.LoadScene(LoadingUI.kTOWN_MAIN, state);
 	}
 
 	/// <summary>Back to the town from the arena, on the arena's lobby (up again while the town loads).</summary>

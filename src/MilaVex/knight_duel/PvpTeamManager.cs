@@ -176,7 +176,7 @@ public class PvpTeamManager : MonoBehaviour
 
 		_enemy_uid = _pvpTeamStart.enemy_uid;
 		HeroUIStatePvpTeam.Instance.HideAfterPacket();
-		LoadingUI.Instance.LoadSecene(LoadingUI.PVP_TEAM_SCENE, LoadingUI.LoadingUIState.kPvpTeam);
+		LoadingUI.Instance.LoadScene(LoadingUI.PVP_TEAM_SCENE, LoadingUI.LoadingUIState.kPvpTeam);
 	}
 
 	void Send_C2S_PvpTeamEnd()

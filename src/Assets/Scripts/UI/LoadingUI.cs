@@ -149,9 +149,9 @@ public class LoadingUI : MonoBehaviour
         get { return _state; }
     }
     private LoadingUIState _state;
-    public void LoadSecene(string sceneName, LoadingUIState state, string questInfo = "")
+    public void LoadScene(string sceneName, LoadingUIState state, string questInfo = "")
     {
-        SetMonserSlider(false);
+        SetMonsterSlider(false);
         StopAllCoroutines();
         this.gameObject.SetActive(true);
 
@@ -254,7 +254,7 @@ public class LoadingUI : MonoBehaviour
             }
         }
     }
-    public void SetMonserSlider(bool trigger) {
+    public void SetMonsterSlider(bool trigger) {
         _monsterSlider.value = 0;
         _monsterSlider.gameObject.SetActive(trigger);
     }
@@ -264,7 +264,7 @@ public class LoadingUI : MonoBehaviour
     {
         if (QuestManager.Instance.startMonsterSlider)
         {
-            SetMonserSlider(true);
+            SetMonsterSlider(true);
             if (this.gameObject.activeSelf)
             {
                 StartCoroutine("WaitCreatMonsters");
@@ -295,7 +295,7 @@ public class LoadingUI : MonoBehaviour
     {
         NativeDebug.LogError("WaitSecondsClose");
         yield return new WaitForSeconds(0.1f);
-        SetMonserSlider(false);
+        SetMonsterSlider(false);
         NativeDebug.LogError("WaitSecondsClose");
     }
 
@@ -368,10 +368,10 @@ public class LoadingUI : MonoBehaviour
         switch (_state)
         {
             case LoadingUIState.kLobbyBridge:
-                TownInfo.Instance.Send_C2S_TownInfo(true); ;
+                TownInfo.Instance.Send_C2S_TownInfo(true);
                 break;
             case LoadingUIState.kLobby:
-                TownInfo.Instance.Send_C2S_TownInfo(true); ;
+                TownInfo.Instance.Send_C2S_TownInfo(true);
                 break;
             case LoadingUIState.kAdvQuest:
                 QuestManager.Instance.LoadQuestDate();

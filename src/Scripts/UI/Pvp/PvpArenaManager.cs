@@ -194,7 +194,7 @@ public class PvpArenaManager : MonoBehaviour
 	void LoadPvpArenaScene()
 	{
 		HeroUIStatePvpArena.Instance.HideAfterPacket();
-		LoadingUI.Instance.LoadSecene(kPvpArenaScene, LoadingUI.LoadingUIState.kPvpArena);
+		LoadingUI.Instance.LoadScene(kPvpArenaScene, LoadingUI.LoadingUIState.kPvpArena);
 	}
 
 	/// <summary>

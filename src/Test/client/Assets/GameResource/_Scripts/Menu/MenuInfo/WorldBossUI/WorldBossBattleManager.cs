@@ -29,7 +29,7 @@ public class WorldBossBattleManager : BattleModeManager
 	public void StartInvasionBossAdventure()
 	{
 		LoadingUI.Instance.worldBossSubState = LoadingUI.WorldBossSubState.kInvasion;
-		LoadingUI.Instance.LoadSecene(kWorldBossScene, LoadingUI.LoadingUIState.kWorldBoss);
+		LoadingUI.Instance.LoadScene(kWorldBossScene, LoadingUI.LoadingUIState.kWorldBoss);
 	}
 
 	/// <summary>The world boss's scene is up: the fight begins, against the boss that the scene holds.</summary>
