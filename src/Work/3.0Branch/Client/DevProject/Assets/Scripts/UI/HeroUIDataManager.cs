@@ -60,13 +60,13 @@ public class HeroUIDataManager : MonoBehaviour
                 && !ClientSocket.Instance._loginResult.guildID.Equals("-1"))
             {
                 // 길드스킬
-                optionGuildAttack           = GuildAtlarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTalbe.SkillType.ATTACK);
-                optionGuildDefense          = GuildAtlarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTalbe.SkillType.DEFENCE);
-                optionGuildHp               = GuildAtlarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTalbe.SkillType.HP);
+                optionGuildAttack           = GuildAltarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTable.SkillType.ATTACK);
+                optionGuildDefense          = GuildAltarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTable.SkillType.DEFENCE);
+                optionGuildHp               = GuildAltarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTable.SkillType.HP);
 
-                attackGuildPercent          = GuildAtlarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTalbe.SkillType.ATTACK);
-                defenceGuildPercent         = GuildAtlarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTalbe.SkillType.DEFENCE);
-                hpGuildPercent              = GuildAtlarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTalbe.SkillType.HP);
+                attackGuildPercent          = GuildAltarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTable.SkillType.ATTACK);
+                defenceGuildPercent         = GuildAltarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTable.SkillType.DEFENCE);
+                hpGuildPercent              = GuildAltarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTable.SkillType.HP);
                 
                 optionAttackPercent		    += attackGuildPercent;
                 optionDefensePercent	    += defenceGuildPercent;
@@ -77,13 +77,13 @@ public class HeroUIDataManager : MonoBehaviour
             {
                 // 길드스킬
 
-                optionGuildAttack           = GuildAtlarUIManager.Instance.GetGuildSkillPlusByID(heroCharacter.GuildAttackLevel);
-                optionGuildDefense          = GuildAtlarUIManager.Instance.GetGuildSkillPlusByID(heroCharacter.GuildDefenceLevel);
-                optionGuildHp               = GuildAtlarUIManager.Instance.GetGuildSkillPlusByID(heroCharacter.GuildHpLevel);
+                optionGuildAttack           = GuildAltarUIManager.Instance.GetGuildSkillPlusByID(heroCharacter.GuildAttackLevel);
+                optionGuildDefense          = GuildAltarUIManager.Instance.GetGuildSkillPlusByID(heroCharacter.GuildDefenceLevel);
+                optionGuildHp               = GuildAltarUIManager.Instance.GetGuildSkillPlusByID(heroCharacter.GuildHpLevel);
 
-                attackGuildPercent          = GuildAtlarUIManager.Instance.GetGuildSkillRateByID(heroCharacter.GuildAttackLevel);
-                defenceGuildPercent         = GuildAtlarUIManager.Instance.GetGuildSkillRateByID(heroCharacter.GuildDefenceLevel);
-                hpGuildPercent              = GuildAtlarUIManager.Instance.GetGuildSkillRateByID(heroCharacter.GuildHpLevel);
+                attackGuildPercent          = GuildAltarUIManager.Instance.GetGuildSkillRateByID(heroCharacter.GuildAttackLevel);
+                defenceGuildPercent         = GuildAltarUIManager.Instance.GetGuildSkillRateByID(heroCharacter.GuildDefenceLevel);
+                hpGuildPercent              = GuildAltarUIManager.Instance.GetGuildSkillRateByID(heroCharacter.GuildHpLevel);
                 
                 optionAttackPercent		    += attackGuildPercent;
                 optionDefensePercent	    += defenceGuildPercent;
@@ -509,13 +509,13 @@ public class HeroUIDataManager : MonoBehaviour
             if (!ClientSocket.Instance._loginResult.guildID.Equals("-1"))
             {
                 // 길드스킬
-                optionGuildAttack = GuildAtlarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTalbe.SkillType.ATTACK);
-                optionGuildDefense = GuildAtlarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTalbe.SkillType.DEFENCE);
-                optionGuildHp = GuildAtlarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTalbe.SkillType.HP);
+                optionGuildAttack = GuildAltarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTable.SkillType.ATTACK);
+                optionGuildDefense = GuildAltarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTable.SkillType.DEFENCE);
+                optionGuildHp = GuildAltarUIManager.Instance.GetGuildSkillPlus((int)GuildSkillTable.SkillType.HP);
 
-                attackGuildPercent = GuildAtlarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTalbe.SkillType.ATTACK);
-                defenceGuildPercent = GuildAtlarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTalbe.SkillType.DEFENCE);
-                hpGuildPercent = GuildAtlarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTalbe.SkillType.HP);
+                attackGuildPercent = GuildAltarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTable.SkillType.ATTACK);
+                defenceGuildPercent = GuildAltarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTable.SkillType.DEFENCE);
+                hpGuildPercent = GuildAltarUIManager.Instance.GetGuildSkillRate((int)GuildSkillTable.SkillType.HP);
             }
             
 
@@ -1087,13 +1087,13 @@ public class HeroUIDataManager : MonoBehaviour
             int defenceGuildPercent     = 0;
             int hpGuildPercent          = 0;
 
-            optionGuildAttack       = GuildAtlarUIManager.Instance.GetGuildSkillPlusByID(SomeoneUI.Instance._prSomeoneHero.GuildAttackLevel);
-            optionGuildDefense      = GuildAtlarUIManager.Instance.GetGuildSkillPlusByID(SomeoneUI.Instance._prSomeoneHero.GuildDefenceLevel);
-            optionGuildHp           = GuildAtlarUIManager.Instance.GetGuildSkillPlusByID(SomeoneUI.Instance._prSomeoneHero.GuildHpLevel);
+            optionGuildAttack       = GuildAltarUIManager.Instance.GetGuildSkillPlusByID(SomeoneUI.Instance._prSomeoneHero.GuildAttackLevel);
+            optionGuildDefense      = GuildAltarUIManager.Instance.GetGuildSkillPlusByID(SomeoneUI.Instance._prSomeoneHero.GuildDefenceLevel);
+            optionGuildHp           = GuildAltarUIManager.Instance.GetGuildSkillPlusByID(SomeoneUI.Instance._prSomeoneHero.GuildHpLevel);
 
-            attackGuildPercent      = GuildAtlarUIManager.Instance.GetGuildSkillRateByID(SomeoneUI.Instance._prSomeoneHero.GuildAttackLevel);
-            defenceGuildPercent     = GuildAtlarUIManager.Instance.GetGuildSkillRateByID(SomeoneUI.Instance._prSomeoneHero.GuildDefenceLevel);
-            hpGuildPercent          = GuildAtlarUIManager.Instance.GetGuildSkillRateByID(SomeoneUI.Instance._prSomeoneHero.GuildHpLevel);
+            attackGuildPercent      = GuildAltarUIManager.Instance.GetGuildSkillRateByID(SomeoneUI.Instance._prSomeoneHero.GuildAttackLevel);
+            defenceGuildPercent     = GuildAltarUIManager.Instance.GetGuildSkillRateByID(SomeoneUI.Instance._prSomeoneHero.GuildDefenceLevel);
+            hpGuildPercent          = GuildAltarUIManager.Instance.GetGuildSkillRateByID(SomeoneUI.Instance._prSomeoneHero.GuildHpLevel);
 
             // 인연 추가옵션
             optionAttackPercent += hero.FetterAtkRate;

@@ -3,16 +3,16 @@ using UnityEngine;
 /// <summary>
 /// The guild altar's skills: what a guild skill (a GuildBuffTable row) adds to a hero's attack, defence and HP.
 /// </summary>
-public class GuildAtlarUIManager : MonoBehaviour
+public class GuildAltarUIManager : MonoBehaviour
 {
-    public static GuildAtlarUIManager Instance;
+    public static GuildAltarUIManager Instance;
 
     void Awake()
     {
         Instance = this;
     }
 
-    // The player's guild has learned no guild skill of the kind (GuildSkillTalbe.SkillType): no guild's altar info comes here.
+    // The player's guild has learned no guild skill of the kind (GuildSkillTable.SkillType): no guild's altar info comes here.
     public int GetGuildSkillPlus(int skillType)
     {
         return 0;

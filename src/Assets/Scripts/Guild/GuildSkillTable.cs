@@ -1,7 +1,7 @@
 /// <summary>
 /// The guild skills' kinds: the BuffType codes of GuildBuffTable, the guild skills' table.
 /// </summary>
-public class GuildSkillTalbe
+public class GuildSkillTable
 {
     public enum SkillType
     {
