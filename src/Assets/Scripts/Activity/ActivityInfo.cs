@@ -187,9 +187,9 @@ public class ActivityInfo : MonoBehaviour
             {
                 IsCheckFirstRecharge = true;
 
-                if (EvaluateTable.CanShowEvaluate(1003, 0))
+                if (EvaluateTable.CanShowEvaluate((int)MycardEvaluateType.kFirstRecharge, 0))
                 {
-                    PlatformContext.Instance.Show9sPlayEvaluate(1003);
+                    PlatformContext.Instance.Show9sPlayEvaluate((int)MycardEvaluateType.kFirstRecharge);
                 }
                 
             }
@@ -198,12 +198,11 @@ public class ActivityInfo : MonoBehaviour
 
             if (getRewardId != 0)
             {
-                var setRealdsId = getRewardId;
-                SetResardsFightLabel(Table<ActivityRewardTableData>.GetProperty(setRealdsId));
+                SetRewardsFightLabel(Table<ActivityRewardTableData>.GetProperty(getRewardId));
 
-                if (EvaluateTable.CanShowEvaluate(1001, getRewardId - 100000))
+                if (EvaluateTable.CanShowEvaluate((int)MycardEvaluateType.kLoginReward, getRewardId - 100000))
                 {
-                    PlatformContext.Instance.Show9sPlayEvaluate(1001);
+                    PlatformContext.Instance.Show9sPlayEvaluate((int)MycardEvaluateType.kLoginReward);
                 }
             }
             else
@@ -235,16 +234,16 @@ public class ActivityInfo : MonoBehaviour
     /// <summary>
     /// 보상창 획득시 출력할 것들 정하기
     /// </summary>
-    /// <param name="setStartData"></param>
-    private void SetResardsFightLabel(ActivityRewardTableData setStartData)
+    /// <param name="rewardData"></param>
+    private void SetRewardsFightLabel(ActivityRewardTableData rewardData)
     {
         int ArrayIndex = 0;
 
-        List<int> heroLists = new List<int>(setStartData.HeroLists);
+        List<int> heroLists = new List<int>(rewardData.HeroLists);
 
-        if (setStartData.ItemLists.Length != 0)
+        if (rewardData.ItemLists.Length != 0)
         {
-            ArrayIndex += setStartData.ItemLists.Length;
+            ArrayIndex += rewardData.ItemLists.Length;
         }
 
         string[] itemName = new string[ArrayIndex];
@@ -253,10 +252,10 @@ public class ActivityInfo : MonoBehaviour
         //영웅과 아이템으로 받는 것 아이템 목록으로 넘어가기 
         for (int i = 0; i < itemName.Length; i++)
         {
-            if (setStartData.ItemLists[i] != 0)
+            if (rewardData.ItemLists[i] != 0)
             {
-                itemName[i] = ItemTable.GetProperty(setStartData.ItemLists[i]).name;
-                itemCounts[i] = setStartData.ItemCounts[i];
+                itemName[i] = ItemTable.GetProperty(rewardData.ItemLists[i]).name;
+                itemCounts[i] = rewardData.ItemCounts[i];
             }
             else
             {
