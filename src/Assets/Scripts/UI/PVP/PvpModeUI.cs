@@ -132,7 +132,7 @@ public class PvpModeUI : MonoBehaviour
 
         if (ClientSocket.Instance.IsSEA == true)
         {
-            PvpResources_NewSign.transform.localPosition = new Vector3(431e0f, 216e0f, 0);
+            PvpResources_NewSign.transform.localPosition = new Vector3(431f, 216f, 0);
         }
 
         #region UICONTROL
@@ -384,7 +384,7 @@ public class PvpModeUI : MonoBehaviour
             Lbl_AttributeTitle.text = _data.Name;
             Obj_AttributeBattle.SetActive(true);
 
-            var _iconTable = QuestRewardShowTable.GetProperyFromTypeDetail(11, (int)thetoday);
+            var _iconTable = QuestRewardShowTable.GetProperyFromTypeDetail((int)QuestType.Attribute, (int)thetoday);
             var _iconList = new List<int>();
             _iconList.AddRange(_iconTable.RewardItemID);
             icon_Managers[0].Setup(_iconList);
@@ -702,7 +702,6 @@ public class PvpModeUI : MonoBehaviour
     //挑战data
     void Recv_S2C_ChallengeDataInfo(CPacket packet)
     {
-        S2C_ChallengeDataInfo data = packet.GetBsonPacket<S2C_ChallengeDataInfo>();
         ChallengeDataInfo.Instance.ChallengeDataInfoInServer = packet.GetBsonPacket<S2C_ChallengeDataInfo>();
         ChallengeDataInfo.Instance.ChallengeDataInfoInServer.ChallengeTimes = ChallengeDataInfo.Instance.ChallengeDataInfoInServer.ChallengeTimes < 0 ? 0 : ChallengeDataInfo.Instance.ChallengeDataInfoInServer.ChallengeTimes;
         ChallengeUI.Instance.Show();
