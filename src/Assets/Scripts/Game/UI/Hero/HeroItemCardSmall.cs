@@ -115,7 +115,7 @@ public class HeroItemCardSmall : MonoBehaviour
             ItemTableData itemTable = ItemTable.GetProperty(tableid);
             _itemTableInlay = itemTable;
 
-            if (itemTable != null && itemTable != null )
+            if (itemTable != null)
             {
                 _imageItem.gameObject.SetActive(true);
                 _imageItemBlank.gameObject.SetActive(false);
@@ -232,7 +232,7 @@ public class HeroItemCardSmall : MonoBehaviour
                     {
                         if (HeroUIEquip.Instance.ActiveStateType == HeroUIConst.EquipStateType.kStateInlay && HeroUIEquipInlay.Instance != null)
                         {
-                            HeroUIEquipList.Instance.OnPopupTable(_itemTableInlay.ID, 4);
+                            HeroUIEquipList.Instance.OnPopupTable(_itemTableInlay.ID, HeroUIEquipListPopup.BUTTON_UNEQUIPGEM);
                             return;
                         }
                     }
