@@ -11,13 +11,7 @@ public class ChapterDekaronTable : Table<ChapterDekaronTableData>
     }
     public static ChapterDekaronTableData GetPropertyFromChapterID(int chapterId)
     {
-        ChapterDekaronTableData pro;
-        pro = m_table.Find(rhs => rhs.ID == chapterId);
-        if (pro == null)
-        {
-            return null;
-        }
-        return pro;
+        return m_table.Find(rhs => rhs.ID == chapterId);
     }
 }
 

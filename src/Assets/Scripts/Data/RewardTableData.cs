@@ -12,13 +12,7 @@ public class ChapterDekaronRewardTable : Table<ChapterDekaronRewardTableData>
     }
     public static ChapterDekaronRewardTableData GetPropertyFromChapterID(int rewardId)
     {
-        ChapterDekaronRewardTableData pro;
-        pro = m_table.Find(rhs => rhs.ID == rewardId);
-        if (pro == null)
-        {
-            return null;
-        }
-        return pro;
+        return m_table.Find(rhs => rhs.ID == rewardId);
     }
 }
 

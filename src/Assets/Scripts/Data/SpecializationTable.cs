@@ -12,13 +12,7 @@ public class SpecializationTable : Table<SpecializationTableData>
     }
     public static SpecializationTableData GetPropertyFromLevel(int level, int type)
     {
-        SpecializationTableData pro;
-        pro = m_table.Find(rhs =>rhs.SpeGrade == level && rhs.SpeType == type);
-        if (pro == null)
-        {
-            return null;
-        }
-        return pro;
+        return m_table.Find(rhs =>rhs.SpeGrade == level && rhs.SpeType == type);
     }
 }
 

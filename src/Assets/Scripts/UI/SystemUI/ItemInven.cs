@@ -298,22 +298,12 @@ public class ItemInven : MonoBehaviour
         public ItemInfo GetItem(int itemid)
         {
             if (_itemInven.item == null) return null;
-            ItemInfo search = _itemInven.item.Find(rsh => rsh.item_table_id == itemid);
-            if (search == null)
-                return null;
-            else
-                return search;
+            return _itemInven.item.Find(rsh => rsh.item_table_id == itemid);
         }
 
         public ItemInfo GetEventGatherItem(int item_table_id)
         {
-            ItemInfo search = _itemInven.item.Find(rsh => rsh.tableData.ItemType == ItemTypeEnum.kGatherCoin && rsh.tableData.ID == item_table_id);
-
-            if (search != null)
-                return search;
-            else
-                return null;
-
+            return _itemInven.item.Find(rsh => rsh.tableData.ItemType == ItemTypeEnum.kGatherCoin && rsh.tableData.ID == item_table_id);
         }
 
         public int GetItemCountByTableID(int tableID)
