@@ -38,7 +38,7 @@ public class BaseCallBack
         while (RecvCallBackOnce.Count > 0)
             RecvCallBackOnce.Pop()();
 
-        foreach (var pair in RecvCallBack)
-            pair();
+        foreach (var callBack in RecvCallBack)
+            callBack();
     }
 }

@@ -41,18 +41,18 @@ public class JapanLoginUI : MonoBehaviour {
     {
         ConnectUI.Instance.ShowConectUI(true);
 
-        WWW temp = new WWW(ClientSocket.Instance.GetVisitorURL());
+        WWW www = new WWW(ClientSocket.Instance.GetVisitorURL());
 
-        yield return temp;
+        yield return www;
 
         ConnectUI.Instance.Hide();
 
-        if (string.IsNullOrEmpty(temp.error))
+        if (string.IsNullOrEmpty(www.error))
         {
-            if (!temp.text.Length.Equals(0))
+            if (!www.text.Length.Equals(0))
             {
 
-                ClientSocket.Instance.InputKaKaoKey(temp.text);
+                ClientSocket.Instance.InputKaKaoKey(www.text);
             }
             else
             {
@@ -61,7 +61,7 @@ public class JapanLoginUI : MonoBehaviour {
         }
         else
         {
-            NativeDebug.LogError(temp.error);
+            NativeDebug.LogError(www.error);
         }
     }
 
