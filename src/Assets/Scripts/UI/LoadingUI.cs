@@ -279,10 +279,10 @@ public class LoadingUI : MonoBehaviour
     {
          // 몬스터창 시간 
         QuestManager.Instance.startMonsterSlider = false;
-        float _tempMax = QuestManager.Instance.maxMonstersNum;
-        while (QuestManager.Instance.currentMonstersNum != _tempMax)
+        float maxMonsters = QuestManager.Instance.maxMonstersNum;
+        while (QuestManager.Instance.currentMonstersNum != maxMonsters)
         {           
-            _monsterSlider.value = QuestManager.Instance.currentMonstersNum/_tempMax;
+            _monsterSlider.value = QuestManager.Instance.currentMonstersNum/maxMonsters;
             if (_monsterSlider.value >= 0.75)
                 _monsterSlider.value = 1f;
             yield return 0;

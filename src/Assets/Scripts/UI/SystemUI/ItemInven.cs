@@ -497,7 +497,6 @@ public class ItemInven : MonoBehaviour
                             ItemInfo temp;
                             for (int i = inventoryItemIndex.Count - 1; 0 <= i; --i)
                             {
-                                temp = null;
                                 temp = allItems[inventoryItemIndex[i]];
                                 allItems.RemoveAt(inventoryItemIndex[i]);
                                 allItems.Insert(allItems.Count, temp);
