@@ -149,9 +149,9 @@ public class LoadingUI : MonoBehaviour
         get { return _state; }
     }
     private LoadingUIState _state;
-    public void LoadSecene(string sceneName, LoadingUIState state, string questInfo = "")
+    public void LoadScene(string sceneName, LoadingUIState state, string questInfo = "")
     {
-        SetMonserSlider(false);
+        SetMonsterSlider(false);
         StopAllCoroutines();
         this.gameObject.SetActive(true);
 
@@ -254,7 +254,7 @@ public class LoadingUI : MonoBehaviour
             }
         }
     }
-    public void SetMonserSlider(bool trigger) {
+    public void SetMonsterSlider(bool trigger) {
         _monsterSlider.value = 0;
         _monsterSlider.gameObject.SetActive(trigger);
     }
@@ -264,7 +264,7 @@ public class LoadingUI : MonoBehaviour
     {
         if (QuestManager.Instance.startMonsterSlider)
         {
-            SetMonserSlider(true);
+            SetMonsterSlider(true);
             if (this.gameObject.activeSelf)
             {
                 StartCoroutine("WaitCreatMonsters");
@@ -279,10 +279,10 @@ public class LoadingUI : MonoBehaviour
     {
          // 몬스터창 시간 
         QuestManager.Instance.startMonsterSlider = false;
-        float _tempMax = QuestManager.Instance.maxMonstersNum;
-        while (QuestManager.Instance.currentMonstersNum != _tempMax)
+        float maxMonsters = QuestManager.Instance.maxMonstersNum;
+        while (QuestManager.Instance.currentMonstersNum != maxMonsters)
         {           
-            _monsterSlider.value = QuestManager.Instance.currentMonstersNum/_tempMax;
+            _monsterSlider.value = QuestManager.Instance.currentMonstersNum/maxMonsters;
             if (_monsterSlider.value >= 0.75)
                 _monsterSlider.value = 1f;
             yield return 0;
@@ -295,7 +295,7 @@ public class LoadingUI : MonoBehaviour
     {
         NativeDebug.LogError("WaitSecondsClose");
         yield return new WaitForSeconds(0.1f);
-        SetMonserSlider(false);
+        SetMonsterSlider(false);
         NativeDebug.LogError("WaitSecondsClose");
     }
 
@@ -368,10 +368,10 @@ public class LoadingUI : MonoBehaviour
         switch (_state)
         {
             case LoadingUIState.kLobbyBridge:
-                TownInfo.Instance.Send_C2S_TownInfo(true); ;
+                TownInfo.Instance.Send_C2S_TownInfo(true);
                 break;
             case LoadingUIState.kLobby:
-                TownInfo.Instance.Send_C2S_TownInfo(true); ;
+                TownInfo.Instance.Send_C2S_TownInfo(true);
                 break;
             case LoadingUIState.kAdvQuest:
                 QuestManager.Instance.LoadQuestData();

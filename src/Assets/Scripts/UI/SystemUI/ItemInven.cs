@@ -66,10 +66,10 @@ public class ItemInven : MonoBehaviour
         public int ItemCount   { get { return _infoLists.Count; } }
 
 	/// <summary>
-	/// Gets the info lilsts.
+	/// Gets the info lists.
 	/// </summary>
-	/// <value>The info lilsts.</value>
-        public Dictionary<int, ItemInfo> InfoLilsts   { get { return _infoLists; } }
+	/// <value>The info lists.</value>
+        public Dictionary<int, ItemInfo> InfoLists   { get { return _infoLists; } }
 
 	/// <summary>
 	/// Gets the item box count.
@@ -298,22 +298,12 @@ public class ItemInven : MonoBehaviour
         public ItemInfo GetItem(int itemid)
         {
             if (_itemInven.item == null) return null;
-            ItemInfo search = _itemInven.item.Find(rsh => rsh.item_table_id == itemid);
-            if (search == null)
-                return null;
-            else
-                return search;
+            return _itemInven.item.Find(rsh => rsh.item_table_id == itemid);
         }
 
         public ItemInfo GetEventGatherItem(int item_table_id)
         {
-            ItemInfo search = _itemInven.item.Find(rsh => rsh.tableData.ItemType == ItemTypeEnum.kGatherCoin && rsh.tableData.ID == item_table_id);
-
-            if (search != null)
-                return search;
-            else
-                return null;
-
+            return _itemInven.item.Find(rsh => rsh.tableData.ItemType == ItemTypeEnum.kGatherCoin && rsh.tableData.ID == item_table_id);
         }
 
         public int GetItemCountByTableID(int tableID)
@@ -507,7 +497,6 @@ public class ItemInven : MonoBehaviour
                             ItemInfo temp;
                             for (int i = inventoryItemIndex.Count - 1; 0 <= i; --i)
                             {
-                                temp = null;
                                 temp = allItems[inventoryItemIndex[i]];
                                 allItems.RemoveAt(inventoryItemIndex[i]);
                                 allItems.Insert(allItems.Count, temp);
@@ -598,7 +587,7 @@ public class ItemInven : MonoBehaviour
     {
         ItemInfo result = null;
 
-        if(InfoLilsts.TryGetValue(itemUID, out result)){
+        if(InfoLists.TryGetValue(itemUID, out result)){
             return result;
         }
 
