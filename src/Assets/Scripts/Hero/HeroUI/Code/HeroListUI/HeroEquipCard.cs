@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UIConst;
 
 public class HeroEquipCard : MonoBehaviour
 {

@@ -1,4 +1,0 @@
-// HeroEquipCard imports this namespace; its constants live in the global namespace.
-namespace UIConst
-{
-}
