@@ -427,7 +427,7 @@ public class HeroCard : MonoBehaviour
 				HeroListUI.Instance.HideBefore();
 				HeroTeamUI.Instance.Hide();
 				
-				SoundManager.Instance.PlayHeroSound(_charImage.spriteName.ToString().Remove(0,2));
+				SoundManager.Instance.PlayHeroSound(_charImage.spriteName.Remove(0,2));
 			}
 			else if(HeroUIStateEvolution.Instance != null && HeroUIStateEvolution.Instance._ui.activeSelf && HeroBG.Instance != null)
 			{

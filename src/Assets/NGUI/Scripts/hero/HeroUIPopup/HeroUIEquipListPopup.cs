@@ -519,8 +519,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
     {
         if (itemTable == null && _item != null)
         {
-            ItemTableData skillItemData = _item.tableData as ItemTableData;
-            UpdatePopupDetail(skillItemData);
+            UpdatePopupDetail(_item.tableData);
 
             UpdatePopupDetail(_item.Slot);
         }

@@ -209,7 +209,7 @@ public class HeroEquipCard : MonoBehaviour
 				_SpriteWeaponGrade.gameObject.SetActive(false);
 				if (0 < info.weapon_id)
 				{
-					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no weapon_id : {0}", (int)info.weapon_id ));
+					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no weapon_id : {0}", info.weapon_id ));
 					info.weapon_id = 0;
 				}
 				
@@ -244,7 +244,7 @@ public class HeroEquipCard : MonoBehaviour
 				_imageArmor.atlas = itemInfo.tableData.AtlasType ?
 					LinkObjects.Instance.ItemAtlasPlus : LinkObjects.Instance.ItemAtlas;
 				_buttonEquips[1].normalSprite = itemInfo.tableData.IconID;
-				_labelArmorGrade.text = itemInfo.tableData.Grade.ToString();;
+				_labelArmorGrade.text = itemInfo.tableData.Grade.ToString();
 				
 				if (_equipIds != null && isEffect && _equipIds[1] != info.armor_id && _prefabEquipEffect != null)
 				{
@@ -286,7 +286,7 @@ public class HeroEquipCard : MonoBehaviour
 				_SpriteArmorGrade.gameObject.SetActive(false);
 				if (0 < info.armor_id)
 				{
-					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no armor_id : {0}", (int)info.armor_id ));
+					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no armor_id : {0}", info.armor_id ));
 					info.armor_id = 0;
 				}
 				if(_spriteEnchantGrades.Length > 1 && _spriteEnchantGrades[1] != null)
@@ -363,7 +363,7 @@ public class HeroEquipCard : MonoBehaviour
 				_SpriteAccessoryGrade.gameObject.SetActive(false);
 				if (0 < info.accessory_id)
 				{
-					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no accessory_id : {0}", (int)info.accessory_id ));
+					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no accessory_id : {0}", info.accessory_id ));
 					info.accessory_id = 0;
 				}
 				if(_spriteEnchantGrades.Length > 2 && _spriteEnchantGrades[2] != null)
@@ -434,7 +434,7 @@ public class HeroEquipCard : MonoBehaviour
 						
 						if (0 < info.attribute_id)
 						{
-							Debug.LogError(string.Format("[Error/HeroEquipCard] there is no attribute_id : {0}", (int)info.attribute_id ));
+							Debug.LogError(string.Format("[Error/HeroEquipCard] there is no attribute_id : {0}", info.attribute_id ));
 							info.attribute_id = 0;
 						}
 					}
@@ -601,7 +601,7 @@ public class HeroEquipCard : MonoBehaviour
 		
 		_backSelectImg.gameObject.SetActive(true);
 		
-		EquipCheckMarkShow((int)tabState);
+		EquipCheckMarkShow(tabState);
 		
 		HeroUIEquipInfo.Instance.ExpUseEffect.transform.position = _imagePortrait.transform.position;
 		HeroUIEquipInfo.Instance.ExpHeroEffect.transform.position = _imageArmor.transform.position;
