@@ -1196,7 +1196,7 @@ public class HeroUIInfo : MonoBehaviour
                                break;
                             }
                             HeroSkillUpgradeUI.Instance.Hide();
-                            _markPossibles[0].gameObject.SetActive(false);
+                            _markPossibles[MARK_ENCHANT].gameObject.SetActive(false);
                             HeroUIStateUP.Instance.Show();
                             break;
                         }

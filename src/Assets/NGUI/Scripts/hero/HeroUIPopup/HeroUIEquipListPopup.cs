@@ -737,7 +737,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
                         if ( 0 < _item.tableData.OptionPoint[0] )
                         {
                             HeroTableData hero = HeroTable.GetProperty( _item.tableData.OptionPoint[0] );
-                            if ( hero != null && hero.HeroType != 3 && hero.HeroType != 4 )
+                            if ( hero != null && hero.HeroType != (int)HeroType.Material && hero.HeroType != (int)HeroType.Material_Combine )
                                 _buttonCompondFragment.gameObject.SetActive( true );
                         }
                     }
@@ -911,7 +911,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
                     for (int i = 0; i < itemData.OptionNO; i++)
                     {
                         option_type_gem = (OptionTypeEnum)_item.optiontype[i];
-                        if ((int)option_type_gem == 0)
+                        if (option_type_gem == OptionTypeEnum.kNONE_OPTION)
                             continue;
 
                         if (option_type_gem == OptionTypeEnum.kATTACK_PLUS && _labelBasicOptionValues[BASE_OPTION_ATTACK] != null)
@@ -994,7 +994,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
                             for (int n = 0; n < data.OptionType.Length; n++)
                             {
                                 option_type_gem = data.OptionType[n];
-                                if ((int)option_type_gem == 0)
+                                if (option_type_gem == OptionTypeEnum.kNONE_OPTION)
                                     continue;
 
                                 int optionPoint = data.GetOptionPointWithType(option_type_gem, data.OptionPoint[n], (int)ItemEnchantLevel.Level_ZERO);

@@ -167,7 +167,7 @@ public class HeroEquipCard : MonoBehaviour
 					_buttonEquips[0].normalSprite = itemInfo.tableData.IconID;
 					_labelWeaponGrade.text = itemInfo.tableData.Grade.ToString();
 					
-					if (_equipIds != null && isEffect && _equipIds[0] != info.weapon_id &&_prefabEquipEffect != null)
+					if (_equipIds != null && isEffect && _equipIds[WEAPON] != info.weapon_id &&_prefabEquipEffect != null)
 					{
 						NGUITools.AddChild(_imageWeapon.gameObject, _prefabEquipEffect);
 					}
@@ -246,7 +246,7 @@ public class HeroEquipCard : MonoBehaviour
 				_buttonEquips[1].normalSprite = itemInfo.tableData.IconID;
 				_labelArmorGrade.text = itemInfo.tableData.Grade.ToString();
 				
-				if (_equipIds != null && isEffect && _equipIds[1] != info.armor_id && _prefabEquipEffect != null)
+				if (_equipIds != null && isEffect && _equipIds[ARMOR] != info.armor_id && _prefabEquipEffect != null)
 				{
 					NGUITools.AddChild(_imageArmor.gameObject, _prefabEquipEffect);
 				}
@@ -324,7 +324,7 @@ public class HeroEquipCard : MonoBehaviour
 				_buttonEquips[2].normalSprite = itemInfo.tableData.IconID;
 				_labelAccessoryGrade.text = itemInfo.tableData.Grade.ToString();
 				
-				if (_equipIds != null && isEffect && _equipIds[2] != info.accessory_id && _prefabEquipEffect != null)
+				if (_equipIds != null && isEffect && _equipIds[ACCESSORY] != info.accessory_id && _prefabEquipEffect != null)
 				{
 					NGUITools.AddChild(_imageAccessory.gameObject, _prefabEquipEffect);
 				}
@@ -403,7 +403,7 @@ public class HeroEquipCard : MonoBehaviour
 					{
 						_strBackElemental = globalTableData.StringNote;
 						
-						if (_equipIds != null && isEffect && _equipIds[3] != info.attribute_id && _prefabEquipEffectAttribute != null)
+						if (_equipIds != null && isEffect && _equipIds[ELEMENTAL] != info.attribute_id && _prefabEquipEffectAttribute != null)
 						{
 							NGUITools.AddChild(_imageBackElemental.gameObject, _prefabEquipEffectAttribute);
 						}
@@ -465,10 +465,10 @@ public class HeroEquipCard : MonoBehaviour
 			{
 				_equipIds = new int[4];
 			}
-			_equipIds[0] = info.weapon_id;
-			_equipIds[1] = info.armor_id;
-			_equipIds[2] = info.accessory_id;
-			_equipIds[3] = info.attribute_id;
+			_equipIds[WEAPON] = info.weapon_id;
+			_equipIds[ARMOR] = info.armor_id;
+			_equipIds[ACCESSORY] = info.accessory_id;
+			_equipIds[ELEMENTAL] = info.attribute_id;
 			
 			if (_spriteSetItem != null)
 			{
