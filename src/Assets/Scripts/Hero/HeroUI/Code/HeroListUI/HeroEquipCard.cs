@@ -216,14 +216,14 @@ public class HeroEquipCard : MonoBehaviour
 				if(_spriteEnchantGrades.Length > 0 && _spriteEnchantGrades[0] != null)
 				{
 				
-					string String = ItemInfo.DefaultEnchantGradeSpriteName();
-					if(String != null)
+					string gradeSprite = ItemInfo.DefaultEnchantGradeSpriteName();
+					if(gradeSprite != null)
 					{
 						if(!_spriteEnchantGrades[0].gameObject.activeSelf)
 						{
 							_spriteEnchantGrades[0].gameObject.SetActive(true);
 						}
-						_spriteEnchantGrades[0].spriteName = String;
+						_spriteEnchantGrades[0].spriteName = gradeSprite;
 					}
 					else
 					{
@@ -292,14 +292,14 @@ public class HeroEquipCard : MonoBehaviour
 				if(_spriteEnchantGrades.Length > 1 && _spriteEnchantGrades[1] != null)
 				{
 
-					string String = ItemInfo.DefaultEnchantGradeSpriteName();
-					if(String != null)
+					string gradeSprite = ItemInfo.DefaultEnchantGradeSpriteName();
+					if(gradeSprite != null)
 					{
 						if(!_spriteEnchantGrades[1].gameObject.activeSelf)
 						{
 							_spriteEnchantGrades[1].gameObject.SetActive(true);
 						}
-						_spriteEnchantGrades[1].spriteName = String;
+						_spriteEnchantGrades[1].spriteName = gradeSprite;
 					}
 					else
 					{
@@ -368,14 +368,14 @@ public class HeroEquipCard : MonoBehaviour
 				}
 				if(_spriteEnchantGrades.Length > 2 && _spriteEnchantGrades[2] != null)
 				{
-					string String = ItemInfo.DefaultEnchantGradeSpriteName();
-					if(String != null)
+					string gradeSprite = ItemInfo.DefaultEnchantGradeSpriteName();
+					if(gradeSprite != null)
 					{
 						if(!_spriteEnchantGrades[2].gameObject.activeSelf)
 						{
 							_spriteEnchantGrades[2].gameObject.SetActive(true);
 						}
-						_spriteEnchantGrades[2].spriteName = String;
+						_spriteEnchantGrades[2].spriteName = gradeSprite;
 					}
 					else
 					{
