@@ -1319,16 +1319,16 @@ public class HeroUIEquipListPopup : MonoBehaviour
             //만일 최고 포수값이라면 강화하지 않고 팝업
             if (ItemTable.GetProperty(_item.item_table_id).MaxUpgrade <= _item.enchant)
             {
-                string konwMesseage = InGameMessageTable.GetPropertyFromLanguage( "HeroUIEquip_EquipSlot_MaxEnchant" );
-                MessageBoxUI.Instance.PushMessageBox( konwMesseage );
+                string noticeMessage = InGameMessageTable.GetPropertyFromLanguage( "HeroUIEquip_EquipSlot_MaxEnchant" );
+                MessageBoxUI.Instance.PushMessageBox( noticeMessage );
                 return;
             }
 
             // 원소 속성은 강화불가 아이템입니다 라고 팝업 처리
             if (_item.tableData.ItemType == ItemTypeEnum.kAttribute || _item.tableData.ItemType == ItemTypeEnum.kBuff)
             {
-                string konwMesseage = InGameMessageTable.GetPropertyFromLanguage("_valueItemEnchant_NotSupport");
-                MessageBoxUI.Instance.PushMessageBox(konwMesseage);
+                string noticeMessage = InGameMessageTable.GetPropertyFromLanguage("_valueItemEnchant_NotSupport");
+                MessageBoxUI.Instance.PushMessageBox(noticeMessage);
             }
             else
             {
@@ -1353,31 +1353,31 @@ public class HeroUIEquipListPopup : MonoBehaviour
     {
         if ( UserInfo.Instance == null || UserInfo.Instance.UserInfoData.gold < _item.tableData.DivestCount )
         {
-            string konwMessage = string.Empty;
+            string noticeMessage = string.Empty;
             string buttonMessage = string.Empty;
 
             if ( TopInfoUI.Instance != null )
             {
-                konwMessage		= InGameMessageTable.GetPropertyFromLanguage("HeroUIEquipRequireItem_BuyGold");
+                noticeMessage		= InGameMessageTable.GetPropertyFromLanguage("HeroUIEquipRequireItem_BuyGold");
                 buttonMessage	= InGameMessageTable.GetPropertyFromLanguage("Label_MsgBox_HeroUI_UP_Buy");
-                if ( !string.IsNullOrEmpty( konwMessage ) && !string.IsNullOrEmpty( buttonMessage ) )
+                if ( !string.IsNullOrEmpty( noticeMessage ) && !string.IsNullOrEmpty( buttonMessage ) )
                     MessageBoxUI.Instance.PushMessageBox( 
-                        string.Format( konwMessage, _item.tableData.DivestCount.ToString("N0") ),
+                        string.Format( noticeMessage, _item.tableData.DivestCount.ToString("N0") ),
                         TopInfoUI.Instance.gameObject, "OnGoldButtonClick", buttonMessage );
             }
             else
             {
-                konwMessage = InGameMessageTable.GetPropertyFromLanguage("HeroUIEquipRequireItem");
-                if ( !string.IsNullOrEmpty( konwMessage ) )
+                noticeMessage = InGameMessageTable.GetPropertyFromLanguage("HeroUIEquipRequireItem");
+                if ( !string.IsNullOrEmpty( noticeMessage ) )
                     MessageBoxUI.Instance.PushMessageBox( 
-                        string.Format( konwMessage, _item.tableData.DivestCount.ToString("N0") ) );
+                        string.Format( noticeMessage, _item.tableData.DivestCount.ToString("N0") ) );
             }
         }
         else if( HeroUIEquipList.Instance != null && HeroUIEquipList.Instance.IsEnoughSpace == false )	// 인벤토리 공간이 부족하면
         {
-            string konwMesseage = InGameMessageTable.GetPropertyFromLanguage( "HeroUIEquipInfo_UnEquip_NotEnoughInven" );
-            if ( string.IsNullOrEmpty( konwMesseage ) == false )
-                MessageBoxUI.Instance.PushMessageBox( konwMesseage );
+            string noticeMessage = InGameMessageTable.GetPropertyFromLanguage( "HeroUIEquipInfo_UnEquip_NotEnoughInven" );
+            if ( string.IsNullOrEmpty( noticeMessage ) == false )
+                MessageBoxUI.Instance.PushMessageBox( noticeMessage );
         }
         else if( HeroUIEquipInfo.Instance != null )
         {
@@ -1401,8 +1401,8 @@ public class HeroUIEquipListPopup : MonoBehaviour
             // 원소 속성, 버프 아이템은 장착 불가능 아이템입니다 라고 팝업 처리
             if (_item.tableData.ItemType == ItemTypeEnum.kAttribute || _item.tableData.ItemType == ItemTypeEnum.kBuff)
             {
-                string konwMesseage = InGameMessageTable.GetPropertyFromLanguage("_valueItemEnchant_NotSupport");
-                MessageBoxUI.Instance.PushMessageBox(konwMesseage);
+                string noticeMessage = InGameMessageTable.GetPropertyFromLanguage("_valueItemEnchant_NotSupport");
+                MessageBoxUI.Instance.PushMessageBox(noticeMessage);
             }
             else
             {
@@ -1996,7 +1996,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
 
 
 
-        if (!CheckVaildNick(_nicknameInput.text))
+        if (!CheckValidNick(_nicknameInput.text))
         {
             if (!isGuild)
             {
@@ -2088,7 +2088,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
         }
     }
 
-    bool CheckVaildNick(string nick)
+    bool CheckValidNick(string nick)
     {
         for (int i = 0; i < nick.Length; ++i)
         {
