@@ -432,7 +432,7 @@ public class HeroUIInfo : MonoBehaviour
                 ShowSkills(_aHero);
                 SetSkillResetButton();
                 ShowTeamMember(_aHero.IsPartyMember(HeroTeamUI.Instance.GetSelectTeam() - 1));
-                ExpGuage();
+                ExpGauge();
 
                 float gauge = 0;
                 if (_aHero.enchant < _aHero.tableData.MaxUpgrade)
@@ -1052,7 +1052,7 @@ public class HeroUIInfo : MonoBehaviour
         }
     }
 
-    void ExpGuage()
+    void ExpGauge()
     {
         int levelUpExp = 0;
         int grade = _aHero.tableData.Grade;
@@ -1415,7 +1415,7 @@ public class HeroUIInfo : MonoBehaviour
                             {
                                 MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("RejectPlaceSameID"));
                             }
-                            else if (GudgeHeroType())
+                            else if (JudgeHeroType())
                             {
                                 MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("MaterialNotCollocate"));
                             }
@@ -1590,7 +1590,7 @@ public class HeroUIInfo : MonoBehaviour
         }
     }
 
-    private bool GudgeHeroType()
+    private bool JudgeHeroType()
     {
         bool result = false;
         switch (_aHero.tableData.HeroType)
