@@ -99,7 +99,7 @@ public class HeroTeamUI : HeroUIStateBase
 	}
 
 	/// <summary>The sprite of a building's mark on the hero cards.</summary>
-	public string GetBuidlingImgStrFromType(HeroInven.PlacementEnum type)
+	public string GetBuildingImgStrFromType(HeroInven.PlacementEnum type)
 	{
 		return "Icon_Building_" + type;
 	}

@@ -509,7 +509,7 @@ public class HeroCard : MonoBehaviour
 				string imgName = string.Empty;
                 if (_heroInfo.IsPartyMember() == true)
                 {
-					imgName = HeroTeamUI.Instance.GetBuidlingImgStrFromType(HeroInven.PlacementEnum.kCastle);
+					imgName = HeroTeamUI.Instance.GetBuildingImgStrFromType(HeroInven.PlacementEnum.kCastle);
 
 					if(string.IsNullOrEmpty(imgName) == false)
 					{
@@ -522,7 +522,7 @@ public class HeroCard : MonoBehaviour
                 else if(0 < _heroInfo.town_object_seq)
                 {
 					HeroInven.PlacementEnum type = HeroInven.Instance.GetTypeFromBuildingUid(_heroInfo.town_object_seq);
-					imgName  = HeroTeamUI.Instance.GetBuidlingImgStrFromType(type);
+					imgName  = HeroTeamUI.Instance.GetBuildingImgStrFromType(type);
 
 					if(string.IsNullOrEmpty(imgName) == false)
 					{
