@@ -43,7 +43,7 @@ public class HeroListUI : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
-	/// <summary>Hides what the list opened over itself; it opens nothing here.</summary>
+	/// <summary>Hides what the list opened over itself: nothing, as the list opens nothing.</summary>
 	public void HideBefore()
 	{
 	}

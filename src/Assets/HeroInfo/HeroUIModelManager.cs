@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The hero screen's 3D models and their effects. No 3D scene is drawn here: an animation ends at once.
+/// The hero screen's 3D models and their effects; a model's animation ends at once.
 /// </summary>
 public class HeroUIModelManager : MonoBehaviour
 {
