@@ -12,7 +12,7 @@ public class HeroCard : MonoBehaviour
 	public const int EVOLUTION_MATERIAL_SPECIFIC  = 3;
 	public const int EVOLUTION_MATERIAL_COMMON  = 4;
 
-    #region InteralClass
+    #region InternalClass
     public enum StateEnum
     {
         kUnknown			= 0,
@@ -77,7 +77,7 @@ public class HeroCard : MonoBehaviour
     
 	#endregion
 
-    #region Propery
+    #region Property
     public HeroInfo Info
     {
         get { return _heroInfo; }
