@@ -12,7 +12,7 @@ public class HeroCard : MonoBehaviour
 	public const int EVOLUTION_MATERIAL_SPECIFIC  = 3;
 	public const int EVOLUTION_MATERIAL_COMMON  = 4;
 
-    #region InteralClass
+    #region InternalClass
     public enum StateEnum
     {
         kUnknown			= 0,
@@ -77,7 +77,7 @@ public class HeroCard : MonoBehaviour
     
 	#endregion
 
-    #region Propery
+    #region Property
     public HeroInfo Info
     {
         get { return _heroInfo; }
@@ -427,7 +427,7 @@ public class HeroCard : MonoBehaviour
 				HeroListUI.Instance.HideBefore();
 				HeroTeamUI.Instance.Hide();
 				
-				SoundManager.Instance.PlayHeroSound(_charImage.spriteName.ToString().Remove(0,2));
+				SoundManager.Instance.PlayHeroSound(_charImage.spriteName.Remove(0,2));
 			}
 			else if(HeroUIStateEvolution.Instance != null && HeroUIStateEvolution.Instance._ui.activeSelf && HeroBG.Instance != null)
 			{
@@ -509,7 +509,7 @@ public class HeroCard : MonoBehaviour
 				string imgName = string.Empty;
                 if (_heroInfo.IsPartyMember() == true)
                 {
-					imgName = HeroTeamUI.Instance.GetBuidlingImgStrFromType(HeroInven.PlacementEnum.kCastle);
+					imgName = HeroTeamUI.Instance.GetBuildingImgStrFromType(HeroInven.PlacementEnum.kCastle);
 
 					if(string.IsNullOrEmpty(imgName) == false)
 					{
@@ -522,7 +522,7 @@ public class HeroCard : MonoBehaviour
                 else if(0 < _heroInfo.town_object_seq)
                 {
 					HeroInven.PlacementEnum type = HeroInven.Instance.GetTypeFromBuildingUid(_heroInfo.town_object_seq);
-					imgName  = HeroTeamUI.Instance.GetBuidlingImgStrFromType(type);
+					imgName  = HeroTeamUI.Instance.GetBuildingImgStrFromType(type);
 
 					if(string.IsNullOrEmpty(imgName) == false)
 					{

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UIConst;
 
 public class HeroEquipCard : MonoBehaviour
 {
@@ -168,7 +167,7 @@ public class HeroEquipCard : MonoBehaviour
 					_buttonEquips[0].normalSprite = itemInfo.tableData.IconID;
 					_labelWeaponGrade.text = itemInfo.tableData.Grade.ToString();
 					
-					if (_equipIds != null && isEffect && _equipIds[0] != info.weapon_id &&_prefabEquipEffect != null)
+					if (_equipIds != null && isEffect && _equipIds[WEAPON] != info.weapon_id &&_prefabEquipEffect != null)
 					{
 						NGUITools.AddChild(_imageWeapon.gameObject, _prefabEquipEffect);
 					}
@@ -210,21 +209,21 @@ public class HeroEquipCard : MonoBehaviour
 				_SpriteWeaponGrade.gameObject.SetActive(false);
 				if (0 < info.weapon_id)
 				{
-					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no weapon_id : {0}", (int)info.weapon_id ));
+					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no weapon_id : {0}", info.weapon_id ));
 					info.weapon_id = 0;
 				}
 				
 				if(_spriteEnchantGrades.Length > 0 && _spriteEnchantGrades[0] != null)
 				{
 				
-					string String = ItemInfo.DefaultEnchantGradeSpriteName();
-					if(String != null)
+					string gradeSprite = ItemInfo.DefaultEnchantGradeSpriteName();
+					if(gradeSprite != null)
 					{
 						if(!_spriteEnchantGrades[0].gameObject.activeSelf)
 						{
 							_spriteEnchantGrades[0].gameObject.SetActive(true);
 						}
-						_spriteEnchantGrades[0].spriteName = String;
+						_spriteEnchantGrades[0].spriteName = gradeSprite;
 					}
 					else
 					{
@@ -245,9 +244,9 @@ public class HeroEquipCard : MonoBehaviour
 				_imageArmor.atlas = itemInfo.tableData.AtlasType ?
 					LinkObjects.Instance.ItemAtlasPlus : LinkObjects.Instance.ItemAtlas;
 				_buttonEquips[1].normalSprite = itemInfo.tableData.IconID;
-				_labelArmorGrade.text = itemInfo.tableData.Grade.ToString();;
+				_labelArmorGrade.text = itemInfo.tableData.Grade.ToString();
 				
-				if (_equipIds != null && isEffect && _equipIds[1] != info.armor_id && _prefabEquipEffect != null)
+				if (_equipIds != null && isEffect && _equipIds[ARMOR] != info.armor_id && _prefabEquipEffect != null)
 				{
 					NGUITools.AddChild(_imageArmor.gameObject, _prefabEquipEffect);
 				}
@@ -287,20 +286,20 @@ public class HeroEquipCard : MonoBehaviour
 				_SpriteArmorGrade.gameObject.SetActive(false);
 				if (0 < info.armor_id)
 				{
-					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no armor_id : {0}", (int)info.armor_id ));
+					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no armor_id : {0}", info.armor_id ));
 					info.armor_id = 0;
 				}
 				if(_spriteEnchantGrades.Length > 1 && _spriteEnchantGrades[1] != null)
 				{
 
-					string String = ItemInfo.DefaultEnchantGradeSpriteName();
-					if(String != null)
+					string gradeSprite = ItemInfo.DefaultEnchantGradeSpriteName();
+					if(gradeSprite != null)
 					{
 						if(!_spriteEnchantGrades[1].gameObject.activeSelf)
 						{
 							_spriteEnchantGrades[1].gameObject.SetActive(true);
 						}
-						_spriteEnchantGrades[1].spriteName = String;
+						_spriteEnchantGrades[1].spriteName = gradeSprite;
 					}
 					else
 					{
@@ -325,7 +324,7 @@ public class HeroEquipCard : MonoBehaviour
 				_buttonEquips[2].normalSprite = itemInfo.tableData.IconID;
 				_labelAccessoryGrade.text = itemInfo.tableData.Grade.ToString();
 				
-				if (_equipIds != null && isEffect && _equipIds[2] != info.accessory_id && _prefabEquipEffect != null)
+				if (_equipIds != null && isEffect && _equipIds[ACCESSORY] != info.accessory_id && _prefabEquipEffect != null)
 				{
 					NGUITools.AddChild(_imageAccessory.gameObject, _prefabEquipEffect);
 				}
@@ -364,19 +363,19 @@ public class HeroEquipCard : MonoBehaviour
 				_SpriteAccessoryGrade.gameObject.SetActive(false);
 				if (0 < info.accessory_id)
 				{
-					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no accessory_id : {0}", (int)info.accessory_id ));
+					NativeDebug.LogError(string.Format("[Error/HeroEquipCard] there is no accessory_id : {0}", info.accessory_id ));
 					info.accessory_id = 0;
 				}
 				if(_spriteEnchantGrades.Length > 2 && _spriteEnchantGrades[2] != null)
 				{
-					string String = ItemInfo.DefaultEnchantGradeSpriteName();
-					if(String != null)
+					string gradeSprite = ItemInfo.DefaultEnchantGradeSpriteName();
+					if(gradeSprite != null)
 					{
 						if(!_spriteEnchantGrades[2].gameObject.activeSelf)
 						{
 							_spriteEnchantGrades[2].gameObject.SetActive(true);
 						}
-						_spriteEnchantGrades[2].spriteName = String;
+						_spriteEnchantGrades[2].spriteName = gradeSprite;
 					}
 					else
 					{
@@ -404,7 +403,7 @@ public class HeroEquipCard : MonoBehaviour
 					{
 						_strBackElemental = globalTableData.StringNote;
 						
-						if (_equipIds != null && isEffect && _equipIds[3] != info.attribute_id && _prefabEquipEffectAttribute != null)
+						if (_equipIds != null && isEffect && _equipIds[ELEMENTAL] != info.attribute_id && _prefabEquipEffectAttribute != null)
 						{
 							NGUITools.AddChild(_imageBackElemental.gameObject, _prefabEquipEffectAttribute);
 						}
@@ -435,7 +434,7 @@ public class HeroEquipCard : MonoBehaviour
 						
 						if (0 < info.attribute_id)
 						{
-							Debug.LogError(string.Format("[Error/HeroEquipCard] there is no attribute_id : {0}", (int)info.attribute_id ));
+							Debug.LogError(string.Format("[Error/HeroEquipCard] there is no attribute_id : {0}", info.attribute_id ));
 							info.attribute_id = 0;
 						}
 					}
@@ -466,10 +465,10 @@ public class HeroEquipCard : MonoBehaviour
 			{
 				_equipIds = new int[4];
 			}
-			_equipIds[0] = info.weapon_id;
-			_equipIds[1] = info.armor_id;
-			_equipIds[2] = info.accessory_id;
-			_equipIds[3] = info.attribute_id;
+			_equipIds[WEAPON] = info.weapon_id;
+			_equipIds[ARMOR] = info.armor_id;
+			_equipIds[ACCESSORY] = info.accessory_id;
+			_equipIds[ELEMENTAL] = info.attribute_id;
 			
 			if (_spriteSetItem != null)
 			{
@@ -602,7 +601,7 @@ public class HeroEquipCard : MonoBehaviour
 		
 		_backSelectImg.gameObject.SetActive(true);
 		
-		EquipCheckMarkShow((int)tabState);
+		EquipCheckMarkShow(tabState);
 		
 		HeroUIEquipInfo.Instance.ExpUseEffect.transform.position = _imagePortrait.transform.position;
 		HeroUIEquipInfo.Instance.ExpHeroEffect.transform.position = _imageArmor.transform.position;
