@@ -1,4 +1,0 @@
-// VipUI and UpStar_FromList import this namespace; the server's answers live in the global one.
-namespace GameRecord.NetWork.Response
-{
-}
