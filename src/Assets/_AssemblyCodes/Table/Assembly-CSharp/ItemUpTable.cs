@@ -20,9 +20,9 @@ public class ItemUpTableData : BaseProperty
     [XmlAttribute("UseItemID")]
     public int UseItemID;
     [XmlIgnore]
-    public int[] UseItemNO = new int[7] { 0,0,0,0,0,0,0};
+    public int[] UseItemNO = new int[(int)ItemUpEnum.kMaxUseItemNO] { 0,0,0,0,0,0,0};
     [XmlIgnore]
-    public int[] ToolTip = new int[7] { 0,0,0,0,0,0,0};
+    public int[] ToolTip = new int[(int)ItemUpEnum.kMaxToolTip] { 0,0,0,0,0,0,0};
 
     [XmlAttribute("UseItemNO_1")]
     public int UseItemNO_1
