@@ -127,7 +127,7 @@ public class HeroUIUP : MonoBehaviour
 
     private int _materialID = 0;
 
-    private AccountLevelTableData _acountLevelData = null;
+    private AccountLevelTableData _accountLevelData = null;
     private LevelTableData _levelData = null;
     private int expCount = 0;
     #endregion
@@ -147,7 +147,7 @@ public class HeroUIUP : MonoBehaviour
     #region EXP필팡콘
     ExpUpGradeTableData expUpGradeTableUp = null;
     string expUpGradeTableUpText = null;
-    float resertRate;
+    float resetRate;
     #endregion
 
     public bool checkState = false;
@@ -1013,7 +1013,7 @@ public class HeroUIUP : MonoBehaviour
     {
         arrayCountItemList = new List<int>();
         arrayItemList = new List<ItemTableData>();
-        resertRate = GlobalTable.GetNote("ResetProportion") / 100;
+        resetRate = GlobalTable.GetNote("ResetProportion") / 100;
         expUpGradeTableUp = ExpUpGradeTable.GetPropertyFromLevel(HeroInven.Instance.ActiveHero.enchant);
         HeroTableData _heroData = HeroInven.Instance.ActiveHero.tableData;
 
@@ -1116,30 +1116,30 @@ public class HeroUIUP : MonoBehaviour
         checkState = !checkState;
     }
 
-    private void InitcompoundUpSlot(HeroTableData itemCompoundId )
+    private void InitcompoundUpSlot(HeroTableData heroData )
     {
-        for (int dsr = 0; dsr < SlotsCompondUp.Length - 1; ++dsr)
+        for (int i = 0; i < SlotsCompondUp.Length - 1; ++i)
         {
-            if (itemCompoundId.DropOutId[dsr] != 0)
+            if (heroData.DropOutId[i] != 0)
             {
-                SlotsCompondUp[dsr].IsMatrialMode = true;
-                SlotsCompondUp[dsr].IsMatrialModeEnum = PictureBoolUISlotCompond.MatrialMode.heroUp;
+                SlotsCompondUp[i].IsMatrialMode = true;
+                SlotsCompondUp[i].IsMatrialModeEnum = PictureBoolUISlotCompond.MatrialMode.heroUp;
 
-                QuestTableData temp = Table<QuestTableData>.GetProperty(itemCompoundId.DropOutId[dsr]);
+                QuestTableData temp = Table<QuestTableData>.GetProperty(heroData.DropOutId[i]);
                
                 if (temp != null)
                 {
-                    SlotsCompondUp[dsr].Show(temp.ID, temp.Name, temp.QuestIcon);
-                    SlotsCompondUp[dsr].gameObject.SetActive(true);
+                    SlotsCompondUp[i].Show(temp.ID, temp.Name, temp.QuestIcon);
+                    SlotsCompondUp[i].gameObject.SetActive(true);
                 }
                 else
                 {
-                    SlotsCompondUp[dsr].Hide();
+                    SlotsCompondUp[i].Hide();
                 }
             }
             else
             {
-                SlotsCompondUp[dsr].Hide();
+                SlotsCompondUp[i].Hide();
             }
         }
 
