@@ -1131,7 +1131,7 @@ public class HeroUIDataManager : MonoBehaviour
         int DefenseGrade = Table<GlobalTableData>.GetProperty("CombatCapability_Defense").Note;
         int HPGrade = Table<GlobalTableData>.GetProperty("CombatCapability_HP").Note;
         int SkillCountGrade = Table<GlobalTableData>.GetProperty("CombatCapability_SkillGrade_Count").Note;
-        int SkillGradeeGrade = Table<GlobalTableData>.GetProperty("CombatCapability_AttributeGrade").Note;
+        int AttributeGrade = Table<GlobalTableData>.GetProperty("CombatCapability_AttributeGrade").Note;
         int SlotGrade = Table<GlobalTableData>.GetProperty("CombatCapability_GemGrade").Note;
 
         float heroPower = 0;
@@ -1158,20 +1158,20 @@ public class HeroUIDataManager : MonoBehaviour
         if (attribute != null)
         {
             heroPower = heroPower *
-                        (1 + (attribute.Grade * SkillGradeeGrade / 10000f));
+                        (1 + (attribute.Grade * AttributeGrade / 10000f));
         }
 
         // 보석에 의한 전투력 산정.
         int slotRatio = 0;
-        getSlotArray(ItemInven.Instance.GetItemInfo(_aHero.weapon_id), ref slotRatio);
-        getSlotArray(ItemInven.Instance.GetItemInfo(_aHero.armor_id), ref slotRatio);
-        getSlotArray(ItemInven.Instance.GetItemInfo(_aHero.accessory_id), ref slotRatio);
+        AddSlotGrades(ItemInven.Instance.GetItemInfo(_aHero.weapon_id), ref slotRatio);
+        AddSlotGrades(ItemInven.Instance.GetItemInfo(_aHero.armor_id), ref slotRatio);
+        AddSlotGrades(ItemInven.Instance.GetItemInfo(_aHero.accessory_id), ref slotRatio);
 
         heroPower = heroPower * (1 + (slotRatio * SlotGrade / 10000f));
 
         return (int)heroPower;
     }
-    private void getSlotArray(ItemInfo item, ref int slotRatio)
+    private void AddSlotGrades(ItemInfo item, ref int slotRatio)
     {
         ItemTableData slotItem = null;
         if (item == null)
@@ -1213,7 +1213,7 @@ public class HeroUIDataManager : MonoBehaviour
         int DefenseGrade        = Table<GlobalTableData>.GetProperty("CombatCapability_Defense").Note;
         int HPGrade             = Table<GlobalTableData>.GetProperty("CombatCapability_HP").Note;
         int SkillCountGrade     = Table<GlobalTableData>.GetProperty("CombatCapability_SkillGrade_Count").Note;
-        int SkillGradeeGrade    = Table<GlobalTableData>.GetProperty("CombatCapability_AttributeGrade").Note;
+        int AttributeGrade      = Table<GlobalTableData>.GetProperty("CombatCapability_AttributeGrade").Note;
         int SlotGrade           = Table<GlobalTableData>.GetProperty("CombatCapability_GemGrade").Note;
 
         float heroPower = 0;
@@ -1247,14 +1247,14 @@ public class HeroUIDataManager : MonoBehaviour
         if (_aHero.attributeInfo != null)
         {
             heroPower = heroPower *
-                        (1 + (_aHero.attributeInfo.tableData.Grade * SkillGradeeGrade / 10000f));
+                        (1 + (_aHero.attributeInfo.tableData.Grade * AttributeGrade / 10000f));
         }
 
         // 보석에 의한 전투력 산정.
         int slotRatio = 0;
-        getSlotArray(_aHero.weaponInfo, ref slotRatio);
-        getSlotArray(_aHero.armorInfo, ref slotRatio);
-        getSlotArray(_aHero.accessoryInfo, ref slotRatio);
+        AddSlotGrades(_aHero.weaponInfo, ref slotRatio);
+        AddSlotGrades(_aHero.armorInfo, ref slotRatio);
+        AddSlotGrades(_aHero.accessoryInfo, ref slotRatio);
 
         heroPower = heroPower * (1 + (slotRatio * SlotGrade / 10000f));
 
