@@ -226,7 +226,7 @@ public class ItemInfo
 			}
 
 			// ItemEnchantLine0
-			GlobalTableData data = Table<GlobalTableData>.GetProperty("ItemEnchantLine" + iGrade) as GlobalTableData;
+			GlobalTableData data = Table<GlobalTableData>.GetProperty("ItemEnchantLine" + iGrade);
 
 			if (data != null && !string.IsNullOrEmpty(data.StringNote))
 				_enchantGradeSpriteStr = data.StringNote;
