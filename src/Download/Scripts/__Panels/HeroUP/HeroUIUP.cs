@@ -1176,9 +1176,7 @@ public class HeroUIUP : MonoBehaviour
 
     private string SetcompoundUpTitle(ItemTableData tempCompound)
     {
-        string title = string.Empty;
-        title = string.Format(InGameMessageTable.GetPropertyFromLanguage("MaterialGetWay"), tempCompound.name);
-        return title;
+        return string.Format(InGameMessageTable.GetPropertyFromLanguage("MaterialGetWay"), tempCompound.name);
     }
 
     public void IsShowcompoundItemUpPanel(bool isShowCompound)
