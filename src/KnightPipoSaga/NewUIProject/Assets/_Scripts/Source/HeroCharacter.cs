@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SimpleDebug;
-using SimpleFramework;
 using UnityEngine;
 using System.Collections;
 

@@ -1,4 +1,0 @@
-// HeroCharacter imports this namespace; nothing of it is used.
-namespace SimpleFramework
-{
-}
