@@ -10,7 +10,7 @@ using UnityEngine;
 public class Character : MonoBehaviour
 {
     /// <summary>The divisor of the tables' per-ten-thousand rates.</summary>
-    public const float kMaxAngularSpeed = 10000f;
+    public const float kRateDivisor = 10000f;
 
     public string DataCode = string.Empty;
 
@@ -189,20 +189,20 @@ public class Character : MonoBehaviour
             return;
 
         float evasionRate = GetItemOptionPoint(OptionTypeEnum.kEVASION_PLUS) + GetBuffOptionPoint(OptionTypeEnum.kEVASION_PLUS);
-        if (Random.Range(0, (int)kMaxAngularSpeed) < evasionRate)
+        if (Random.Range(0, (int)kRateDivisor) < evasionRate)
         {
             ShowText(LinkObjects.Instance.EvasionText);
             return;
         }
 
         float damage = attacker.GetAttackPoint(skill) - GetDefencePoint();
-        damage *= 1f + Random.Range(-attacker._randomDamageRate, attacker._randomDamageRate + 1) / kMaxAngularSpeed;
+        damage *= 1f + Random.Range(-attacker._randomDamageRate, attacker._randomDamageRate + 1) / kRateDivisor;
 
         float criticalRate = attacker._baseCriticalRate + attacker.GetItemOptionPoint(OptionTypeEnum.kCRITICAL_PLUS) + attacker.GetBuffOptionPoint(OptionTypeEnum.kCRITICAL_PLUS);
-        if (Random.Range(0, (int)kMaxAngularSpeed) < criticalRate)
+        if (Random.Range(0, (int)kRateDivisor) < criticalRate)
         {
             float criticalDamage = attacker._baseCriticalDamage + attacker.GetItemOptionPoint(OptionTypeEnum.kCRITICAL_DAMAGE_PLUS) + attacker.GetBuffOptionPoint(OptionTypeEnum.kCRITICAL_DAMAGE_PLUS);
-            damage *= criticalDamage / kMaxAngularSpeed;
+            damage *= criticalDamage / kRateDivisor;
             ShowText(BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kPvpTeam ? LinkObjects.Instance.CriticalTextPvpTeam : LinkObjects.Instance.CriticalText);
         }
 
@@ -239,7 +239,7 @@ public class Character : MonoBehaviour
             rate += skill.GetOptionPointWithType(OptionTypeEnum.kATTACK_RATE);
         }
 
-        return _attack * (1f + rate / kMaxAngularSpeed) + plus;
+        return _attack * (1f + rate / kRateDivisor) + plus;
     }
 
     public virtual float GetDefencePoint()
@@ -247,7 +247,7 @@ public class Character : MonoBehaviour
         float plus = GetItemOptionPoint(OptionTypeEnum.kDEFENCE_PLUS) + GetBuffOptionPoint(OptionTypeEnum.kDEFENCE_PLUS);
         float rate = GetItemOptionPoint(OptionTypeEnum.kDEFENCE_RATE) + GetBuffOptionPoint(OptionTypeEnum.kDEFENCE_RATE);
 
-        return _defence * (1f + rate / kMaxAngularSpeed) + plus;
+        return _defence * (1f + rate / kRateDivisor) + plus;
     }
 
     public virtual void UpdateMaxHp()
@@ -292,7 +292,7 @@ public class Character : MonoBehaviour
     float GetRunSpeed()
     {
         float rate = GetItemOptionPoint(OptionTypeEnum.kRUN_SPEED_RATE) + GetBuffOptionPoint(OptionTypeEnum.kRUN_SPEED_RATE);
-        return _runSpeed * (1f + rate / kMaxAngularSpeed);
+        return _runSpeed * (1f + rate / kRateDivisor);
     }
 
     /// <summary>Adds the character's animation of this name: "attack1" is the clip DataCode_attack1.</summary>

@@ -93,7 +93,7 @@ public class HeroCharacter : Character {
         float hpRateAtk = GetBuffOptionPoint(OptionTypeEnum.kHP_RATE_ATK);
         adAtkRate += (hpRateAtk * (1.0f - GetHpRatio()));
 
-        resultAtk = baseAtk * (1.0f + adAtkRate / kMaxAngularSpeed) + adAtkPoint;
+        resultAtk = baseAtk * (1.0f + adAtkRate / kRateDivisor) + adAtkPoint;
 
         return resultAtk;
     }
@@ -108,7 +108,7 @@ public class HeroCharacter : Character {
 
 		HeroUIConst.HeroStatus def = HeroUIDataManager.Instance.HeroStatus(this);
 
-        float resultDef = def.defense * (1.0f + adDefenceRate / kMaxAngularSpeed) + adDefencePoint;
+        float resultDef = def.defense * (1.0f + adDefenceRate / kRateDivisor) + adDefencePoint;
 
         return resultDef;
     }
@@ -129,17 +129,17 @@ public class HeroCharacter : Character {
 
         if (KnightDuelUI.Instance.gameObject.activeSelf)
         {
-            tmpMaxHp *= GlobalTable.GetNote("KnightHPRate") / kMaxAngularSpeed;
+            tmpMaxHp *= GlobalTable.GetNote("KnightHPRate") / kRateDivisor;
         }
         else if (BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kPvpTeam)
         {
-            tmpMaxHp = (tmpMaxHp * Table<GlobalTableData>.GetProperty("TeamMatchHPRate").Note) / kMaxAngularSpeed;
+            tmpMaxHp = (tmpMaxHp * Table<GlobalTableData>.GetProperty("TeamMatchHPRate").Note) / kRateDivisor;
         }
         else if (BattleManager.Instance.GetCurrentBattleType() == BattleTypeEnum.kPvpArena)
         {
-            tmpMaxHp = (tmpMaxHp * Table<GlobalTableData>.GetProperty("PvpArenaHPRate").Note) / kMaxAngularSpeed;
+            tmpMaxHp = (tmpMaxHp * Table<GlobalTableData>.GetProperty("PvpArenaHPRate").Note) / kRateDivisor;
         }
-        _maxHp = (int)(tmpMaxHp * (1.0f + rate / kMaxAngularSpeed) + plusPoint);
+        _maxHp = (int)(tmpMaxHp * (1.0f + rate / kRateDivisor) + plusPoint);
 
         _hp = _maxHp;
     }
@@ -263,7 +263,7 @@ public class HeroCharacter : Character {
 			_recoverTime = (float)heroData.RecoverTime / 100.0f;
 			_radius = (float)heroData.ColliderSize / 100.0f;
 			_damageSound = _data.DamageSound;
-			_fxScale = (float)_data.FxScale / kMaxAngularSpeed;
+			_fxScale = (float)_data.FxScale / kRateDivisor;
 			SpecializeData = heroInfo.SpecializeData;
 			 
 			if (0	== heroInfo.attribute_id) {
@@ -371,8 +371,8 @@ public class HeroCharacter : Character {
                         }
                     }
                     if (BattleManager.Instance && BattleManager.Instance.GetCurrentBattleType () == BattleTypeEnum.kAdvQuest) {
-                        float goldRate = GetItemOptionPoint (OptionTypeEnum.kMONEY_RATE) / kMaxAngularSpeed;
-                        float expRate = GetItemOptionPoint (OptionTypeEnum.kEXP_RATE) / kMaxAngularSpeed;
+                        float goldRate = GetItemOptionPoint (OptionTypeEnum.kMONEY_RATE) / kRateDivisor;
+                        float expRate = GetItemOptionPoint (OptionTypeEnum.kEXP_RATE) / kRateDivisor;
 
                         if (goldRate > 0.0f) {
                             QuestManager.Instance.SetGoldRate (goldRate);
@@ -382,8 +382,8 @@ public class HeroCharacter : Character {
                             QuestManager.Instance.SetExpRate (expRate);
                         }
                     } else if (BattleManager.Instance && BattleManager.Instance.GetCurrentBattleType () == BattleTypeEnum.kBattleChallenge) {
-                        float goldRate = GetItemOptionPoint (OptionTypeEnum.kMONEY_RATE) / kMaxAngularSpeed;
-                        float expRate = GetItemOptionPoint (OptionTypeEnum.kEXP_RATE) / kMaxAngularSpeed;
+                        float goldRate = GetItemOptionPoint (OptionTypeEnum.kMONEY_RATE) / kRateDivisor;
+                        float expRate = GetItemOptionPoint (OptionTypeEnum.kEXP_RATE) / kRateDivisor;
 
                         if (goldRate > 0.0f) {
                             ChallengeBattleManager.Instance.SetGoldRate (goldRate);
@@ -393,8 +393,8 @@ public class HeroCharacter : Character {
                             ChallengeBattleManager.Instance.SetExpRate (expRate);
                         }
                     } else if (BattleManager.Instance && BattleManager.Instance.GetCurrentBattleType () == BattleTypeEnum.kBatttleTrial) {
-                        float goldRate = GetItemOptionPoint (OptionTypeEnum.kMONEY_RATE) / kMaxAngularSpeed;
-                        float expRate = GetItemOptionPoint (OptionTypeEnum.kEXP_RATE) / kMaxAngularSpeed;
+                        float goldRate = GetItemOptionPoint (OptionTypeEnum.kMONEY_RATE) / kRateDivisor;
+                        float expRate = GetItemOptionPoint (OptionTypeEnum.kEXP_RATE) / kRateDivisor;
 
                         if (goldRate > 0.0f) {
                             TrialBattleManager.Instance.SetGoldRate (goldRate);
@@ -410,7 +410,7 @@ public class HeroCharacter : Character {
 			AddAniClip ("attack1");
 			AddAniClip ("attack2");
 
-			float atkSpeed = GetItemOptionPoint (OptionTypeEnum.kATTACK_SPEED_RATE) / kMaxAngularSpeed;
+			float atkSpeed = GetItemOptionPoint (OptionTypeEnum.kATTACK_SPEED_RATE) / kRateDivisor;
 
 			string strAni = DataCode + "_" + "attack1";
 
@@ -469,7 +469,7 @@ public class HeroCharacter : Character {
 			_baseCriticalRate			= heroData.CriticalRate;
 			_radius						= (float)heroData.ColliderSize / 100;
 			_damageSound				= _data.DamageSound;
-			_fxScale					= (float)_data.FxScale / kMaxAngularSpeed;
+			_fxScale					= (float)_data.FxScale / kRateDivisor;
 
 			AttributeInfo = attributeinfo;
 
@@ -516,7 +516,7 @@ public class HeroCharacter : Character {
 			AddAniClip ("attack1");
 			AddAniClip ("attack2");
 
-			float atkSpeed = GetItemOptionPoint (OptionTypeEnum.kATTACK_SPEED_RATE) / kMaxAngularSpeed;
+			float atkSpeed = GetItemOptionPoint (OptionTypeEnum.kATTACK_SPEED_RATE) / kRateDivisor;
 
 			string strAni = DataCode + "_" + "attack1";
 
@@ -571,7 +571,7 @@ public class HeroCharacter : Character {
             _baseCriticalRate = heroData.CriticalRate;
             _radius = (float)heroData.ColliderSize / 100;
             _damageSound = _data.DamageSound;
-            _fxScale = (float)_data.FxScale / kMaxAngularSpeed;
+            _fxScale = (float)_data.FxScale / kRateDivisor;
 
             if (attributeID == 0) {
                 _attributeID = 0;
@@ -634,7 +634,7 @@ public class HeroCharacter : Character {
             AddAniClip("attack1");
             AddAniClip("attack2");
 
-			float atkSpeed = GetItemOptionPoint (OptionTypeEnum.kATTACK_SPEED_RATE) / kMaxAngularSpeed;
+			float atkSpeed = GetItemOptionPoint (OptionTypeEnum.kATTACK_SPEED_RATE) / kRateDivisor;
 
 			string strAni = DataCode + "_" + "attack1";
 
@@ -718,7 +718,7 @@ public class HeroCharacter : Character {
         if (i > 0) {
             if (_skillProperty[i].SkillType == SkillType.kLowHPRecoverHp) {
                 float hpRate = _skillProperty[i].GetOptionPointWithType(OptionTypeEnum.kLowHPRecoverHp);
-                float conditionRate = hpRate / kMaxAngularSpeed / kMaxAngularSpeed;
+                float conditionRate = hpRate / kRateDivisor / kRateDivisor;
                 if (GetHpRatio() > conditionRate) {
                     return;
                 }
@@ -824,7 +824,7 @@ public class HeroCharacter : Character {
             }
         }
         if (skill.BeginSkillType == HeroBeginSkillTypeEnum.kHitPoint) {
-            if (_hp / (float)_maxHp <= ((float)skill.BeginSkillNote / kMaxAngularSpeed)) {
+            if (_hp / (float)_maxHp <= ((float)skill.BeginSkillNote / kRateDivisor)) {
                 UseAccessorySkill();
                 return;
             }
@@ -888,10 +888,10 @@ public class HeroCharacter : Character {
 
                 if (find != null) {
                     foreach (PvpTeamHeroSlot child in find) {
-                        if (!_isEnemy && child._heroSlotButton.name.Contains("Player") && child._hpSlider.value <= (float)skill.BeginSkillNote / kMaxAngularSpeed) {
+                        if (!_isEnemy && child._heroSlotButton.name.Contains("Player") && child._hpSlider.value <= (float)skill.BeginSkillNote / kRateDivisor) {
                             HeroAutoSkillUse(skillNo);
                             return true;
-                        } else if (_isEnemy && child._heroSlotButton.name.Contains("Enemmy") && child._hpSlider.value <= (float)skill.BeginSkillNote / kMaxAngularSpeed) {
+                        } else if (_isEnemy && child._heroSlotButton.name.Contains("Enemmy") && child._hpSlider.value <= (float)skill.BeginSkillNote / kRateDivisor) {
                             HeroAutoSkillUse(skillNo);
                             return true;
                         }
@@ -902,7 +902,7 @@ public class HeroCharacter : Character {
                     List<HeroCharacter> heros = PlayerManager.Instance.Hero;
 
                     foreach (HeroCharacter child in heros) {
-                        if (child._hp / (float)child._maxHp <= (float)skill.BeginSkillNote / kMaxAngularSpeed) {
+                        if (child._hp / (float)child._maxHp <= (float)skill.BeginSkillNote / kRateDivisor) {
                             HeroAutoSkillUse(skillNo);
                             return true;
                         }
@@ -912,7 +912,7 @@ public class HeroCharacter : Character {
         }
         // MeHP
         if (skill.BeginSkillType == HeroBeginSkillTypeEnum.kMePoint) {
-            if (_hp / (float)_maxHp <= (float)skill.BeginSkillNote / kMaxAngularSpeed) {
+            if (_hp / (float)_maxHp <= (float)skill.BeginSkillNote / kRateDivisor) {
                 HeroAutoSkillUse(skillNo);
                 return true;
             }
