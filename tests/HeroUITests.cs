@@ -22,9 +22,9 @@ public class HeroUITests : IDisposable
 		data.party = new int[][] { new int[] { 5, 0, 0 }, new int[3] };
 		data.selectPartyNumber = 1;
 
-		Assert.False(validation.CheckTeamMemeberPvp(HeroUIValidation.Type.kStartPvpArena));
+		Assert.False(validation.CheckTeamMemberPvp(HeroUIValidation.Type.kStartPvpArena));
 		data.selectPartyNumber = 0;
-		Assert.True(validation.CheckTeamMemeberPvp(HeroUIValidation.Type.kStartPvpArena));
+		Assert.True(validation.CheckTeamMemberPvp(HeroUIValidation.Type.kStartPvpArena));
 	}
 
 	[Fact]

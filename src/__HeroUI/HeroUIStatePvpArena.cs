@@ -222,7 +222,7 @@ public class HeroUIStatePvpArena : HeroUIStateBase
                     InGameMessageTable.GetPropertyFromLanguage("Label_MsgBox_HeroUI_UP_Buy"));
                 return;
             }
-            if (!HeroUIValidation.Instance.CheckTeamMemeberPvp(HeroUIValidation.Type.kStartPvpArena))
+            if (!HeroUIValidation.Instance.CheckTeamMemberPvp(HeroUIValidation.Type.kStartPvpArena))
             {
                 MessageBoxUI.Instance.PushMessageBox(
                     InGameMessageTable.GetPropertyFromLanguage("_valueHeroPvpArena_CheckMember"));

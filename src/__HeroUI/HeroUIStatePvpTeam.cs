@@ -190,7 +190,7 @@ public class HeroUIStatePvpTeam : HeroUIStateBase
 					InGameMessageTable.GetPropertyFromLanguage("Label_MsgBox_HeroUI_UP_Buy"));
 				return;
 			}
-            if (!HeroUIValidation.Instance.CheckTeamMemeberPvp(HeroUIValidation.Type.kStartPvpTeam))
+            if (!HeroUIValidation.Instance.CheckTeamMemberPvp(HeroUIValidation.Type.kStartPvpTeam))
 			{
 				MessageBoxUI.Instance.PushMessageBox(
 					InGameMessageTable.GetPropertyFromLanguage("_valueHeroPvpTeam_CheckMember"));

@@ -34,7 +34,7 @@ public class HeroUIValidation : MonoBehaviour
 	}
 
 	/// <summary>Whether the selected party has a hero to send.</summary>
-	public bool CheckTeamMemeberPvp(Type type)
+	public bool CheckTeamMemberPvp(Type type)
 	{
 		CHeroInvenData data = HeroInven.Instance.HeroInvenData;
 		if (data.party == null || data.selectPartyNumber < 0 || data.selectPartyNumber >= data.party.Length)
