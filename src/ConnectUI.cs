@@ -23,7 +23,7 @@ public class ConnectUI : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
-	public void ShowConectUI(bool bShow)
+	public void ShowConnectUI(bool bShow)
 	{
 		gameObject.SetActive(bShow);
 	}

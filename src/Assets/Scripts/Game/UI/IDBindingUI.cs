@@ -94,7 +94,7 @@ public class IDBindingUI : MonoBehaviour {
 
     IEnumerator BindingEmail()
     {
-        ConnectUI.Instance.ShowConectUI(true);
+        ConnectUI.Instance.ShowConnectUI(true);
         WWWForm form = new WWWForm();
 
         form.AddField("account", PlayerPrefs.GetString("KakaoKey"));
@@ -117,12 +117,12 @@ public class IDBindingUI : MonoBehaviour {
             if (result == 0)
             {
                 MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("JP_SengMail"));
-                ConnectUI.Instance.ShowConectUI(false);
+                ConnectUI.Instance.ShowConnectUI(false);
             }
             else if (result == 1)
             {
                 MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("JP_RepeatBind"));
-                ConnectUI.Instance.ShowConectUI(false);
+                ConnectUI.Instance.ShowConnectUI(false);
                 BtnSend.SetState(UIButtonColor.State.Normal, true);
                 BtnSend.collider.enabled = true;
                 LabelBtn.text = InGameMessageTable.GetPropertyFromLanguage("JP_SureBind");

@@ -131,7 +131,7 @@ public class AccountLoginUI : MonoBehaviour {
     private IEnumerator AccountLogin()
     {
 
-        ConnectUI.Instance.ShowConectUI(true);
+        ConnectUI.Instance.ShowConnectUI(true);
 
         WWWForm form = new WWWForm();
         form.AddField("email", InputAccount.value);
@@ -141,7 +141,7 @@ public class AccountLoginUI : MonoBehaviour {
 
         yield return www;
 
-        ConnectUI.Instance.ShowConectUI(false);
+        ConnectUI.Instance.ShowConnectUI(false);
 
         if (www.error != null)
         {

@@ -39,7 +39,7 @@ public class JapanLoginUI : MonoBehaviour {
 
     private IEnumerator VisitorLogin()
     {
-        ConnectUI.Instance.ShowConectUI(true);
+        ConnectUI.Instance.ShowConnectUI(true);
 
         WWW temp = new WWW(ClientSocket.Instance.GetVisitorURL());
 

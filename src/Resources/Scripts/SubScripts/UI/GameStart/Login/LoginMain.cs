@@ -403,11 +403,11 @@ public class LoginMain : MonoBehaviour {
 		string url = serverIpAndPortURL + str_url + time.Ticks;
 		www = new WWW (url);
 
-		ConnectUI.Instance.ShowConectUI(true);
+		ConnectUI.Instance.ShowConnectUI(true);
 		
 		yield return www;
 
-		ConnectUI.Instance.ShowConectUI(false);
+		ConnectUI.Instance.ShowConnectUI(false);
 
 		if (!string.IsNullOrEmpty(www.error)) 
 		{
