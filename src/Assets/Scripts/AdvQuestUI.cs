@@ -1480,7 +1480,7 @@ public class AdvQuestUI : MonoBehaviour
                 continue;
             if (cur == i)
             {
-                _partyHeroSlot[i].ScaleNomal();
+                _partyHeroSlot[i].ScaleNormal();
             }
             else
             {

@@ -25,10 +25,10 @@ public class PartyHeroSlot : MonoBehaviour
 	/// <summary>The played hero's slot: full size.</summary>
 	public void ScaleUp()
 	{
-		ScaleNomal();
+		ScaleNormal();
 	}
 
-	public void ScaleNomal()
+	public void ScaleNormal()
 	{
 		transform.localScale = Vector3.one;
 	}

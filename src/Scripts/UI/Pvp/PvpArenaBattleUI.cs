@@ -429,7 +429,7 @@ public class PvpArenaBattleUI : MonoBehaviour
 
 			if (selectIdx == i)
 			{
-				_partyHeroSlot[i].ScaleNomal();
+				_partyHeroSlot[i].ScaleNormal();
 				_partyHeroSlot[i].name = string.Format("{0}PartyHeroSlot", 0);
 			}
 			else
@@ -458,7 +458,7 @@ public class PvpArenaBattleUI : MonoBehaviour
 
 			if (_selectHeroIdx == i)
 			{
-				_partyHeroSlot[i].ScaleNomal();
+				_partyHeroSlot[i].ScaleNormal();
 				_partyHeroSlot[i].name = string.Format("{0}PartyHeroSlot", 0);
 			}
 			else
