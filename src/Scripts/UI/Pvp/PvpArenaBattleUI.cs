@@ -541,7 +541,7 @@ public class PvpArenaBattleUI : MonoBehaviour
 						}
 						else if (!otherUserList[0].heroCharacter[i].IsDead)
 						{
-							EnemySlots[i].SetDamage((float)otherUserList[0].heroCharacter[i]._hp);
+							EnemySlots[i].SetDamage(otherUserList[0].heroCharacter[i]._hp);
 						}
 					}
 				}
@@ -886,7 +886,7 @@ public class PvpArenaBattleUI : MonoBehaviour
 	#region battle SummonSlot Functions
 	private void InitSummonHeroSlot()
 	{
-        for (TownObjectTypeEnum i = TownObjectTypeEnum.kTree; (int)i < 6; ++i)
+        for (TownObjectTypeEnum i = TownObjectTypeEnum.kTree; i < TownObjectTypeEnum.kCastle; ++i)
 		{
 			int[] heroIds = HeroInven.Instance.GetPlaceHerosFromTownObjectType(i);
 

@@ -255,7 +255,7 @@ public class HeroUIShare : MonoBehaviour
 						List<int> heroTypeChange = new List<int>();
 						foreach (KeyValuePair<int,HeroInfo> hero in _infoListsCopy)
 						{
-							if(hero.Value.tableData.HeroType != 4)
+							if(hero.Value.tableData.HeroType != (int)HeroType.Material_Combine)
 							{
 								heroTypeChange.Add(hero.Key);
 							}
