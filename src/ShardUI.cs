@@ -78,10 +78,10 @@ public class ShardUI : MonoBehaviour
 	public UILabel _label_shard_monster_button;
 
 
-	private UILabel _label_monster_get_name;
-	private UILabel _label_monster_get_name_boss;
-    private UILabel _label_monster_get_count;
-	private UILabel _label_monster_get_count_boss;
+	private UILabel _label_boss_get_name;
+	private UILabel _label_normal_get_name;
+    private UILabel _label_boss_get_count;
+	private UILabel _label_normal_get_count;
 
 
 	//C2S
@@ -157,27 +157,27 @@ public class ShardUI : MonoBehaviour
 				_tabAreaName[i].text = InGameMessageTable.GetPropertyFromLanguage("TextShardArea" + (i + 1));
 		}
 
-		_label_monster_get_name = transform.FindChild("Panel/ContentView/BossMonster/TextUI05").
+		_label_boss_get_name = transform.FindChild("Panel/ContentView/BossMonster/TextUI05").
 			GetComponent< UILabel > ();
-		_label_monster_get_name.text = InGameMessageTable.GetPropertyFromLanguage ("_staticLabel_Get_Boss_name");
+		_label_boss_get_name.text = InGameMessageTable.GetPropertyFromLanguage ("_staticLabel_Get_Boss_name");
 
 
 
-		_label_monster_get_name_boss = transform.FindChild("Panel/ContentView/NormalMonster/TextUI05").
+		_label_normal_get_name = transform.FindChild("Panel/ContentView/NormalMonster/TextUI05").
 			GetComponent< UILabel > ();
-		_label_monster_get_name_boss.text = 
+		_label_normal_get_name.text = 
 			InGameMessageTable.GetPropertyFromLanguage ("_staticLabel_Get_Monster_name");
 
-		_label_monster_get_count = transform.FindChild("Panel/ContentView/BossMonster/TextUI04").
+		_label_boss_get_count = transform.FindChild("Panel/ContentView/BossMonster/TextUI04").
 			GetComponent< UILabel > ();
-		_label_monster_get_count.text = InGameMessageTable.GetPropertyFromLanguage ("_staticLabel_Get_Boss_count");
+		_label_boss_get_count.text = InGameMessageTable.GetPropertyFromLanguage ("_staticLabel_Get_Boss_count");
 
 
 
-		_label_monster_get_count_boss = 
+		_label_normal_get_count = 
 			transform.FindChild("Panel/ContentView/NormalMonster/TextUI04").
 			GetComponent< UILabel > ();
-		_label_monster_get_count_boss.text = InGameMessageTable.GetPropertyFromLanguage 
+		_label_normal_get_count.text = InGameMessageTable.GetPropertyFromLanguage 
 			("_staticLabel_Get_Boss_count");
 
 		leftTab_Labels[0].text = InGameMessageTable.GetPropertyFromLanguage("QuestShard_Normal");
