@@ -298,12 +298,12 @@ public class ShardUI : MonoBehaviour
 				_ImageNormalComplete.gameObject.SetActive(false);
 				_ImageBossComplete.gameObject.SetActive(false);										
 
-				if((int)_shardState >= 8)
+				if(_shardState >= ShardState.DEMON_FAIRYFOREST)
 				{
 					if(!hasFindDemon)
 					{
 
-						if (UserInfo.Instance.UserInfoData.areaBossShard[i].areaIndex == ((int)_shardState ) - 8)
+						if (UserInfo.Instance.UserInfoData.areaBossShard[i].areaIndex == _shardState - ShardState.DEMON_FAIRYFOREST)
 						{
 							hasFindDemon = true;
 							if (QuestStagePanel.Instance._state == QuestStagePanel.QuestStageState.NORMAL)
