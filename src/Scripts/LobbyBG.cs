@@ -7,12 +7,12 @@ public class LobbyBG : MonoBehaviour {
 	public GameObject _lobby_ch_floor;
 	
 	int _centerHeroIdx;
-	System.Boolean _isRotate;
+	bool _isRotate;
 	float _lastRotateTime;
 	public TweenRotation _tr;
 	GameObject[] _heroObj = new GameObject[3];
 	public int CenterHeroIdx { get { return _centerHeroIdx; } }
-	public System.Boolean IsRotate { get { return _isRotate; } }
+	public bool IsRotate { get { return _isRotate; } }
 	
 	void Awake()
 	{
