@@ -429,7 +429,7 @@ public class PvpArenaBattleUI : MonoBehaviour
 
 			if (selectIdx == i)
 			{
-				_partyHeroSlot[i].ScaleNomal();
+				_partyHeroSlot[i].ScaleNormal();
 				_partyHeroSlot[i].name = string.Format("{0}PartyHeroSlot", 0);
 			}
 			else
@@ -458,7 +458,7 @@ public class PvpArenaBattleUI : MonoBehaviour
 
 			if (_selectHeroIdx == i)
 			{
-				_partyHeroSlot[i].ScaleNomal();
+				_partyHeroSlot[i].ScaleNormal();
 				_partyHeroSlot[i].name = string.Format("{0}PartyHeroSlot", 0);
 			}
 			else
@@ -541,7 +541,7 @@ public class PvpArenaBattleUI : MonoBehaviour
 						}
 						else if (!otherUserList[0].heroCharacter[i].IsDead)
 						{
-							EnemySlots[i].SetDamage((float)otherUserList[0].heroCharacter[i]._hp);
+							EnemySlots[i].SetDamage(otherUserList[0].heroCharacter[i]._hp);
 						}
 					}
 				}
@@ -886,7 +886,7 @@ public class PvpArenaBattleUI : MonoBehaviour
 	#region battle SummonSlot Functions
 	private void InitSummonHeroSlot()
 	{
-        for (TownObjectTypeEnum i = TownObjectTypeEnum.kTree; (int)i < 6; ++i)
+        for (TownObjectTypeEnum i = TownObjectTypeEnum.kTree; i < TownObjectTypeEnum.kCastle; ++i)
 		{
 			int[] heroIds = HeroInven.Instance.GetPlaceHerosFromTownObjectType(i);
 
