@@ -28,8 +28,8 @@ public class DataLayerTests : IDisposable
 
 		DataTable loader = new GameObject("DataTable").AddComponent<DataTable>();
 		DataTable.Instance.LoadTableFromPCIenumerator();
-		Assert.False(loader.IsLoadingCompleate());
-		Frames.RunUntil(() => DataTable.Instance.IsLoadingCompleate());
+		Assert.False(loader.IsLoadingComplete());
+		Frames.RunUntil(() => DataTable.Instance.IsLoadingComplete());
 
 		Assert.True(DataTable.Instance.tableTotalCount > 40);
 		Assert.Equal("BGM_Title", Table<GlobalTableData>.GetProperty("LoginBGM").StringNote);

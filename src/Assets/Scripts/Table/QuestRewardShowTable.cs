@@ -17,7 +17,7 @@ public class QuestRewardShowTable : Table<QuestRewardShowTableData>
 		return m_table.Find(rhs => rhs.QuestType == questType);
 	}
 
-	public static QuestRewardShowTableData GetProperyFromTypeDetail(int questType, int typeDetail)
+	public static QuestRewardShowTableData GetPropertyFromTypeDetail(int questType, int typeDetail)
 	{
 		return m_table.Find(rhs => rhs.QuestType == questType && rhs.TypeDetail == typeDetail);
 	}

@@ -117,7 +117,7 @@ public class JapanLoginUI : MonoBehaviour {
     {
         PlayerPrefs.SetInt("IsFirstLogin",1);
 
-        ResourceManager.Instance.StartBunddleLoad();
+        ResourceManager.Instance.StartBundleLoad();
         if(Instance != null)
         {
             Instance.SetObjTreatyActive(false);

@@ -384,7 +384,7 @@ public class PvpModeUI : MonoBehaviour
             Lbl_AttributeTitle.text = _data.Name;
             Obj_AttributeBattle.SetActive(true);
 
-            var _iconTable = QuestRewardShowTable.GetProperyFromTypeDetail(11, (int)thetoday);
+            var _iconTable = QuestRewardShowTable.GetPropertyFromTypeDetail(11, (int)thetoday);
             var _iconList = new List<int>();
             _iconList.AddRange(_iconTable.RewardItemID);
             icon_Managers[0].Setup(_iconList);

@@ -65,7 +65,7 @@ public class ClientSocket : MonoBehaviour
 	/// <summary>
 	/// Connected to the chosen server, the login goes on.
 	/// </summary>
-	public void SwichClientSocketState(ClientState state)
+	public void SwitchClientSocketState(ClientState state)
 	{
 		if (state == ClientState.ConnectSelectServer && _connection.IsConnected)
 		{

@@ -48,7 +48,7 @@ namespace HELLO_HERO
 			StartCoroutine(LoadTableFromPC());
 		}
 
-		public bool IsLoadingCompleate()
+		public bool IsLoadingComplete()
 		{
 			return tableTotalCount > 0 && tableCount >= tableTotalCount;
 		}

@@ -70,7 +70,7 @@ public class LoginMain : MonoBehaviour {
 
 	public bool			_bStarted = false;
 	public UILabel 		_versionLabel;
-    public void ShowLoginPenal(bool bShow)
+    public void ShowLoginPanel(bool bShow)
     {
 		_WXLoginButton.gameObject.SetActive(bShow);
 		_QQLoginButton.gameObject.SetActive(bShow);
@@ -92,7 +92,7 @@ public class LoginMain : MonoBehaviour {
 		_state = LoginState.kStateNone;
 		
 		_loadPanelObj.SetActive(false);
-		LoginMain.Instance.ShowLoginPenal(false);
+		LoginMain.Instance.ShowLoginPanel(false);
 
 		TextAsset inGameSystemMessage = ResourceManager.Instance.RetrieveObject<TextAsset> (string.Format ("Resources/XMLInPackage/InGameSystemMessageTable"));
 		HELLO_HERO.DataTable.InitializeTable (inGameSystemMessage.ToString (), "InGameSystemMessage");
@@ -610,7 +610,7 @@ public class LoginMain : MonoBehaviour {
 				break;
 			case LoginState.kWaitLoadingTable:
 
-                if (HELLO_HERO.DataTable.Instance.IsLoadingCompleate() && ResourceManager.Instance._bBundleLoaded)
+                if (HELLO_HERO.DataTable.Instance.IsLoadingComplete() && ResourceManager.Instance._bBundleLoaded)
                 {
 					if (AnnouncementUI.Instance != null)
 					{
@@ -653,7 +653,7 @@ public class LoginMain : MonoBehaviour {
 		
 		ChangeState(LoginState.kWaitServerIp);
 		ClientSocket.Instance.ConnectToServer( ClientSocket.Instance.clientLoginInfo.address, ClientSocket.Instance.clientLoginInfo.port);
-		ClientSocket.Instance.SwichClientSocketState( ClientSocket.ClientState.ConnectSelectServer );
+		ClientSocket.Instance.SwitchClientSocketState( ClientSocket.ClientState.ConnectSelectServer );
 
 		// update client version..
 		PlayerPrefs.SetInt(CLIENT_VERSION, newVersion);
@@ -669,7 +669,7 @@ public class LoginMain : MonoBehaviour {
 		{
 			if (PlayerPrefs.GetInt("IsFirstLogin", 0) == 1)
 			{
-				ResourceManager.Instance.StartBunddleLoad();
+				ResourceManager.Instance.StartBundleLoad();
 			}
 			else if (JapanLoginUI.Instance != null)
 			{
@@ -679,13 +679,13 @@ public class LoginMain : MonoBehaviour {
 				}
 				else
 				{
-					ResourceManager.Instance.StartBunddleLoad();
+					ResourceManager.Instance.StartBundleLoad();
 				}
 			}
 		}
 		else
 		{
-			ResourceManager.Instance.StartBunddleLoad();
+			ResourceManager.Instance.StartBundleLoad();
 		}
     }
 

@@ -34,7 +34,7 @@ public class PlatformAction
 		}
 		else
 		{
-			LoginMain.Instance.ShowLoginPenal(true);
+			LoginMain.Instance.ShowLoginPanel(true);
 		}
 	}
 

@@ -61,7 +61,7 @@ public class ResourceManager : MonoBehaviour
 		Resources.UnloadUnusedAssets();
 	}
 
-	public void StartBunddleLoad()
+	public void StartBundleLoad()
 	{
 		if (!_bUseBundle)
 		{

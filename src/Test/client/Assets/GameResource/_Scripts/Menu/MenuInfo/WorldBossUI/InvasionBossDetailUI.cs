@@ -30,7 +30,7 @@ public class InvasionBossDetailUI : MonoBehaviour
 	void Start () 
     {
         this.gameObject.SetActive(false);
-        PacketManager.Instance.AddPacket(PacketType.invasionboss_start, new EventHandler(S2C_InvasionStar));
+        PacketManager.Instance.AddPacket(PacketType.invasionboss_start, new EventHandler(S2C_InvasionStart));
         PacketManager.Instance.AddPacket(PacketType.invasionboss_end, new EventHandler(S2C_InvasionEnd));
     }
 
@@ -189,7 +189,7 @@ public class InvasionBossDetailUI : MonoBehaviour
         ClientSocket.Instance.SendPacketWaitRequest(packet);
     }
 
-    void S2C_InvasionStar(CPacket packet)
+    void S2C_InvasionStart(CPacket packet)
     {
         S2C_InvasionBossStartBattle packetSecondContnet = packet.GetBsonPacket<S2C_InvasionBossStartBattle>();
         if (packetSecondContnet.result == 0)

@@ -11,7 +11,7 @@ public class InvasionInviteNotice : MonoBehaviour {
 
         PacketManager.Instance.AddPacket(PacketType.invasionboss_private_recvInfo, new EventHandler(S2C_InvitePrivate));
 		
-		PacketManager.Instance.AddPacket(PacketType.invasionboss_friendboss, new EventHandler(S2C_InviteFrend));
+		PacketManager.Instance.AddPacket(PacketType.invasionboss_friendboss, new EventHandler(S2C_InviteFriend));
 		
 		confirm.SetActive(false);
 	}
@@ -63,7 +63,7 @@ public class InvasionInviteNotice : MonoBehaviour {
 		}
 	}
 	
-	public void S2C_InviteFrend(CPacket packet)
+	public void S2C_InviteFriend(CPacket packet)
 	{
 		S2C_InvasionAcceptOrRefuse packetSecondContnet = packet.GetBsonPacket<S2C_InvasionAcceptOrRefuse>();
 		
