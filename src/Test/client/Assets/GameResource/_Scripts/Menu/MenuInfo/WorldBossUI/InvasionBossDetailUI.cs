@@ -165,48 +165,48 @@ public class InvasionBossDetailUI : MonoBehaviour
             MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_MainMsgBox_NoItem"));
             return;
         }
-        C2S_InvasionBossStartBattle packetSecondContnet = new C2S_InvasionBossStartBattle();
-        packetSecondContnet.bossid = currBossinfo.bossid;
-        packetSecondContnet.seq = currBossinfo.seq;
-        packetSecondContnet.boss_userid = currBossinfo.boss_userid;
+        C2S_InvasionBossStartBattle packetContent = new C2S_InvasionBossStartBattle();
+        packetContent.bossid = currBossinfo.bossid;
+        packetContent.seq = currBossinfo.seq;
+        packetContent.boss_userid = currBossinfo.boss_userid;
 
         CPacket packet = new CPacket();
-        packet.AddBsonPacket(packetSecondContnet, PacketType.invasionboss_start);
+        packet.AddBsonPacket(packetContent, PacketType.invasionboss_start);
 
         ClientSocket.Instance.SendPacketWaitRequest(packet);
     }
 
     public void OnClickDropBoss()
     {
-        C2S_InvasionAcceptOrRefuse packetSecondContnet = new C2S_InvasionAcceptOrRefuse();
-        packetSecondContnet.type = 2;
-        packetSecondContnet.seq = currBossinfo.seq;
-        packetSecondContnet.boss_userid = currBossinfo.boss_userid;
+        C2S_InvasionAcceptOrRefuse packetContent = new C2S_InvasionAcceptOrRefuse();
+        packetContent.type = 2;
+        packetContent.seq = currBossinfo.seq;
+        packetContent.boss_userid = currBossinfo.boss_userid;
 
         CPacket packet = new CPacket();
-        packet.AddBsonPacket(packetSecondContnet, PacketType.invasionboss_friendboss);
+        packet.AddBsonPacket(packetContent, PacketType.invasionboss_friendboss);
 
         ClientSocket.Instance.SendPacketWaitRequest(packet);
     }
 
     void S2C_InvasionStart(CPacket packet)
     {
-        S2C_InvasionBossStartBattle packetSecondContnet = packet.GetBsonPacket<S2C_InvasionBossStartBattle>();
-        if (packetSecondContnet.result == 0)
+        S2C_InvasionBossStartBattle packetContent = packet.GetBsonPacket<S2C_InvasionBossStartBattle>();
+        if (packetContent.result == 0)
         {
             WorldBossBattleManager.Instance.StartInvasionBossAdventure();
             this.gameObject.SetActive(false);
             TopInfoUI.Instance.Hide();
         }
-        else if (packetSecondContnet.result == 1)
+        else if (packetContent.result == 1)
         {
             MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_MainMsgBox_NoItem"));
         }
-        else if (packetSecondContnet.result == 2)
+        else if (packetContent.result == 2)
         {
             MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_MainMsgBox_BossDied"), TopInfoUI.Instance.gameObject, "OnBackButtonClick");
         }
-        else if (packetSecondContnet.result == 3)
+        else if (packetContent.result == 3)
         {
             MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_MainMsgBox_TimeOut"), TopInfoUI.Instance.gameObject, "OnBackButtonClick");
         }
@@ -214,7 +214,7 @@ public class InvasionBossDetailUI : MonoBehaviour
 
     void S2C_InvasionEnd(CPacket packet)
     {
-        S2C_InvasionBossBattleEnd packetSecondContnet = packet.GetBsonPacket<S2C_InvasionBossBattleEnd>();
+        S2C_InvasionBossBattleEnd packetContent = packet.GetBsonPacket<S2C_InvasionBossBattleEnd>();
     }
 
 }

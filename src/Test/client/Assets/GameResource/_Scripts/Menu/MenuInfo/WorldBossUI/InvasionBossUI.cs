@@ -120,8 +120,8 @@ public class InvasionBossUI : MonoBehaviour
 
     void S2C_InvasionbossReward(CPacket packet)
     {
-        S2C_InvasionBossGetReward packetSecondContnet = packet.GetBsonPacket<S2C_InvasionBossGetReward>();
-        if (packetSecondContnet.result == 0)
+        S2C_InvasionBossGetReward packetContent = packet.GetBsonPacket<S2C_InvasionBossGetReward>();
+        if (packetContent.result == 0)
         {
             MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("AllActivityButton_GetSucceed"));
             UserInfo.Instance.SendUserInfo(false);

@@ -52,14 +52,14 @@ public class InvasionInviteFriend : MonoBehaviour {
 
 	public void C2S_InviteFriend(int type)
 	{
-		C2S_InvasionBossInvite packetSecondContnet = new C2S_InvasionBossInvite();
+		C2S_InvasionBossInvite packetContent = new C2S_InvasionBossInvite();
 
-		packetSecondContnet.boss_userid = InvasionBossDetailUI.instance.currBossinfo.boss_userid;
-		packetSecondContnet.seq = InvasionBossDetailUI.instance.currBossinfo.seq;
-		packetSecondContnet.type = type;
-		packetSecondContnet.user_uid = chooseID.ToArray();
+		packetContent.boss_userid = InvasionBossDetailUI.instance.currBossinfo.boss_userid;
+		packetContent.seq = InvasionBossDetailUI.instance.currBossinfo.seq;
+		packetContent.type = type;
+		packetContent.user_uid = chooseID.ToArray();
 		CPacket packet = new CPacket();
-		packet.AddBsonPacket(packetSecondContnet, PacketType.invasionboss_invite);
+		packet.AddBsonPacket(packetContent, PacketType.invasionboss_invite);
 		ClientSocket.Instance.SendPacket(packet);
 	}
 
@@ -77,8 +77,8 @@ public class InvasionInviteFriend : MonoBehaviour {
 
 	public void S2C_InviteFriend(CPacket packet)
 	{
-		S2C_InvasionBossFriendBoss packetSecondContnet = packet.GetBsonPacket<S2C_InvasionBossFriendBoss>();
-		if(packetSecondContnet.result == 1)
+		S2C_InvasionBossFriendBoss packetContent = packet.GetBsonPacket<S2C_InvasionBossFriendBoss>();
+		if(packetContent.result == 1)
 		{
 			MessageBoxUI.Instance.PushMessageBox(string.Format(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_inviteInterval"),GlobalTable.GetNote("InvasionBoss_FriendCoolDown")/60)); 
 		}

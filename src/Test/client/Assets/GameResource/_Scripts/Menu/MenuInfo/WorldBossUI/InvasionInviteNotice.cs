@@ -19,17 +19,17 @@ public class InvasionInviteNotice : MonoBehaviour {
 
 	public void S2C_Invite(CPacket packet)
 	{
-		S2C_InvasionInvite packetSecondContnet = packet.GetBsonPacket<S2C_InvasionInvite>();
+		S2C_InvasionInvite packetContent = packet.GetBsonPacket<S2C_InvasionInvite>();
 
-		if (packetSecondContnet.boss_userid != UserInfo.Instance.UserInfoData.kakaoid)
+		if (packetContent.boss_userid != UserInfo.Instance.UserInfoData.kakaoid)
 		{
-            if (!isExist(packetSecondContnet.boss_userid, packetSecondContnet.seq))
+            if (!isExist(packetContent.boss_userid, packetContent.seq))
             {
                 GameObject obj = NGUITools.AddChild(gameObject, inviteNotice);
 
                 string summary = string.Format(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_BeInvite_WorldWord"),
-                    packetSecondContnet.disCover);
-                obj.GetComponent<InvasionInviteNoticeSlot>().Init(summary, packetSecondContnet);
+                    packetContent.disCover);
+                obj.GetComponent<InvasionInviteNoticeSlot>().Init(summary, packetContent);
             }
         }
 	}
@@ -51,36 +51,36 @@ public class InvasionInviteNotice : MonoBehaviour {
 
 	public void S2C_InvitePrivate(CPacket packet)
 	{
-		S2C_InvasionInvite packetSecondContnet = packet.GetBsonPacket<S2C_InvasionInvite>();
+		S2C_InvasionInvite packetContent = packet.GetBsonPacket<S2C_InvasionInvite>();
 		
-		if (packetSecondContnet.boss_userid != UserInfo.Instance.UserInfoData.kakaoid)
+		if (packetContent.boss_userid != UserInfo.Instance.UserInfoData.kakaoid)
 		{
 			GameObject obj = NGUITools.AddChild(gameObject, inviteNotice);
 			
 			string summary = string.Format(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_FriendBeInvite_TitleTips"),
-				packetSecondContnet.disCover);
-			obj.GetComponent<InvasionInviteNoticeSlot>().Init(summary, packetSecondContnet);
+				packetContent.disCover);
+			obj.GetComponent<InvasionInviteNoticeSlot>().Init(summary, packetContent);
 		}
 	}
 	
 	public void S2C_InviteFriend(CPacket packet)
 	{
-		S2C_InvasionAcceptOrRefuse packetSecondContnet = packet.GetBsonPacket<S2C_InvasionAcceptOrRefuse>();
+		S2C_InvasionAcceptOrRefuse packetContent = packet.GetBsonPacket<S2C_InvasionAcceptOrRefuse>();
 		
-		if(packetSecondContnet.result == 5)
+		if(packetContent.result == 5)
 		{
 			MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_MainMsgBox_FriendError")); 
 		}
-		else if(packetSecondContnet.result == 6)
+		else if(packetContent.result == 6)
 		{
 			MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_InviteMsgBox_OnlinePlayerError"));
 		}
 		
 
 		
-		if(packetSecondContnet.type == 1)
+		if(packetContent.type == 1)
 		{
-			if(packetSecondContnet.result == 0 )
+			if(packetContent.result == 0 )
 			{
 				confirm .SetActive(true);
 
@@ -89,7 +89,7 @@ public class InvasionInviteNotice : MonoBehaviour {
 		}
 		else
 		{
-			if(packetSecondContnet.result == 0 )
+			if(packetContent.result == 0 )
 			{
 				MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("InvasionBoss_FriednUI_QuitMsgBox"),TopInfoUI.Instance.gameObject,"OnBackButtonClick");
 			}

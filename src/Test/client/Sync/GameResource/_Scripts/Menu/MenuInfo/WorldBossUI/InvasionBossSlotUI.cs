@@ -75,12 +75,12 @@ public class InvasionBossSlotUI : MonoBehaviour
 
     void Send_InvasionReward()
     {
-        C2S_InvasionBossGetReward packetSecondContnet = new C2S_InvasionBossGetReward();
-        packetSecondContnet.boss_userid = bossinfo.boss_userid;
-        packetSecondContnet.seq = bossinfo.seq;
+        C2S_InvasionBossGetReward packetContent = new C2S_InvasionBossGetReward();
+        packetContent.boss_userid = bossinfo.boss_userid;
+        packetContent.seq = bossinfo.seq;
 
         CPacket packet = new CPacket();
-        packet.AddBsonPacket(packetSecondContnet, PacketType.invasionboss_reward);
+        packet.AddBsonPacket(packetContent, PacketType.invasionboss_reward);
         ClientSocket.Instance.SendPacketWaitRequest(packet);
     }
        
