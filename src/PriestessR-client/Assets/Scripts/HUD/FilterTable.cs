@@ -7,7 +7,7 @@ public abstract class FilterTable : InfoTable
 	{
 		get
 		{
-			return (FilterTableData[])_infoes;
+			return (FilterTableData[])_infos;
 		}
 	}
 

@@ -11,7 +11,7 @@ public class HeroTable : InfoTable
 	{
 		get
 		{
-			return (HeroTableData[])_infoes;
+			return (HeroTableData[])_infos;
 		}
 	}
 

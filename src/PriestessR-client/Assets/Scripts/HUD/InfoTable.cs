@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public abstract class InfoTable : MonoBehaviour
 {
-	protected TableInfo[] _infoes;
+	protected TableInfo[] _infos;
 	public string InfoFileName = string.Empty;
 
 	public virtual void Awake()
@@ -27,21 +27,21 @@ public abstract class InfoTable : MonoBehaviour
 		if (textAsset == null)
 		{
 			NativeDebug.LogError(string.Format("resource DataTable/{0} not exist!!!!", InfoFileName));
-			_infoes = CreateInfoContainer(0);
+			_infos = CreateInfoContainer(0);
 			return;
 		}
 
 		TextDataTable table = new TextDataTable(textAsset.text);
-		_infoes = CreateInfoContainer(table.RowCount);
+		_infos = CreateInfoContainer(table.RowCount);
 		for (int i = 0; i < table.RowCount; ++i)
 		{
-			_infoes[i] = CreateInfoInstance();
-			_infoes[i].ReadInfo(table, i);
+			_infos[i] = CreateInfoInstance();
+			_infos[i].ReadInfo(table, i);
 		}
 	}
 
 	protected void Done()
 	{
-		NativeDebug.Log(string.Format("load table {0} success: {1} rows", InfoFileName, _infoes.Length));
+		NativeDebug.Log(string.Format("load table {0} success: {1} rows", InfoFileName, _infos.Length));
 	}
 }

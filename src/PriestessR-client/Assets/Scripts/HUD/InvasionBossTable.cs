@@ -11,7 +11,7 @@ public class InvasionBossTable : InfoTable
 	{ 
 		get
 		{
-			return (InvasionBossTableData[])_infoes; 
+			return (InvasionBossTableData[])_infos; 
 		}
 	}
 

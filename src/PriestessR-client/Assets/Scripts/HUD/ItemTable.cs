@@ -11,7 +11,7 @@ public class ItemTable : InfoTable
 	{ 
 		get
 		{
-			return (ItemTableData[])_infoes; 
+			return (ItemTableData[])_infos; 
 		}
 	}
 

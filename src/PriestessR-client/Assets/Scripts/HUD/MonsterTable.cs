@@ -10,7 +10,7 @@ public class MonsterTable : InfoTable
 	{ 
 		get
 		{
-			return (MonsterTableData[])_infoes; 
+			return (MonsterTableData[])_infos; 
 		}
 	}
 
@@ -26,7 +26,7 @@ public class MonsterTable : InfoTable
 		{
 			return;
 		}
-		_infoes = null;
+		_infos = null;
 		
 		InfoFileName = fileName;
 		

@@ -11,7 +11,7 @@ public class TipStringTable : InfoTable
 	{
 		get
 		{
-			return (TipStringTableData[])_infoes;
+			return (TipStringTableData[])_infos;
 		}
 	}
 
