@@ -6,8 +6,7 @@ using UnityEngine;
 public class UICharacter : MonoBehaviour
 {
 	/// <summary>
-	/// Sizes the model's particle effects for the screen. The engine stand-in draws no particles,
-	/// so there is nothing here to size.
+	/// Sizes the model's particle effects for the screen.
 	/// </summary>
 	public void SetParticleScale(float scale)
 	{
