@@ -135,7 +135,7 @@ public class DrawBtn : MonoBehaviour
     public bool CheckIsHeroFull()
     {
         int inve_cnt = HeroInven.Instance.InfoLists.Count;
-        int inve_max = (int)UserInfo.Instance.UserInfoData.accountInfo.heroInvenCount;
+        int inve_max = UserInfo.Instance.UserInfoData.accountInfo.heroInvenCount;
 
         if (inve_max - inve_cnt < int.Parse(label_num.text))
             return true;

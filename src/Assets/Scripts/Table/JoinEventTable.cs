@@ -13,13 +13,13 @@ public class JoinEventTable : Table<JoinEventTableData>
     public static JoinEventTableData GetPropertyFromGroup(int groupID)
     {
         JoinEventTableData data = m_table.Find(rhs => rhs.GroupID == groupID);
-        return data != null ? data : null;
+        return data;
     }
 
     public static JoinEventTableData GetPropertyFromGroup(int groupID, int joinNO)
     {
         JoinEventTableData data = m_table.Find(rhs => rhs.GroupID == groupID && rhs.JoinNO == joinNO);
-        return data != null ? data : null;
+        return data;
     }
 }
 

@@ -13,7 +13,7 @@ public class LevelTable     : Table<LevelTableData>
     public static LevelTableData GetPropertyFromLevel(int level)
     {
         LevelTableData data = m_table.Find(rhs => rhs.Level == level);
-        return data != null ? data : null;
+        return data;
     }
 }
 

@@ -13,7 +13,7 @@ public class OptionTable    : Table<OptionTableData>
     public static OptionTableData GetPropertyFromOptionType(OptionTypeEnum optionType)
     {
         OptionTableData data = m_table.Find(rhs => rhs.OptionType == optionType);
-        return data != null ? data : null;
+        return data;
     }
 }
 

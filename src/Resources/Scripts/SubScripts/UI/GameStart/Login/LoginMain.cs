@@ -236,7 +236,7 @@ public class LoginMain : MonoBehaviour {
 		else
 		{
 			_loginNoticeObj.SetActive(true);
-			_loginNoticeSprite.SetTexture(recvPacket.img_url[(int)CountryManager.GetCountry()], new Vector2(1280, 720));
+			_loginNoticeSprite.SetTexture(recvPacket.img_url[CountryManager.GetCountry()], new Vector2(1280, 720));
 		}
 	}
 
