@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using GameRecord.NetWork.Response;
-using DataTable;
 
 public class VipUI : MonoBehaviour 
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 using GameRecord.NetWork.Response;
 
 public class UpStar_FromList : MonoBehaviour

@@ -97,8 +97,3 @@ namespace HELLO_HERO
 		}
 	}
 }
-
-// VipUI and UpStar_FromList import this namespace too.
-namespace DataTable
-{
-}
