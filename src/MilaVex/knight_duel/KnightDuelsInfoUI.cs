@@ -89,8 +89,7 @@ public class KnightDuelsInfoUI : MonoBehaviour
 		LblSeconds.text = GameUtil.GetTimeString(PvpTeamManager.Instance.KnightDuel_Info.stay_seconds);
 		int num = GlobalTable.GetNote("KnightNeedKeyNum");
 		num = -num;
-		string sub = num.ToString();
-		LblKnightTicket.text = sub;
+		LblKnightTicket.text = num.ToString();
 
 		if (PvpTeamManager.Instance.KnightDuel_Info.cur_rank > 0)
 		{

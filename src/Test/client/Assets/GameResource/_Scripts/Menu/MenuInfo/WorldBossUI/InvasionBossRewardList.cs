@@ -112,8 +112,7 @@ public class InvasionBossRewardList : MonoBehaviour
         ItemTableData[] tempArr = new ItemTableData[items.Length];
         for (int i = 0; i < items.Length; i++)
         {
-            ItemTableData tempInfo = ItemTable.GetProperty(items[i]);
-            tempArr[i] = tempInfo;
+            tempArr[i] = ItemTable.GetProperty(items[i]);
         }
         return tempArr;
     }
