@@ -48,7 +48,7 @@ namespace Example
 					typeof(HeroUIInfo), typeof(HeroSkillUpgradeUI), typeof(HeroUIStateUP), typeof(HeroUITeam),
 					typeof(HeroUIShareList), typeof(HeroUIShare), typeof(HeroUIStateMix), typeof(HeroUIStateHerit),
 					typeof(HeroUIStateEvolution), typeof(HeroUIEquip), typeof(HeroUIEquipInfo), typeof(HeroUIEquipList),
-					typeof(HeroUIEquipUp), typeof(HeroUIEquipMix), typeof(HeroUIEquipInlay), typeof(SociatyInfo), typeof(GuildUIWithJoin),
+					typeof(HeroUIEquipUp), typeof(HeroUIEquipMix), typeof(HeroUIEquipInlay), typeof(SocietyInfo), typeof(GuildUIWithJoin),
 					typeof(HeroUIEquipListPopup), typeof(HeroSellUI), typeof(HeroUIModelManager),
 					typeof(FightRatioUI), typeof(DrawUI), typeof(HeroSpecializeUI),
 					typeof(LoadingUI), typeof(QuestManager), typeof(LobbyUI), typeof(PvpModeUI), typeof(AdvFriendListUI),

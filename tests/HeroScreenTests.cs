@@ -316,7 +316,7 @@ public class HeroScreenTests : IDisposable
 		RenameGuild("g1");
 
 		Assert.Equal("The guild was renamed.", Message());
-		Assert.Equal("Lions", SociatyInfo.Instance.GuildInfo.Guild.Name);
+		Assert.Equal("Lions", SocietyInfo.Instance.GuildInfo.Guild.Name);
 		Assert.Null(ItemInven.Instance.GetItemInfo(331));
 		Assert.Null(HeroUIEquipList.Instance.transform.Find("Item331"));
 		Assert.Equal(1, Count(PacketType.Guild_Rename));

@@ -433,8 +433,8 @@ public class LoadingUI : MonoBehaviour
                     PvpTeamRewardList.Instance.Hide();
 
                 // 리소스바꾸기
-                if (BattleResourcesMannger.Instance != null)
-                    BattleResourcesMannger.Instance.Hide();
+                if (BattleResourcesManager.Instance != null)
+                    BattleResourcesManager.Instance.Hide();
 
                 // 승패 ResultUI 바꾸기
                 if (PvpTeamResultUI.Instance != null)

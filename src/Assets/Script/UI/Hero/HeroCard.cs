@@ -437,7 +437,7 @@ public class HeroCard : MonoBehaviour
 			{
 				HeroUIStateHerit.Instance.ClickCardHerit(this);
 			}
-			else if(BattleResourcesMannger.Instance != null && BattleResourcesMannger.Instance.gameObject.activeSelf)
+			else if(BattleResourcesManager.Instance != null && BattleResourcesManager.Instance.gameObject.activeSelf)
 			{
 				BattleResReady.Instance.ClickCardRes(this);
 			}

@@ -39,7 +39,7 @@ public class GuildUIWithJoin : MonoBehaviour
 	/// <summary>Reads the player's own member row, from the server's guild info.</summary>
 	public void GuildOwnMemberUI()
 	{
-		OwnMember = System.Array.Find(SociatyInfo.Instance.GuildInfo.Members, member => member.userID == ClientSocket.Instance._loginResult.userID) ?? new MemberData();
+		OwnMember = System.Array.Find(SocietyInfo.Instance.GuildInfo.Members, member => member.userID == ClientSocket.Instance._loginResult.userID) ?? new MemberData();
 		OwnMember.Message = OwnMember.Message ?? string.Empty;
 	}
 }

@@ -1928,7 +1928,7 @@ public class HeroUIEquipListPopup : MonoBehaviour
             }
             else
             {
-                if (!SociatyInfo.Instance.IsInGuild)
+                if (!SocietyInfo.Instance.IsInGuild)
                 {
                     MessageBoxUI.Instance.PushMessageBox(InGameMessageTable.GetPropertyFromLanguage("NotGuild"));
                     return;
@@ -2202,8 +2202,8 @@ public class HeroUIEquipListPopup : MonoBehaviour
 
                     HeroUIEquipList.Instance.Show();
 
-                    if (SociatyInfo.Instance != null && GuildUIWithJoin.Instance != null)
-                        GuildUIWithJoin.Instance.GuildName.text = SociatyInfo.Instance.GuildInfo.Guild.Name = _nicknameInput.text;
+                    if (SocietyInfo.Instance != null && GuildUIWithJoin.Instance != null)
+                        GuildUIWithJoin.Instance.GuildName.text = SocietyInfo.Instance.GuildInfo.Guild.Name = _nicknameInput.text;
 
                     Message.On_Close();
                     ConnectUI.Instance.Hide();

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The player's guild, as the guild screens keep it: the server's guild info (Guild_Info), asked for once the
 /// UI scene is up when the player is in a guild.
 /// </summary>
-public class SociatyInfo : MonoBehaviour
+public class SocietyInfo : MonoBehaviour
 {
 	public class GuildData
 	{
@@ -19,7 +19,7 @@ public class SociatyInfo : MonoBehaviour
 		public GuildUIWithJoin.MemberData[] Members = new GuildUIWithJoin.MemberData[0];
 	}
 
-	public static SociatyInfo Instance;
+	public static SocietyInfo Instance;
 
 	public GuildInfoData GuildInfo = new GuildInfoData();
 

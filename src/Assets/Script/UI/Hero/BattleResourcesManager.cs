@@ -3,9 +3,9 @@ using UnityEngine;
 /// <summary>
 /// The battle resources screen; hero cards tapped while it is up go to BattleResReady.
 /// </summary>
-public class BattleResourcesMannger : MonoBehaviour
+public class BattleResourcesManager : MonoBehaviour
 {
-	public static BattleResourcesMannger Instance;
+	public static BattleResourcesManager Instance;
 
 	void Awake()
 	{
